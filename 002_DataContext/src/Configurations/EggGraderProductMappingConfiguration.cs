@@ -1,0 +1,21 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using Shared.Common.Entities;
+
+namespace Data.Context.Configurations;
+
+internal class EggGraderProductMappingConfiguration : BaseEntityConfiguration<EggGraderProductMapping>
+{
+    public override void Configure(EntityTypeBuilder<EggGraderProductMapping> builder)
+    {
+        base.Configure(builder);
+
+        builder.Property(p => p.EggGraderProductId).IsRequired();
+        builder.Property(p => p.ProductId).IsRequired();
+
+        builder.HasIndex(egpm => new { egpm.EggGraderProductId, egpm.ProductId }, "UX_EggGraderProductMappings_Active_EggGraderProduct_Product").IsUnique()
+            .HasFilter("IsDeleted = 0");
+        builder.HasIndex(egpm => new { egpm.ProductId, egpm.EggGraderProductId }, "IX_EggGraderProductMappings_Active_Product_EggGraderProduct")
+            .HasFilter("IsDeleted = 0");
+    }
+}

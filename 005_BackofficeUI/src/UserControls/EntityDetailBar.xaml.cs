@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace Backoffice.UI.UserControls
+{
+    public partial class EntityDetailBar : UserControl
+    {
+        public EntityDetailBar()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Data.Context.DbContexts;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20260512122637_AddIsJalmeRelPackagingPrintActiveToTerminals")]
+    public partial class AddIsJalmeRelPackagingPrintActiveToTerminals : Migration
+    {
+    }
+}

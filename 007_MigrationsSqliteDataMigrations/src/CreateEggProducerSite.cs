@@ -1,0 +1,18 @@
+using Data.Context.DbContexts;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20260421161923_CreateEggProducerSite")]
+    public partial class CreateEggProducerSite : Migration
+    {
+        public CreateEggProducerSite()
+        {
+        }
+    }
+}

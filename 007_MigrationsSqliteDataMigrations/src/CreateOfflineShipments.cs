@@ -1,0 +1,25 @@
+#nullable disable
+
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class CreateOfflineShipments : Migration
+    {
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "OfflineShipmentLineAllocations");
+
+            migrationBuilder.DropTable(
+                name: "OfflineShipmentLines");
+
+            migrationBuilder.DropTable(
+                name: "OfflineShipments");
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Data.Context.DbContexts;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20260422091637_RemoveEggProducerTypeCodeFromProductionRunSupplies")]
+    public partial class RemoveEggProducerTypeCodeFromProductionRunSupplies : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "EggProducerTypeCode",
+                table: "ProductionRunSupplies");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "EggProducerTypeCode",
+                table: "ProductionRunSupplies",
+                type: "TEXT",
+                nullable: true);
+        }
+    }
+}

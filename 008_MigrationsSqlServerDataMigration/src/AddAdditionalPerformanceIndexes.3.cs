@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations;
+
+/// <inheritdoc />
+public partial class AddAdditionalPerformanceIndexes : Migration { }

@@ -1,0 +1,33 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Data.Context.DbContexts;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20260422084547_AddNumManualLanesToEggGraders")]
+    public partial class AddNumManualLanesToEggGraders : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "NumManualLanes",
+                table: "EggGraders",
+                type: "int",
+                nullable: false,
+                defaultValue: 0);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "NumManualLanes",
+                table: "EggGraders");
+        }
+    }
+}

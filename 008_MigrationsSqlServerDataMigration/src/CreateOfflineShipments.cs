@@ -1,0 +1,18 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Data.Context.DbContexts;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20260428112931_CreateOfflineShipments")]
+    public partial class CreateOfflineShipments : Migration
+    {
+        public CreateOfflineShipments()
+        {
+        }
+    }
+}

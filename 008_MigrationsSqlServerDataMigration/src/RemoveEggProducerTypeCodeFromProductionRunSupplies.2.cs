@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class RemoveEggProducerTypeCodeFromProductionRunSupplies : Migration
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Reporting.Interfaces
+{
+    public interface IPrintingService
+    {
+        List<string> GetPrinters();
+        IReport GetReport();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Reporting.Interfaces
+{
+    public interface IReportService
+    {
+        void Warmup();
+    }
+}

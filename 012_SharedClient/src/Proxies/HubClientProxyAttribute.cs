@@ -1,0 +1,8 @@
+using System;
+
+namespace Shared.Client.Proxies;
+
+[AttributeUsage(AttributeTargets.Method)]
+class HubClientProxyAttribute : Attribute
+{
+}

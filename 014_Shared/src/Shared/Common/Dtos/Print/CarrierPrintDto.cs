@@ -1,0 +1,11 @@
+namespace Shared.Common.Dtos.Print;
+
+/// <summary>
+/// All three members are required and must be given in the object initializer.
+/// </summary>
+public class CarrierPrintDto
+{
+    public required string Code { get; set; }
+    public required string Name { get; set; }
+    public required string VatNumber { get; set; }
+}

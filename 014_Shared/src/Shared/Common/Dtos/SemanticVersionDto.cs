@@ -1,0 +1,12 @@
+namespace Shared.Common.Dtos;
+
+/// <summary>
+/// DTO for semantic version.
+/// </summary>
+public class SemanticVersionDto
+{
+    /// <summary>
+    /// Gets or sets the semantic version string (e.g. 1.2.3).
+    /// </summary>
+    public string Version { get; set; }
+}

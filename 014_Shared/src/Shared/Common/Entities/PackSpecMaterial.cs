@@ -1,0 +1,23 @@
+using Shared.Common.ValueObjects;
+
+namespace Shared.Common.Entities
+{
+    public class PackSpecMaterial : BaseEntity
+    {
+        public Guid? ProductId { get; set; }
+        public decimal Quantity { get; set; }
+        public decimal QuantityPerLayer { get; set; }
+        public Guid? UOMId { get; set; }
+        public Guid? SeparatorProductId { get; set; }
+        public decimal SeparatorQuantityPerLayer { get; set; }
+        public Guid? SeparatorUOMId { get; set; }
+
+        // Navigation property
+        public Product? Product { get; set; }
+        public UOM? UOM { get; set; }
+        public Product? SeparatorProduct { get; set; }
+        public UOM? SeparatorUOM { get; set; }
+
+
+    }
+}

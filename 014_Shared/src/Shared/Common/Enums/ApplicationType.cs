@@ -1,0 +1,9 @@
+namespace Shared.Common.Enums;
+
+public enum ApplicationType
+{
+    Backoffice,
+    BarnEntry,
+    PrintServer,
+    Server
+}

@@ -1,0 +1,8 @@
+namespace Shared.Common.Enums;
+
+public enum FulfillmentStateCode
+{
+    NotShipped,
+    Partial,
+    Complete
+}

@@ -1,0 +1,14 @@
+namespace Shared.Common.Enums;
+
+public enum StockMovementType
+{
+    Receipt,
+    Issue,
+    Transfer,
+    Adjustment,
+    UsePackaging,
+    ReturnPackaging,
+    Scrap,
+    QualityHold,
+    QualityRelease
+}

@@ -1,0 +1,7 @@
+namespace Shared.Common.Enums;
+
+public enum StockStatus
+{
+    Available,         
+    UsedInPackaging    // issued by a packaging transaction and pending return to inventory once the packaging end-of-use arrives, 
+}

@@ -1,0 +1,9 @@
+namespace Shared.Common.Enums;
+
+public enum ValidityRiskStatusCode
+{
+    Ok,
+    Warning,
+    Critical,
+    Expired
+}

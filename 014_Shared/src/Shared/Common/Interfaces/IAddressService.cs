@@ -1,0 +1,11 @@
+using Shared.Common.Entities;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Shared.Common.Interfaces
+{
+    public interface IAddressService
+    {
+        Task<List<Address>> GetAllAsync(string[]? includes = null, bool includeDeleted = false);
+    }
+}

@@ -1,0 +1,8 @@
+using Shared.Common.Entities;
+
+namespace Shared.Common.Interfaces;
+
+public partial interface IApiHub
+{
+    Task<SaveManyResult> Customer_SaveManyAsync(List<Customer> customers);
+}

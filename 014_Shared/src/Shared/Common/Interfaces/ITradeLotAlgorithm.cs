@@ -1,0 +1,8 @@
+using Shared.Common.Entities;
+
+namespace Shared.Common.Interfaces;
+
+public interface ITradeLotAlgorithm
+{
+    Lot OutputLot { get; set; }
+}

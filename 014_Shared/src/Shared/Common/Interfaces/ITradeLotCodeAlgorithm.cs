@@ -1,0 +1,11 @@
+using Shared.Common.ValueObjects;
+
+namespace Shared.Common.Interfaces;
+
+public interface ITradeLotCodeAlgorithm
+{
+    string Key { get; }
+    string Name { get; }
+
+    Task<string> GenerateAsync(TradeLotGenerationContext context);
+}

@@ -1,0 +1,6 @@
+namespace Shared.Common.Util;
+
+public static class FeatureFlagsUtil
+{
+    public const bool AllowMixedHus = false;
+}

@@ -1,0 +1,7 @@
+namespace Shared.Common.ValueObjects;
+
+public sealed class TradeLotContext
+{
+    public DateTime ProductionDate { get; init; }
+    public string EggProducerCode { get; init; }
+}

@@ -1,0 +1,20 @@
+using Data.Context.DbContexts;
+using Microsoft.EntityFrameworkCore;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories
+{
+    /// <summary>
+    /// Uses the base repository as it is and sets no search fields or default order.
+    /// </summary>
+    public class DBProductSupplierRepository : DBBaseEntityRepository<ProductSupplier>, IProductSupplierRepository
+    {
+        
+        public DBProductSupplierRepository(AppDbContext dbContext) : base(dbContext)
+        {
+        }
+        
+
+    }
+}

@@ -1,0 +1,17 @@
+using Data.Context.DbContexts;
+using Microsoft.EntityFrameworkCore;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories
+{
+    /// <summary>
+    /// Uses the base repository as it is and sets no search fields or default order.
+    /// </summary>
+    public class DBSequenceCounterRepository : DBBaseEntityRepository<SequenceCounter>, ISequenceCounterRepository
+    {
+        public DBSequenceCounterRepository(AppDbContext dbContext) : base(dbContext)
+        {
+        }
+    }
+}

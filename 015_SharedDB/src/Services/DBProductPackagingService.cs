@@ -1,0 +1,13 @@
+using Data.Context.DbContexts;
+using Shared.Common.Entities;
+using Shared.Common.Interfaces;
+using Shared.DB.Interfaces;
+using Shared.Events.Interfaces;
+using Shared.Events.Interfaces.Services;
+
+namespace Shared.DB.Services;
+
+public class DBProductPackagingService(
+    AppDbContext dbContext,
+    IProductPackagingRepository productPackagingRepository,
+    IEntityEventStore entityEventStore) : DBBaseEntityService<ProductPackaging>(dbContext, productPackagingRepository, entityEventStore), IProductPackagingService;
