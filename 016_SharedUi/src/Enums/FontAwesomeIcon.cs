@@ -390,10 +390,26 @@ public enum FontAwesomeIcon
 
 	[Icon("\uF2D1")]
 	WindowMinimize,
+
+	[Icon("\uF05A")]
+	Solid_Circle_Info,
+
+	[Icon("\uF057")]
+	Solid_Circle_X,
+
+	[Icon("?")]
+	Solid_Question,
+
+	[Icon("\uF04D")]
+	Solid_Stop,
+
+	[Icon("\uF071")]
+	Solid_Triangle_Exclamation,
 }
 
 public enum FontAwesomePack
 {
     Classic,
-    Sharp
+    Sharp,
+    Solid
 }

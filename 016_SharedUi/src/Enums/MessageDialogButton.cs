@@ -5,5 +5,7 @@ public enum MessageDialogButton
 	OK,
 	OKCancel,
 	YesNo,
-	YesNoCancel
+	YesNoCancel,
+	Ok = OK,
+	OkCancel = OKCancel
 }

@@ -7,5 +7,10 @@ public enum MessageDialogIcon
 	Question,
 	Warning,
 	Error,
-	Success
+	Success,
+	StopSign,
+	Asterisk,
+	Info = Information,
+	Hand = Error,
+	Exclamation = Warning
 }

@@ -6,5 +6,6 @@ public enum MessageDialogResult
 	OK,
 	Cancel,
 	Yes,
-	No
+	No,
+	Ok = OK
 }
