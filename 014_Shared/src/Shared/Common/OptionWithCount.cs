@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
 namespace Shared.Common;
 
 public partial class OptionWithCount<T> : Option<T>
@@ -8,7 +10,7 @@ public partial class OptionWithCount<T> : Option<T>
     [ObservableProperty]
     public partial decimal Count { get; set; }
 
-    public OptionWithCount(T item, string display, decimal count) : base(item, display)
+    public OptionWithCount(T item, string display, decimal count = 0) : base(item, display)
     {
         Count = count;
     }

@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
 namespace Shared.Common;
 
 public partial class SelectableItem<T> : ObservableObject

@@ -6,4 +6,9 @@ public record SetFilter<T>(
     IReadOnlyCollection<T> IncludedValues,
     IReadOnlyCollection<T> ExcludedValues,
     NullMatchMode Nulls
-);
+)
+{
+    public SetFilter() : this([], [], NullMatchMode.Ignore)
+    {
+    }
+}

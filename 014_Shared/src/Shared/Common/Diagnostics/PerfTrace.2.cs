@@ -1,6 +1,9 @@
 using System.Diagnostics;
+using Shared.Common.Diagnostics.PerfTrace;
 
-namespace Shared.Common.Diagnostics;
+// In Shared.Common (not Shared.Common.Diagnostics): that namespace holds the namespace
+// Shared.Common.Diagnostics.PerfTrace (PerfTraceResult, Entry), which a class of the same name would clash with.
+namespace Shared.Common;
 
 /// <summary>
 /// Light-weight, allocation-friendly step-timer for hot paths. Designed to be
@@ -45,20 +48,5 @@ public sealed class PerfTrace
             TotalMs = _sw.Elapsed.TotalMilliseconds,
             Entries = _entries,
         };
-    }
-
-    public sealed class Entry
-    {
-        public string Label { get; set; } = "";
-        public double ElapsedMs { get; set; }
-        public Dictionary<string, string>? Tags { get; set; }
-    }
-
-    public sealed class PerfTraceResult
-    {
-        public string TraceId { get; set; } = "";
-        public string Name { get; set; } = "";
-        public double TotalMs { get; set; }
-        public List<Entry> Entries { get; set; } = [];
     }
 }

@@ -3,10 +3,10 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Shared.Common.Entities;
 /// <summary>
-/// Abstract base keyed by Guid through Entity&lt;Guid&gt;. Each Id sits beside plain text fields
+/// Keyed by Guid through BaseDbEntity. Each Id sits beside plain text fields
 /// such as names and codes; these are separate properties, so setting an Id never updates its text.
 /// </summary>
-public abstract class Document : Entity<Guid>
+public class Document : BaseDbEntity
 {
     public Guid? DocumentTypeId { get; set; }
     public string? DocumentTypeCode { get; set; }
@@ -67,4 +67,57 @@ public abstract class Document : Entity<Guid>
     public Guid? DriverId { get; set; }
     public string? DriverName { get; set; }
     public Guid? VehicleId { get; set; }
+    public string? VehicleModel { get; set; }
+    public string? VehicleLicensePlate { get; set; }
+
+    public Guid? ProductionBatchId { get; set; }
+    public DateTime? LayDate { get; set; }
+    public DateTime? ProductionDate { get; set; }
+    public DateTime? DispatchDate { get; set; }
+    public DateTime? EstimatedArrivalDate { get; set; }
+    public DateTime? ShipmentDate { get; set; }
+    public DateTime? PromisedDeliveryDate { get; set; }
+    public decimal QuantityPlanned { get; set; }
+    public decimal QuantityProduced { get; set; }
+    public decimal TotalQuantity { get; set; }
+
+    #region Navigation
+
+    public DocumentType? DocumentType { get; set; }
+    public DocumentStatus? DocumentStatus { get; set; }
+    public Series? Series { get; set; }
+    public Document? RelatedDocument { get; set; }
+    public Location? OriginLocation { get; set; }
+    public Location? DestinationLocation { get; set; }
+    public Customer? Customer { get; set; }
+    public CustomerAddress? DeliveryCustomerAddress { get; set; }
+    public Supplier? Supplier { get; set; }
+    public Product? Product { get; set; }
+    public BOM? BOM { get; set; }
+    public ProductPackaging? ProductPackaging { get; set; }
+    public EggGrader? EggGrader { get; set; }
+    public Carrier? Carrier { get; set; }
+    public Driver? Driver { get; set; }
+    public Vehicle? Vehicle { get; set; }
+    public ProductionBatch? ProductionBatch { get; set; }
+
+    public List<DocumentLine>? DocumentLines { get; set; }
+    public List<DocumentLineAllocation>? DocumentLineAllocations { get; set; }
+    public List<PackagingMaterialAllocation>? PackagingMaterialAllocations { get; set; }
+    public List<DocumentProductionBatch>? DocumentProductionBatches { get; set; }
+
+    #endregion
+
+    /// <summary>
+    /// Navigation names for include lists, e.g. $"{Includes.DocumentLines}.{nameof(DocumentLine.Product)}".
+    /// </summary>
+    public static class Includes
+    {
+        public const string DocumentType = nameof(Document.DocumentType);
+        public const string DocumentStatus = nameof(Document.DocumentStatus);
+        public const string OriginLocation = nameof(Document.OriginLocation);
+        public const string DestinationLocation = nameof(Document.DestinationLocation);
+        public const string Supplier = nameof(Document.Supplier);
+        public const string DocumentLines = nameof(Document.DocumentLines);
+    }
 }

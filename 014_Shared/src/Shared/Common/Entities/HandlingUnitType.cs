@@ -1,12 +1,13 @@
-using Shared.Interfaces.Entities;
-using Shared.Interfaces.Entities.Common;
-
 namespace Shared.Common.Entities;
 
 /// <summary>
 /// HandlingUnitType entity
 /// Types of handling units
 /// </summary>
-public class HandlingUnitType : BaseDbEntity, IBaseDbEntity
+public class HandlingUnitType : BaseDbEntity
 {
+    public const string PalletCode = "pallet";
+
+    public string Code { get; set; } = string.Empty;
+    public string Name { get; set; } = string.Empty;
 }

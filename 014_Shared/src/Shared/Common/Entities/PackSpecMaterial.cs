@@ -1,9 +1,12 @@
+using Shared.Common.Enums;
 using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Entities
 {
-    public class PackSpecMaterial : BaseEntity
+    public class PackSpecMaterial : BaseDbEntity
     {
+        public Guid? PackSpecLevelId { get; set; }
+        public PackSpecMaterialType PackSpecMaterialType { get; set; }
         public Guid? ProductId { get; set; }
         public decimal Quantity { get; set; }
         public decimal QuantityPerLayer { get; set; }

@@ -4,7 +4,7 @@ using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Entities
 {
-    public class PackSpecOperationType : BaseEntity
+    public class PackSpecOperationType : BaseDbEntity
     {
         public Guid? PackSpecId { get; set; }
         public OperationTypeCode OperationTypeCode { get; set; }

@@ -2,7 +2,7 @@ using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Entities
 {
-    public class PackSpecProduct : BaseEntity
+    public class PackSpecProduct : BaseDbEntity
     {
         public string? Name { get; set; }
         public Guid? PackSpecId { get; set; }

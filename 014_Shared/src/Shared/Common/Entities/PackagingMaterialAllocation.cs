@@ -12,7 +12,7 @@ namespace Shared.Common.Entities;
 /// </summary>
 [Table("PackMaterialAllocation", Schema = "app")]
 [GenerateShape]
-public partial class PackagingMaterialAllocation : BaseTableWithSoftDelete
+public partial class PackagingMaterialAllocation : BaseDbEntity
 {
     [Column("DocumentId")]
     public Guid? DocumentId { get; set; }

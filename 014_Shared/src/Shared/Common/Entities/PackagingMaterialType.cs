@@ -1,18 +1,15 @@
 using System;
 
-using Shared.Common.ValueObjects.ApplicationSettings;
 using Shared.Common.Entities;
-using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Entities;
-
-using Numerics = Shared.Numerics;
-
-
 
 /// <summary>
 /// Type of product. Predefined ProductTypes like 'Fabric', 'PackingMaterial', and additional ones.
 /// </summary>
-public class PackagingMaterialType
+public class PackagingMaterialType : BaseDbEntity
 {
+    public string Code { get; set; } = string.Empty;
+    public string Name { get; set; } = string.Empty;
+    public bool IsActive { get; set; }
 }

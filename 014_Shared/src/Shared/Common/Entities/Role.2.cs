@@ -2,7 +2,7 @@ using Shared.Common.ValueObjects;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Shared.Common.Entities;
-public class Role : BaseDbEntity
+public partial class Role : BaseDbEntity
 {
     public string Name { get; set; }
     public bool IsActive { get; set; }

@@ -5,7 +5,7 @@ using Shared.Common.Common;
 
 namespace Shared.Common.Entities;
 
-public partial record Role()
+public partial class Role
 {
 
 }

@@ -26,8 +26,9 @@ public partial class RolePermission : BaseDbEntity
     public Role? Role { get; set; }
 
     /// <summary>
-    /// Gets the Permission associated with the role.
+    /// Gets the Permission associated with the role: the catalogue entry with PermissionCode, or
+    /// null when the code is not (or no longer) in the catalogue.
     /// </summary>
     [NotMapped]
-    public Permission Permission => new(PermissionCode);
+    public Permission? Permission => Permission.List().FirstOrDefault(p => p.Code == PermissionCode);
 }

@@ -21,4 +21,13 @@ public class UOM : BaseDbEntity
 	public UOM? BaseUom { get; set; }
 
 	public UOMCategory? Category { get; set; }
+
+	/// <summary>
+	/// UomType values under the names some callers use: a simple unit is a global one (category
+	/// and factor); the others are product units (base unit).
+	/// </summary>
+	public static class UomTypeEnum
+	{
+		public const UomType Simple = UomType.Global;
+	}
 }

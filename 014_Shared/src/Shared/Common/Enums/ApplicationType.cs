@@ -5,5 +5,6 @@ public enum ApplicationType
     Backoffice,
     BarnEntry,
     PrintServer,
-    Server
+    Server,
+    Client
 }

@@ -4,5 +4,9 @@ public enum FulfillmentStateCode
 {
     NotShipped,
     Partial,
-    Complete
+    Complete,
+
+    // Names callers use: fully shipped, and anything short of it when no state is known.
+    Fulfilled = Complete,
+    NotFulfilled = NotShipped
 }

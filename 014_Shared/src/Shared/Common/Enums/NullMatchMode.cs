@@ -16,5 +16,7 @@ public enum NullMatchMode
     // Used for equality filters when we want
     // "Include assets where ProductId equals the filter, but also exclude assets with null ProductId.
     // This is the more standard behaviour for equality filtering, we want to retain default behavior to be the same as old code"
-    Only
+    Only,
+    // Same as Include: matching values and nulls are both in.
+    In = Include
 }

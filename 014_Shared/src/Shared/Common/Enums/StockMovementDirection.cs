@@ -3,5 +3,13 @@ namespace Shared.Common.Enums;
 public enum StockMovementDirection
 {
     In,
-    Out
+    Out,
+
+    // The same two directions under the names callers use.
+    Incoming = In,
+    Entrance = In,
+    Outgoing = Out,
+    Departure = Out,
+    Output = Out,
+    Outflow = Out
 }

@@ -6,7 +6,7 @@ using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Filters
 {
-    public class EggProducerSiteFilter
+    public class EggProducerSiteFilter : BaseEntityFilter
     {
 public EggProducerTypeCode? EggProducerTypeCode { get; set; }
 /// <summary>
@@ -14,6 +14,9 @@ public EggProducerTypeCode? EggProducerTypeCode { get; set; }
 /// </summary>
 public List<Guid> EggProductionSystemIds { get; set; } = [];
 public List<Guid> ExcludedIds { get; set; } = [];
+/// <summary>
+/// The supplier criterion is a SetFilter, not a plain list of ids.
+/// </summary>
 public SetFilter<Guid>? SupplierIdFilter { get; set; }
 public bool? IsActive { get; set; }
     }

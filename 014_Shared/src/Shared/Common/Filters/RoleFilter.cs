@@ -1,6 +1,9 @@
 namespace Shared.Common.Filters;
 
-public class RoleFilter
+public class RoleFilter : BaseEntityFilter
 {
+    /// <summary>
+    /// Nullable, so a search can leave activity unspecified.
+    /// </summary>
     public bool? IsActive { get; set; }
 }

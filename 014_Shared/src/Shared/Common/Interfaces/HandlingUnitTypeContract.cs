@@ -7,9 +7,9 @@ namespace Shared.Common.Interfaces;
 
 #pragma warning disable CS1591
 
-[GenerateShape<ProductHandlingUnitTypeMapping>]
-[GenerateShape<PaginatedResult<ProductHandlingUnitTypeMapping>>]
-[GenerateShape<List<ProductHandlingUnitTypeMapping>>]
+[GenerateShapeFor<ProductHandlingUnitTypeMapping>]
+[GenerateShapeFor<PaginatedResult<ProductHandlingUnitTypeMapping>>]
+[GenerateShapeFor<List<ProductHandlingUnitTypeMapping>>]
 partial class ProductLogistics_HandlingUnitTypeShapeGenerationContext;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using CheckDigits.Net.Base;
 using Microsoft.Extensions.Logging;
 using Shared.Common.Common;
 using Shared.Common.Diagnostics.PerfTrace;
@@ -380,9 +379,25 @@ namespace Shared.Common.Interfaces
     Task<EggProducerSite?> EggProducerSite_FindByIdAsync(Guid id, string[]? includes = null);
     Task<EggProducerSite?> EggProducerSite_FindByCodeAsync(string code, string[]? includes = null);
     Task<List<EggProducerSite>> EggProducerSite_GetAllAsync(string? search = null, EggProducerSiteFilter? filter = null, string[]? includes = null, bool includeDeleted = false);
+    /// <summary>
+    ///     Asynchronous call to retrieve a page of <see cref="EggProducerSite" /> objects. The result includes a list of
+    ///     <see cref="EggProducerSite" />, the current page, page size, total count, and total pages.
+    /// </summary>
     Task<PaginatedResult<EggProducerSite>> EggProducerSite_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, EggProducerSiteFilter? filter = null, string[]? includes = null);
+    /// <summary>
+    ///     Asynchronous call to retrieve a list of <see cref="EggProducerSite" /> objects that were added or updated since
+    ///     the specified <paramref name="dateTime" />.
+    /// </summary>
     Task<List<EggProducerSite>> EggProducerSite_GetUpdatedSinceAsync(DateTime dateTime, EggProducerSiteFilter? filter = null, string[]? includes = null, bool includeDeleted = false);
+    /// <summary>
+    ///     Asynchronous call to retrieve the <see cref="EggProducerSite" /> object that is first in the order given by the
+    ///     provided <paramref name="orderCriteria" />.
+    /// </summary>
     Task<EggProducerSite?> EggProducerSite_GetFirstAsync(List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
+    /// <summary>
+    ///     Asynchronous call to retrieve the <see cref="EggProducerSite" /> object that is last in the order given by the
+    ///     provided <paramref name="orderCriteria" />.
+    /// </summary>
     Task<EggProducerSite?> EggProducerSite_GetLastAsync(List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
     Task<EggProducerSite?> EggProducerSite_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
     Task<EggProducerSite?> EggProducerSite_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
@@ -732,15 +747,10 @@ namespace Shared.Common.Interfaces
   {
     Task<List<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetAllAsync(string? search = null, ProductHandlingUnitTypeMappingFilter? filter = null, string[]? includes = null, bool includeDeleted = false);
     Task<ProductHandlingUnitTypeMapping?> ProductHandlingUnitTypeMapping_FindByIdAsync(Guid id, string[]? includes = null);
-    Task<List<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
-    Task<PaginatedResult<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);
 
 
-    Task<Guid> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType);
 
-    Task<Guid> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType);
 
-    Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType);
   }
 }
 namespace Shared.Common.Interfaces

@@ -1,4 +1,3 @@
-using Shared.Common.ChangeTracking;
 using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Filters;

@@ -7,5 +7,5 @@ public interface ITradeLotCodeAlgorithm
     string Key { get; }
     string Name { get; }
 
-    Task<string> GenerateAsync(TradeLotGenerationContext context);
+    Task<string> GenerateAsync(TradeLotContext context);
 }

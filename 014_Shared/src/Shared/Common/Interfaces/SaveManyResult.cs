@@ -3,8 +3,11 @@ using PolyType;
 namespace Shared.Common.Interfaces;
 
 
+/// <summary>
+/// Represents the result of a batch save operation.
+/// </summary>
 [GenerateShape]
-public partial record SaveManyResult
+public sealed partial record SaveManyResult(List<Guid> CreatedIds, List<Guid> UpdatedIds)
 {
     public List<object> Errors { get; set; }
     public bool Succeeded { get; set; }

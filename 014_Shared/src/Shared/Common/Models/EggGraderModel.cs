@@ -199,6 +199,12 @@ public class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>, IFacto
 
     public List<Shared.Common.ValueObjects.EggGraderPartition> EggGraderPartitions => [.. Partitions.Where(p => !p.IsManual)];
 
+    /// <summary>
+    /// Returns all track (logical line) numbers that use any of the specified production lanes, based on the marker positions in <see cref="TrackLaneMappings"/>.
+    /// </summary>
+    /// <param name="lanes">A set of lane IDs (1‑based).</param>
+    /// <returns>A set of track numbers.</returns>
+    /// <exception cref="ArgumentOutOfRangeException">Thrown if any <paramref name="lanes"/> value is outside [1, NumLanes].</exception>
     public IReadOnlySet<int> GetTracksForLanes(IEnumerable<int> lanes)
     {
         HashSet<int> laneSet = [.. lanes];
@@ -224,6 +230,12 @@ public class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>, IFacto
         return result;
     }
 
+    /// <summary>
+    /// Returns all production‑lane IDs from the <see cref="TrackLaneMappings"/> that appear in the given set of track/logic line numbers.
+    /// </summary>
+    /// <param name="tracks">A set of track (logic‑line) numbers; must be in [1,  NumTracks].</param>
+    /// <returns>A set of lane IDs (1,  NumLanes).</returns>
+    /// <exception cref="ArgumentOutOfRangeException">Thrown if any <paramref name="tracks"/> value is outside [1,  NumTracks].</exception>
     public IReadOnlySet<int> GetLanesForTracks(IEnumerable<int> tracks)
     {
         HashSet<int> trackSet = [.. tracks];

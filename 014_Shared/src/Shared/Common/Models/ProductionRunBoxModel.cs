@@ -37,5 +37,9 @@ namespace Shared.Common.Models
         }
 
         public bool IsManual { get => _entity.IsManual; private set => SetProperty(_entity.IsManual, value, _entity, (u, n) => u.IsManual = n); }
+
+        public bool IsLabeled => LabeledAt != null;
+
+        public bool IsConfirmed => ConfirmedAt != null;
     }
 }

@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using DynamicData;
 using DynamicData.Binding;
 using Shared.Common.Entities;
-using Shared.Common.Messages;
 using Shared.Common.Util;
 using Shared.Common.ValueObjects;
 using System.Collections.ObjectModel;
@@ -31,7 +30,7 @@ public partial class
     private static readonly HashSet<string> FinishableProductionStates =
         new HashSet<string>{ "draft", "pending", "stopped", "paused", "ready" };
     
-    [ObservableProperty] [property: ExcludeFromCodeCoverage]
+    [ObservableProperty]
     private bool _hasReplenishments;
 
     public ProductionRunModel ProductionRun { get; private set; }

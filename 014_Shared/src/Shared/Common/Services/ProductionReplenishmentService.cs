@@ -70,7 +70,7 @@ public class ProductionReplenishmentService
         {
             HasHandlingUnit = true,
             LocationIds = [productionRunModel.OriginLocation.Id!.Value]
-        }, loadHandlingUnits: true, loadProducts: true);
+        });
 
         // Sorting oldest-first carries through GroupBy and ToList, so each entry's lines list the
         // oldest stock first.

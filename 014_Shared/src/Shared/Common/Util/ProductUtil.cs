@@ -175,7 +175,7 @@ namespace Shared.Common.Util
          // reads .Value.
          List<StockLevel> stockLevels =
          [
-            ..(await inventoryService.GetStockLevelsAsync(filter: inventoryFilter, fetchExpectedData: true, fetchActualData: true))
+            ..(await inventoryService.GetStockLevelsAsync(filter: inventoryFilter))
                .Where(sl => sl.Product.Id.HasValue && sl.Location.Id.HasValue)
          ];
 

@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
 using Shared.Common.Enums;
-using Shared.Common.Schemas;
 
 namespace Shared.Common.Util;
 

@@ -1,5 +1,6 @@
 using Shared.Common.Common;
 using Shared.Common.Entities;
+using Shared.Common.ValueObjects;
 
 namespace Shared.Common.Validators;
 

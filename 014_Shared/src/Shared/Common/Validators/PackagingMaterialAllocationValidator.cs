@@ -8,7 +8,7 @@ public class PackagingMaterialAllocationValidator
 {
     public static ValidationResult Validate(PackagingMaterialAllocation packagingMaterialAllocation, DocumentType documentType)
     {
-        DocumentTypeOperationTypeCode? documentTypeOperationTypeCode = documentType.OperationType;
+        OperationTypeCode? documentTypeOperationTypeCode = documentType.OperationTypeCode;
 
         if (packagingMaterialAllocation.Product == null)
         {

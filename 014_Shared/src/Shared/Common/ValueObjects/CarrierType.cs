@@ -1,3 +1,5 @@
+using Shared.Common.Enums;
+
 namespace Shared.Common.ValueObjects;
 
 public sealed record CarrierType

@@ -1,3 +1,5 @@
+using Shared.Common.Entities;
+using Shared.Common.Enums;
 namespace Shared.Common.ValueObjects;
 
 public class EggOrigin

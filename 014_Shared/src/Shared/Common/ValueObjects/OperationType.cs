@@ -1,6 +1,4 @@
-using Shared.Common.Database;
 using Shared.Common.Enums;
-using Shared.Common.Attributes;
 using System.ComponentModel.DataAnnotations;
 
 namespace Shared.Common.ValueObjects;
@@ -8,10 +6,30 @@ namespace Shared.Common.ValueObjects;
 /// <summary>
 /// Value object representing configured operation types persisted in the database.
 /// </summary>
-[AutoPolymorphism(TypeDiscriminatorPropertyName = "discriminator")]
-[AutoPolymorphicDerivedType(typeof(OperationType), nameof(ValueObjectType.OperationType))]
 public record OperationType
 {
+    public static readonly OperationType Incoming = new(OperationTypeCode.Incoming, "Entrada");
+    public static readonly OperationType Outgoing = new(OperationTypeCode.Outgoing, "Saída");
+    public static readonly OperationType Internal = new(OperationTypeCode.Internal, "Interna");
+    public static readonly OperationType External = new(OperationTypeCode.External, "Externa");
+    public static readonly OperationType Hatchery = new(OperationTypeCode.Hatchery, "Incubação");
+    public static readonly OperationType Adjustment = new(OperationTypeCode.Adjustment, "Ajuste");
+    public static readonly OperationType PackagingConversion = new(OperationTypeCode.PackagingConversion, "Conversão de Embalagem");
+    public static readonly OperationType Production = new(OperationTypeCode.Production, "Produção");
+    public static readonly OperationType ProductionIn = new(OperationTypeCode.ProductionIn, "Entrada de Produção");
+    public static readonly OperationType ProductionOut = new(OperationTypeCode.ProductionOut, "Saída de Produção");
+
+    private static readonly List<OperationType> _all =
+        [Incoming, Outgoing, Internal, External, Hatchery, Adjustment, PackagingConversion, Production, ProductionIn, ProductionOut];
+
+    public static List<OperationType> List() => _all;
+
+    /// <summary>
+    /// Throws ArgumentException when no instance has the code; never returns null.
+    /// </summary>
+    public static OperationType FromCode(OperationTypeCode code)
+        => _all.FirstOrDefault(x => x.Code == code) ?? throw new ArgumentException($"Invalid code: {code}");
+
     /// <summary>
     /// Parameterless constructor required for deserialization.
     /// </summary>

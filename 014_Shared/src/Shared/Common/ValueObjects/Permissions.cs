@@ -5,21 +5,10 @@ namespace Shared.Common.ValueObjects
     // =========================
     // Value objects
     // =========================
-    public sealed record Permission(
-        string Code,
-        PermissionAreaCode AreaCode,
-        string Name,
-        string Description,
-        string Action,
-        int SortOrder
-    )
-    {
-        public PermissionArea Area { get; init; } = PermissionArea.From(AreaCode);
-    }
-
+    // Permission itself is the closed catalogue in Permission.cs.
     public record PermissionArea(PermissionAreaCode Code, string Name)
     {
-        public static PermissionArea From(PermissionAreaCode code)
+        public static PermissionArea FromCode(PermissionAreaCode code)
         {
             return code switch
             {
@@ -39,28 +28,5 @@ namespace Shared.Common.ValueObjects
                 _ => throw new ArgumentOutOfRangeException($"Unknown area code: {code}")
             };
         }
-    }
-}
-
-namespace Shared.Common.Enums
-{
-    // =========================
-    // Enums
-    // =========================
-    public enum PermissionAreaCode
-    {
-        Access = 0,
-        Security = 1,
-        System = 2,
-        Configuration = 3,
-        Collection = 4,
-        Sales = 5,
-        Purchasing = 6,
-        Stocks = 7,
-        Production = 8,
-        Shipping = 9,
-        Traceability = 10,
-        Reports = 11,
-        Integrations = 12
     }
 }

@@ -1,0 +1,18 @@
+namespace Shared.Common.Entities;
+
+public class Customer : BaseDbEntity
+{
+    public string Code { get; set; } = string.Empty;
+    public string VatNumber { get; set; } = string.Empty;
+    public string Name { get; set; } = string.Empty;
+    public Guid? CountryId { get; set; }
+    public string Phone { get; set; } = string.Empty;
+    public string Mobile { get; set; } = string.Empty;
+    public string Email { get; set; } = string.Empty;
+    public string CAE { get; set; } = string.Empty;
+    public string Gln { get; set; } = string.Empty;
+    public bool IsActive { get; set; }
+
+    public Country? Country { get; set; }
+    public List<CustomerAddress>? CustomerAddresses { get; set; }
+}

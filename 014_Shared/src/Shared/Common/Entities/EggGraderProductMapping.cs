@@ -1,0 +1,12 @@
+namespace Shared.Common.Entities;
+
+public class EggGraderProductMapping : BaseDbEntity
+{
+    public Guid? EggGraderId { get; set; }
+    public Guid? EggGraderProductId { get; set; }
+    public Guid? ProductId { get; set; }
+
+    public EggGrader? EggGrader { get; set; }
+    public EggGraderProduct? EggGraderProduct { get; set; }
+    public Product? Product { get; set; }
+}

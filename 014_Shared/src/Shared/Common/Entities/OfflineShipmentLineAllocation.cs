@@ -1,0 +1,19 @@
+namespace Shared.Common.Entities;
+
+public class OfflineShipmentLineAllocation : BaseDbEntity
+{
+    public Guid? OfflineShipmentLineId { get; set; }
+    public Guid? ProductId { get; set; }
+    public Guid? ProductPackagingId { get; set; }
+    public decimal UnitsPerPackage { get; set; }
+    public decimal Quantity { get; set; }
+    public Guid? UOMId { get; set; }
+    public Guid? MainUOMId { get; set; }
+    public decimal MainUOMQuantity { get; set; }
+
+    public OfflineShipmentLine? OfflineShipmentLine { get; set; }
+    public Product? Product { get; set; }
+    public ProductPackaging? ProductPackaging { get; set; }
+    public UOM? UOM { get; set; }
+    public UOM? MainUOM { get; set; }
+}

@@ -1,0 +1,14 @@
+namespace Shared.Common.Entities;
+
+public class ProductPackagingLine : BaseDbEntity
+{
+    public Guid? ProductPackagingId { get; set; }
+    public int LineNumber { get; set; }
+    public Guid? ProductId { get; set; }
+    public decimal Quantity { get; set; }
+    public Guid? UOMId { get; set; }
+
+    public ProductPackaging? ProductPackaging { get; set; }
+    public Product? Product { get; set; }
+    public UOM? UOM { get; set; }
+}
