@@ -7,12 +7,16 @@ public class DocumentLine : BaseDbEntity
     public Guid? DocumentId { get; set; }
     public int LineNumber { get; set; }
     public DocumentLineType DocumentLineType { get; set; }
+    public string Description { get; set; } = string.Empty;
     public Guid? ProductId { get; set; }
+    public string ProductReference { get; set; } = string.Empty;
     public Guid? ProductPackagingId { get; set; }
     public Guid? BOMId { get; set; }
     public decimal OrderedQuantity { get; set; }
     public decimal Quantity { get; set; }
     public Guid? UOMId { get; set; }
+    public string UOMName { get; set; } = string.Empty;
+    public string UOMAbbreviation { get; set; } = string.Empty;
     public Guid? MainUOMId { get; set; }
     public decimal MainUOMQuantity { get; set; }
     public long UOMToMainNumerator { get; set; }

@@ -13,6 +13,7 @@ public class DocumentStatus : BaseDbEntity
     public static readonly Guid CanceledId = new("326F348B-12DB-4FC9-A435-ED9975BE306C");
 
     public string Code { get; set; } = string.Empty;
+    public string Name { get; set; } = string.Empty;
     public string Description { get; set; } = string.Empty;
     public string Color { get; set; } = string.Empty;
 }

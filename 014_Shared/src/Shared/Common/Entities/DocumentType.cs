@@ -24,6 +24,8 @@ public class DocumentType : BaseDbEntity
     public static readonly Guid SIId = new("3FA43C38-4435-4EB6-9205-29CF4940F66D");
 
     public string Code { get; set; } = string.Empty;
+    public string Name { get; set; } = string.Empty;
+    public bool IsActive { get; set; }
     public string Description { get; set; } = string.Empty;
     public OperationTypeCode OperationTypeCode { get; set; }
 

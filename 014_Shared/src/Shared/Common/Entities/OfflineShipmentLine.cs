@@ -3,6 +3,7 @@ namespace Shared.Common.Entities;
 public class OfflineShipmentLine : BaseDbEntity
 {
     public Guid? OfflineShipmentId { get; set; }
+    public string Description { get; set; } = string.Empty;
     public Guid? ProductId { get; set; }
     public decimal OrderedQuantity { get; set; }
     public decimal Quantity { get; set; }

@@ -15,6 +15,10 @@ public class SequenceCounter : BaseDbEntity, IHasConcurrencyVersion
     public Guid? SeriesId { get; set; }
     public Guid? PackingCenterLocationId { get; set; }
     public Guid? DestinationLocationId { get; set; }
+    public DateTime? ProductionDate { get; set; }
+    public DateTime? Date { get; set; }
+    public string? Gs1CompanyPrefix { get; set; }
+    public int? ExtensionDigit { get; set; }
     public int ConcurrencyVersion { get; set; }
 
     public Series? Series { get; set; }

@@ -4,5 +4,6 @@ public enum BatchConfirmationPolicy
 {
     None,           // No secondary confirmation
     MainTerminal,   // Confirm on main terminal
-    SeparateTerminal // Require separate confirmation
+    SeparateTerminal, // Require separate confirmation
+    Operator = MainTerminal
 }

@@ -3,5 +3,6 @@ namespace Shared.Common.Enums;
 public enum CustomerAddressTypeCode
 {
     Fiscal,
-    Shipping
+    Shipping,
+    ShippingAndBilling = Shipping
 }

@@ -12,5 +12,28 @@ public enum DocumentLineType
     ByProduct,
     Breakage,
     TransformationInput,
-    TransformationOutput
+    TransformationOutput,
+
+    // Names the document screens use for their own line kinds.
+    Byproduct = ByProduct,
+    Comment = TransformationOutput + 1,
+    CommentOnly,
+    Document,
+    ExpectedProduction,
+    Information,
+    MalePullets,
+    Message,
+    Observation,
+    PackAllLines,
+    Picking,
+    PrimaryComponent,
+    ProductionByproduct,
+    ProductionInput,
+    ProductionOutput,
+    ProductionPackaging,
+    SecondaryComponent,
+    Standard,
+    Text,
+    TextLine,
+    Undefined
 }

@@ -6,6 +6,8 @@ namespace Shared.Common.Enums
         /// Being zero, Internal is the default, so an unset EggProducerType.Code reads as Internal.
         /// </summary>
         Internal = 0,
-        External = 1
+        External = 1,
+        EggFarm = Internal,
+        Producer = External
     }
 }

@@ -8,5 +8,6 @@ public enum FulfillmentStateCode
 
     // Names callers use: fully shipped, and anything short of it when no state is known.
     Fulfilled = Complete,
-    NotFulfilled = NotShipped
+    NotFulfilled = NotShipped,
+    PartiallyFulfilled = Partial
 }

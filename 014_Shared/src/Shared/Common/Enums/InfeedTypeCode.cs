@@ -4,5 +4,6 @@ public enum InfeedTypeCode
 {
     Accumulator,  // To the Accumulator scale
     Loader,       // To the Loader scale
-    Manual        // Manually entering the quantity
+    Manual,       // Manually entering the quantity
+    ExternalMechanism = Loader
 }

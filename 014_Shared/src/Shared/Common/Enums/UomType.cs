@@ -3,5 +3,9 @@ namespace Shared.Common.Enums;
 public enum UomType
 {
     Global,
-    Product
+    Product,
+    Simple = Global,
+    Base = Global,
+    Unit = Product,
+    Derivative = Product
 }

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using PolyType;
 using Shared.Common.Common;
 using Shared.Common.Diagnostics.PerfTrace;
 using Shared.Common.Dtos;
@@ -13,6 +14,10 @@ using System.Threading.Tasks;
 
 namespace Shared.Common.Interfaces
 {
+  /// <summary>
+  /// The hub's methods are part of its shape (IncludeMethods), as in the generator output the project shipped with.
+  /// </summary>
+  [TypeShape(IncludeMethods = MethodShapeFlags.PublicInstance)]
   public partial interface IApiHub
   {
     /// <summary>
