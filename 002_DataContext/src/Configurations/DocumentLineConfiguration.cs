@@ -42,7 +42,7 @@ class DocumentLineConfiguration : BaseEntityConfiguration<DocumentLine>
         builder.HasIndex(dl => new { dl.BOMId, dl.DocumentId }, "IX_DocumentLines_Active_BOM_Document")
             .HasFilter("IsDeleted = 0 AND BOMId IS NOT NULL");
 
-        builder.Property(c => c.DocumentLineType).HasConversion<string>(new EnumStringConverter<DocumentLineType>(DocumentLineType.Product)).IsRequired();
+        builder.Property(c => c.DocumentLineType).HasConversion<string>(new EnumStringConverter<DocumentLineType>(DocumentLineType.Item)).IsRequired();
 
         builder.HasOne(c => c.Product).WithMany().HasForeignKey(c => c.ProductId).OnDelete(DeleteBehavior.NoAction);
         builder.HasOne(c => c.ProductPackaging).WithMany().HasForeignKey(c => c.ProductPackagingId).OnDelete(DeleteBehavior.NoAction);

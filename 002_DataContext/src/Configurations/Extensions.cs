@@ -75,11 +75,11 @@ namespace Data.Context.Configurations
             builder.HasIndex(p => new { p.ProductTypeId, p.IsActive, p.Reference }, "IX_Products_Active_ProductType_IsActive_Reference").HasFilter(Active);
 
             // Conversions
-            builder.Property(c => c.BestBeforeDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.NotAllowed)).IsRequired();
-            builder.Property(c => c.EggProducerCodeRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.NotAllowed)).IsRequired();
-            builder.Property(c => c.EggProductionSystemRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.NotAllowed)).IsRequired();
-            builder.Property(c => c.LayDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.NotAllowed)).IsRequired();
-            builder.Property(c => c.ProductionDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.NotAllowed)).IsRequired();
+            builder.Property(c => c.BestBeforeDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.None)).IsRequired();
+            builder.Property(c => c.EggProducerCodeRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.None)).IsRequired();
+            builder.Property(c => c.EggProductionSystemRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.None)).IsRequired();
+            builder.Property(c => c.LayDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.None)).IsRequired();
+            builder.Property(c => c.ProductionDateRequirement).HasConversion(new EnumStringConverter<PropertyRequirement>(PropertyRequirement.None)).IsRequired();
 
 
             // --- One-to-Many Relationships from Product ---

@@ -14,7 +14,7 @@ internal class PackSpecMaterialConfiguration : BaseEntityConfiguration<PackSpecM
         builder.Property(psm => psm.PackSpecMaterialType)
             .IsRequired()
             .HasConversion<string>()
-            .HasDefaultValue(PackSpecMaterialType.CategoryQuantity);
+            .HasDefaultValue(PackSpecMaterialType.Main);
 
         builder.Property(d => d.Quantity).HasPrecision(18, 6).HasColumnType("NUMERIC");
         builder.Property(d => d.QuantityPerLayer).HasPrecision(18, 6).HasColumnType("NUMERIC");

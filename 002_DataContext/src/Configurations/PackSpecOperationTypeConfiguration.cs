@@ -12,5 +12,6 @@ internal class PackSpecOperationTypeConfiguration : BaseEntityConfiguration<Pack
         base.Configure(builder);
 
         builder.Property(psot => psot.PackSpecId).IsRequired();
+        builder.Ignore(psot => psot.OperationType); // value object read from OperationTypeCode, not a table
     }
 }

@@ -8,6 +8,7 @@ internal class PackagingMaterialAllocationConfiguration : BaseEntityConfiguratio
 {
     public override void Configure(EntityTypeBuilder<PackagingMaterialAllocation> builder)
     {
+        builder.ToTable("PackagingMaterialAllocations", (string?)null); // the name the migrations use, over the entity's [Table]
         base.Configure(builder);
 
         builder.Property(c => c.StockMovementType).HasConversion<string>().IsRequired();

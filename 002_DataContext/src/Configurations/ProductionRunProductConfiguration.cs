@@ -70,7 +70,7 @@ internal class ProductionRunProductConfiguration : BaseEntityConfiguration<Produ
 
         builder
             .HasMany(c => c.ProductionRunProductBatches)
-            .WithOne()
+            .WithOne(c => c.ProductionRunProduct)
             .HasForeignKey(c => c.ProductionRunProductId)
             .OnDelete(DeleteBehavior.Cascade);
 

@@ -41,7 +41,7 @@ internal class ProductionRunSupplyConfiguration : BaseEntityConfiguration<Produc
 			.OnDelete(DeleteBehavior.NoAction);
 
 		builder.HasMany(c => c.ProductionRunSupplyBatches)
-			.WithOne()
+			.WithOne(c => c.ProductionRunSupply)
 			.HasForeignKey(c => c.ProductionRunSupplyId)
 			.OnDelete(DeleteBehavior.Cascade);
 

@@ -14,7 +14,7 @@ internal class SequenceCounterConfiguration : BaseEntityConfiguration<SequenceCo
         base.Configure(builder);
         
         builder.Property(c => c.SequenceScopeTypeCode)
-            .HasConversion(new EnumStringConverter<SequenceScopeTypeCode>(SequenceScopeTypeCode.SERIES_FREIGHT_FORWARDING_CHILD))
+            .HasConversion(new EnumStringConverter<SequenceScopeTypeCode>(SequenceScopeTypeCode.Lot))
             .IsRequired();
 
         builder.Property(l => l.ScopeKey)

@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Data.Context.Configurations;
 using Shared.Common.Entities;
 using Data.Context.Interceptors;
+using Data.Context.Seeds;
 
 
 namespace Data.Context.DbContexts;
@@ -213,6 +214,9 @@ public DbSet<VersionInfo> VersionInfos { get; set; } = null!;
         modelBuilder.ApplyConfiguration(new UserRoleConfiguration());
         modelBuilder.ApplyConfiguration(new VehicleConfiguration());
         modelBuilder.ApplyConfiguration(new VersionInfoConfiguration());
+
+        // Rows with well-known ids, shipped with the schema
+        SeedData.Apply(modelBuilder);
     }
 
 }

@@ -11,7 +11,8 @@ public static class MigrationHookRegistry
         new Dictionary<string, IMigrationHook>(StringComparer.Ordinal)
         {
             [nameof(ConvertEggSizeIdToMappingsHook)] = new ConvertEggSizeIdToMappingsHook(),
-            [nameof(RestoreEggSizeIdFromMappingsHook)] = new RestoreEggSizeIdFromMappingsHook()
+            [nameof(RestoreEggSizeIdFromMappingsHook)] = new RestoreEggSizeIdFromMappingsHook(),
+            [nameof(BackfillEggProducerSitesHook)] = new BackfillEggProducerSitesHook()
         };
 
     public static IMigrationHook FromKey(string key) =>

@@ -1,6 +1,5 @@
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
-using Shared.Common.Projections;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using ClosedXML.Excel;
-using Shared.Common.Projections;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using ClosedXML.Excel;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
-using Shared.Common.Projections;
 using System;
 using System.Collections.Generic;
 using System.IO;
