@@ -17,6 +17,7 @@ namespace Migrations.Sqlite.Data.Migrations
             migrationBuilder.InsertData(
                 table: "TerminalScreens",
                 columns: new[] { "Id", "Name", "Code", "IsActive", "CreatedByUserId", "UpdatedByUserId", "CreatedAt", "UpdatedAt", "IsDeleted" },
+                columnTypes: new[] { "TEXT", "TEXT", "TEXT", "INTEGER", "TEXT", "TEXT", "TEXT", "TEXT", "INTEGER" },
                 values: new object[,]
                 {
                     { new Guid("D2CACBAD-4DF7-4941-A1B9-3B51241F153D"), "Conversão de Embalagem", "packagingConversion", false, null, null, new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), false }
@@ -29,6 +30,7 @@ namespace Migrations.Sqlite.Data.Migrations
             migrationBuilder.DeleteData(
                 table: "TerminalScreens",
                 keyColumn: "Id",
+                keyColumnType: "TEXT",
                 keyValues: new object[]
                 {
                     new Guid("D2CACBAD-4DF7-4941-A1B9-3B51241F153D")

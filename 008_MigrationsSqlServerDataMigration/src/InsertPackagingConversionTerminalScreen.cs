@@ -18,6 +18,7 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.InsertData(
                 table: "TerminalScreens",
                 columns: ["Id", "Name", "Code", "IsActive", "CreatedByUserId", "UpdatedByUserId", "CreatedAt", "UpdatedAt", "IsDeleted"],
+                columnTypes: ["uniqueidentifier", "nvarchar(max)", "nvarchar(max)", "bit", "uniqueidentifier", "uniqueidentifier", "datetime2", "datetime2", "bit"],
                 values: new object[,]
                 {
                     {
@@ -40,6 +41,7 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.DeleteData(
                 table: "TerminalScreens",
                 keyColumn: "Id",
+                keyColumnType: "uniqueidentifier",
                 keyValues: [new Guid("d2cacbad-4df7-4941-a1b9-3b51241f153d")]);
         }
     }

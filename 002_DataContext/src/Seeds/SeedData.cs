@@ -63,6 +63,7 @@ internal static class SeedData
         {
             Id = s.Id,
             Code = s.Code,
+            Name = s.Description,
             Description = s.Description,
             Color = s.Color,
             CreatedAt = SeedDate,
@@ -90,8 +91,10 @@ internal static class SeedData
         {
             Id = t.Id,
             Code = t.Code,
+            Name = t.Description,
             Description = t.Description,
             OperationTypeCode = t.Operation,
+            IsActive = true,
             CreatedAt = SeedDate,
             UpdatedAt = SeedDate,
         }).ToArray();

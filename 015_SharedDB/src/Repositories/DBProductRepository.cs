@@ -24,7 +24,7 @@ namespace Shared.DB.Repositories
 			// Default Sorting
 			DefaultOrder = new List<OrderCriterion<Product>>
 			{
-				new OrderCriterion<Product>(p => p.Reference, SortDirection.Asc)
+				new OrderCriterion<Product>(p => p.Reference, SortDirection.Ascending)
 			};
 		}
 

@@ -16,7 +16,7 @@ namespace Shared.DB.Repositories
                             ];
             // By default, roles sort by Name, ascending.
             DefaultOrder = [
-                new OrderCriterion<Role>(c => c.Name, SortDirection.ASC)
+                new OrderCriterion<Role>(c => c.Name, SortDirection.Ascending)
                 ];
         }
         /// <summary>

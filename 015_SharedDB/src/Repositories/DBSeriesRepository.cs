@@ -18,7 +18,7 @@ namespace Shared.DB.Repositories
 
             // By default, series sort by Code rather than by Name.
             DefaultOrder = [
-                new OrderCriterion<Series>(c => c.Code, SortDirection.ASC)
+                new OrderCriterion<Series>(c => c.Code, SortDirection.Ascending)
                 ];
         }
     }

@@ -1,7 +1,6 @@
 using Data.Context.DbContexts;
 using Microsoft.EntityFrameworkCore;
 using Shared.Common.Entities;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.ValueObjects;
 using Shared.DB.Interfaces;
@@ -28,7 +27,7 @@ namespace Shared.DB.Repositories
 
             // By default, suppliers sort by Name, ascending.
             DefaultOrder = [
-                new OrderCriterion<Supplier>(s => s.Name, SortDirection.ASC)
+                new OrderCriterion<Supplier>(s => s.Name, SortDirection.Ascending)
                 ];
         }
     }

@@ -17,7 +17,7 @@ namespace Shared.DB.Repositories
                 c => c.Name
             ];
             DefaultOrder = [
-                new OrderCriterion<Terminal>(c => c.Name, SortDirection.ASC)
+                new OrderCriterion<Terminal>(c => c.Name, SortDirection.Ascending)
                 ];
         }
         /// <summary>

@@ -20,7 +20,7 @@ namespace Shared.DB.Repositories
                 c => c.Name
             ];
             DefaultOrder = [
-                new OrderCriterion<TerminalTemplate>(c => c.Name, SortDirection.ASC)
+                new OrderCriterion<TerminalTemplate>(c => c.Name, SortDirection.Ascending)
                 ];
         }
     }

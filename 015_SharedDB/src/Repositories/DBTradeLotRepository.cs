@@ -17,7 +17,7 @@ namespace Shared.DB.Repositories
 
             // Lots sort with the newest ProductionDate first by default.
             DefaultOrder = [
-                new OrderCriterion<TradeLot>(c => c.ProductionDate, SortDirection.DESC)
+                new OrderCriterion<TradeLot>(c => c.ProductionDate, SortDirection.Descending)
                 ];
         }
     }

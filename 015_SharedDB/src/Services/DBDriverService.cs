@@ -3,7 +3,6 @@ using Shared.Common.Entities;
 using Shared.Common.Interfaces;
 using Shared.DB.Interfaces;
 using Shared.DB.Services;
-using Shared.Events.Core;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 

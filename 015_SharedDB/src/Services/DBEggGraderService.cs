@@ -1,4 +1,3 @@
-using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Shared.DB.Interfaces;
 using Data.Context.DbContexts;

@@ -2,7 +2,6 @@ using Data.Context.DbContexts;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Interfaces;
-using Shared.DB.Helpers;
 using Shared.DB.Interfaces;
 using Shared.Events.Interfaces;
 

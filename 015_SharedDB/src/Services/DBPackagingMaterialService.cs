@@ -1,5 +1,4 @@
 using Data.Context.DbContexts;
-using Shared.Common.DTOs;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;

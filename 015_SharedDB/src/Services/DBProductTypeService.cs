@@ -3,7 +3,6 @@ using Shared.Common.Entities;
 using Shared.Common.Interfaces;
 using Shared.DB.Interfaces;
 using Shared.Events.Interfaces;
-using Shared.Events.Interfaces.Services;
 
 namespace Shared.DB.Services;
 

@@ -6,7 +6,6 @@ using Shared.Common.Interfaces;
 using Shared.DB.Interfaces;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
-using Shared.Events.Interfaces.Services;
 
 namespace Shared.DB.Services;
 

@@ -6,7 +6,6 @@ using Shared.Common.Enums;
 using Shared.Common.Interfaces;
 using Shared.DB.Interfaces;
 using Shared.Events.Interfaces;
-using Shared.Events.Interfaces.Services;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;

@@ -1,14 +1,8 @@
 using Data.Context.DbContexts;
-using Shared.Commands.Interfaces;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Services.Requests;
 using Shared.DB.Interfaces;
-using Shared.DTOs;
-using Shared.DTOs.Grids;
-using Shared.DTOs.Statistics;
-using Shared.Events.Common;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 

@@ -1,11 +1,7 @@
 using Data.Context.DbContexts;
-using Shared.Commands.Interfaces;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
 using Shared.DB.Interfaces;
-using Shared.DTOs;
-using Shared.DTOs.Grids;
-using Shared.DTOs.Statistics;
 using Shared.Events.Interfaces;
 
 namespace Shared.DB.Services;

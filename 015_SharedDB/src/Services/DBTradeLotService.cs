@@ -2,7 +2,6 @@ using Data.Context.DbContexts;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Models.WorkFlow;
 using Shared.DB.Interfaces;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;

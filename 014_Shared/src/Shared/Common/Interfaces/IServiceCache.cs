@@ -9,6 +9,7 @@ public interface IServiceCache
     /// Gets the cached value for the specified key or creates and caches a value using the factory if not found.
     /// </summary>
     Task<T> GetOrCreateAsync<T>(string key, TimeSpan? ttl, Func<CancellationToken, Task<T>> factory, CancellationToken ct = default);
+    Task<T> GetOrCreateAsync<T>(string key, Func<CancellationToken, Task<T>> factory, CancellationToken ct = default) => GetOrCreateAsync(key, null, factory, ct);
 
     /// <summary>
     /// Builds a cache key based on the scope type, operation, includes, and deleted flag.

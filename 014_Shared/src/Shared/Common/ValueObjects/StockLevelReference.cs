@@ -12,4 +12,15 @@ public class StockLevelReference
     public required Guid? LotId { get; set; }
     public required Guid UOMId { get; set; }
     public required Guid BaseUOMId { get; set; }
+
+    public static StockLevelReference FromStockLevel(StockLevel stockLevel) => new()
+    {
+        ProductId = stockLevel.Product.Id!.Value,
+        ProductPackagingId = stockLevel.ProductPackaging?.Id,
+        LocationId = stockLevel.Location.Id!.Value,
+        HandlingUnitId = stockLevel.HandlingUnit?.Id,
+        LotId = stockLevel.Lot?.Id,
+        UOMId = stockLevel.UOM.Id!.Value,
+        BaseUOMId = stockLevel.UOM.BaseUomId ?? stockLevel.UOM.Id!.Value,
+    };
 }

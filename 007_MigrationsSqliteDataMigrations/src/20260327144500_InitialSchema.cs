@@ -1,0 +1,7160 @@
+﻿using System;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class InitialSchema : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "Countries",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Iso = table.Column<string>(type: "TEXT", nullable: false),
+                    Iso2 = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Countries", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentStatuses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    Color = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentStatuses", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    OperationTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggDefects",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggDefects", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGrades",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGrades", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggProductionSystems",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<int>(type: "INTEGER", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggProductionSystems", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggSizes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    MinWeight = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    MaxWeight = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggSizes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "HandlingUnitTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_HandlingUnitTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "LocationTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsRoot = table.Column<bool>(type: "INTEGER", nullable: false),
+                    HasStock = table.Column<bool>(type: "INTEGER", nullable: false),
+                    ProducesEggs = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_LocationTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "LotTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProductionSystemRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProducerCodeRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    LayDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductionDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    BestBeforeDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_LotTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackagingMaterialTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackagingMaterialTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunStatuses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    Color = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunStatuses", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunSupplyStatuses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Color = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunSupplyStatuses", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionStates",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Color = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionStates", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Roles",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", maxLength: 150, nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsSystemRole = table.Column<bool>(type: "INTEGER", nullable: false),
+                    HasAllPermissions = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Roles", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Series",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", maxLength: 3, nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Series", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "StockTrackingTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_StockTrackingTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalScreens",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalScreens", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalTemplates",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalTemplates", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalTypes", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TradeLots",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductionDate = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    EggProducerTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TradeLots", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "UOMCategory",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_UOMCategory", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Users",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Username = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Email = table.Column<string>(type: "TEXT", nullable: false),
+                    Password = table.Column<string>(type: "TEXT", nullable: false),
+                    PinCode = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsSuperAdmin = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
+                    IsSystemUser = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Users", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Vehicles",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    LicensePlate = table.Column<string>(type: "TEXT", nullable: false),
+                    Model = table.Column<string>(type: "TEXT", nullable: false),
+                    Color = table.Column<string>(type: "TEXT", nullable: false),
+                    RegistrationDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ModelYear = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    NumberOfSeats = table.Column<int>(type: "INTEGER", nullable: false),
+                    NumberOfDoors = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Vehicles", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "VersionInfos",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    VersionNumber = table.Column<string>(type: "TEXT", nullable: false),
+                    ReleaseDate = table.Column<DateOnly>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    Applied = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_VersionInfos", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Addresses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Street = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Addresses", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Addresses_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Carriers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    VatNumber = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CarrierTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    Address = table.Column<string>(type: "TEXT", nullable: false),
+                    Address2 = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    AddressCountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Phone = table.Column<string>(type: "TEXT", nullable: false),
+                    Email = table.Column<string>(type: "TEXT", nullable: false),
+                    Gln = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Carriers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Carriers_Countries_AddressCountryId",
+                        column: x => x.AddressCountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Carriers_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Company",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    VatNumber = table.Column<string>(type: "TEXT", nullable: false),
+                    GS1Prefix = table.Column<string>(type: "TEXT", nullable: false),
+                    Gln = table.Column<string>(type: "TEXT", nullable: false),
+                    Address = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Company", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Company_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Customers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    VatNumber = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Phone = table.Column<string>(type: "TEXT", nullable: false),
+                    Mobile = table.Column<string>(type: "TEXT", nullable: false),
+                    Email = table.Column<string>(type: "TEXT", nullable: false),
+                    CAE = table.Column<string>(type: "TEXT", nullable: false),
+                    Gln = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Customers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Customers_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Suppliers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    VatNumber = table.Column<string>(type: "TEXT", nullable: false),
+                    Address = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Suppliers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Suppliers_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentStatusChanges",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    OldDocumentStatusId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    NewDocumentStatusId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ChangedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    ChangedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentStatusChanges", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_DocumentStatusChanges_DocumentStatuses_NewDocumentStatusId",
+                        column: x => x.NewDocumentStatusId,
+                        principalTable: "DocumentStatuses",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentStatusChanges_DocumentStatuses_OldDocumentStatusId",
+                        column: x => x.OldDocumentStatusId,
+                        principalTable: "DocumentStatuses",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentTypeDocumentStatusMappings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentStatusId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SortOrder = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsFinal = table.Column<bool>(type: "INTEGER", nullable: false),
+                    AllowEdit = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanBeSelected = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanBeCanceled = table.Column<bool>(type: "INTEGER", nullable: false),
+                    MovesStockIn = table.Column<bool>(type: "INTEGER", nullable: false),
+                    MovesStockOut = table.Column<bool>(type: "INTEGER", nullable: false),
+                    MovesIncoming = table.Column<bool>(type: "INTEGER", nullable: false),
+                    MovesOutgoing = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentTypeDocumentStatusMappings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_DocumentTypeDocumentStatusMappings_DocumentStatuses_DocumentStatusId",
+                        column: x => x.DocumentStatusId,
+                        principalTable: "DocumentStatuses",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentTypeDocumentStatusMappings_DocumentTypes_DocumentTypeId",
+                        column: x => x.DocumentTypeId,
+                        principalTable: "DocumentTypes",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecs",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    HandlingUnitTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecs", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecs_HandlingUnitTypes_HandlingUnitTypeId",
+                        column: x => x.HandlingUnitTypeId,
+                        principalTable: "HandlingUnitTypes",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    LotTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductTypes", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductTypes_LotTypes_LotTypeId",
+                        column: x => x.LotTypeId,
+                        principalTable: "LotTypes",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "RolePermissions",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    RoleId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PermissionCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_RolePermissions", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_RolePermissions_Roles_RoleId",
+                        column: x => x.RoleId,
+                        principalTable: "Roles",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalTemplateScreens",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    TerminalTemplateId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TerminalScreenId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SortOrder = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalTemplateScreens", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TerminalTemplateScreens_TerminalScreens_TerminalScreenId",
+                        column: x => x.TerminalScreenId,
+                        principalTable: "TerminalScreens",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_TerminalTemplateScreens_TerminalTemplates_TerminalTemplateId",
+                        column: x => x.TerminalTemplateId,
+                        principalTable: "TerminalTemplates",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "UOM",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Abbreviation = table.Column<string>(type: "TEXT", nullable: false),
+                    UomType = table.Column<string>(type: "TEXT", nullable: false),
+                    CategoryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    BaseUomId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Factor = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    IsReferenceUnit = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsSystemBaseUnit = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_UOM", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_UOM_UOMCategory_CategoryId",
+                        column: x => x.CategoryId,
+                        principalTable: "UOMCategory",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_UOM_UOM_BaseUomId",
+                        column: x => x.BaseUomId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Employees",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    WorkEmail = table.Column<string>(type: "TEXT", nullable: false),
+                    JobTitle = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    UserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Employees", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Employees_Users_UserId",
+                        column: x => x.UserId,
+                        principalTable: "Users",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.SetNull);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "UserRoles",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UserId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    RoleId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_UserRoles", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_UserRoles_Roles_RoleId",
+                        column: x => x.RoleId,
+                        principalTable: "Roles",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_UserRoles_Users_UserId",
+                        column: x => x.UserId,
+                        principalTable: "Users",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "CustomerAddresses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CustomerId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CustomerAddressTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Address = table.Column<string>(type: "TEXT", nullable: false),
+                    Address2 = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Gln = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_CustomerAddresses", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_CustomerAddresses_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_CustomerAddresses_Customers_CustomerId",
+                        column: x => x.CustomerId,
+                        principalTable: "Customers",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggProducerSites",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    AltCode = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProducerTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggProducerSites", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_EggProducerSites_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_EggProducerSites_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "HandlingUnits",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    HandlingUnitIdentifier = table.Column<string>(type: "TEXT", nullable: false),
+                    SeriesCode = table.Column<string>(type: "TEXT", nullable: false),
+                    HandlingUnitIdentifierScheme = table.Column<string>(type: "TEXT", nullable: false),
+                    HandlingUnitTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_HandlingUnits", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_HandlingUnits_HandlingUnitTypes_HandlingUnitTypeId",
+                        column: x => x.HandlingUnitTypeId,
+                        principalTable: "HandlingUnitTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_HandlingUnits_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_HandlingUnits_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecLevels",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LevelNumber = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecLevels", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecLevels_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecOperationTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    OperationTypeCode = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecOperationTypes", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecOperationTypes_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "SupplierProductTypes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_SupplierProductTypes", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_SupplierProductTypes_ProductTypes_ProductTypeId",
+                        column: x => x.ProductTypeId,
+                        principalTable: "ProductTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_SupplierProductTypes_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Products",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Reference = table.Column<string>(type: "TEXT", maxLength: 100, nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    GTIN = table.Column<string>(type: "TEXT", nullable: false),
+                    ExpirationDays = table.Column<int>(type: "INTEGER", nullable: false),
+                    ProductTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGradeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggDefectId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    StockTrackingTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    HasQualityControl = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanBePurchased = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: true),
+                    CanBeSold = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: true),
+                    DefaultPurchaseUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DefaultSalesUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OperationalUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackagingMaterialTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Barcode = table.Column<string>(type: "TEXT", nullable: false),
+                    AltReference = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProductionSystemRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProducerCodeRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    LayDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductionDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    BestBeforeDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Products", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Products_EggDefects_EggDefectId",
+                        column: x => x.EggDefectId,
+                        principalTable: "EggDefects",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_EggGrades_EggGradeId",
+                        column: x => x.EggGradeId,
+                        principalTable: "EggGrades",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_PackagingMaterialTypes_PackagingMaterialTypeId",
+                        column: x => x.PackagingMaterialTypeId,
+                        principalTable: "PackagingMaterialTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_ProductTypes_ProductTypeId",
+                        column: x => x.ProductTypeId,
+                        principalTable: "ProductTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_StockTrackingTypes_StockTrackingTypeId",
+                        column: x => x.StockTrackingTypeId,
+                        principalTable: "StockTrackingTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_UOM_DefaultPurchaseUOMId",
+                        column: x => x.DefaultPurchaseUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_UOM_DefaultSalesUOMId",
+                        column: x => x.DefaultSalesUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_UOM_OperationalUOMId",
+                        column: x => x.OperationalUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Products_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Drivers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", maxLength: 20, nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    EmployeeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    VehicleId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Drivers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Drivers_Employees_EmployeeId",
+                        column: x => x.EmployeeId,
+                        principalTable: "Employees",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Drivers_Vehicles_VehicleId",
+                        column: x => x.VehicleId,
+                        principalTable: "Vehicles",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "BOMs",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    BaseQuantity = table.Column<int>(type: "INTEGER", nullable: false),
+                    FreshEggQuantity = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    JalmeRelPackagingTemplateCode = table.Column<string>(type: "TEXT", nullable: false, defaultValue: ""),
+                    JalmeRelUseAltPackingCenterCode = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_BOMs", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_BOMs_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "HandlingUnitProducts",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    HandlingUnitId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMFactor = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    BaseQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_HandlingUnitProducts", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_HandlingUnitProducts_HandlingUnits_HandlingUnitId",
+                        column: x => x.HandlingUnitId,
+                        principalTable: "HandlingUnits",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_HandlingUnitProducts_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_HandlingUnitProducts_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecMaterials",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackSpecLevelId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackSpecMaterialType = table.Column<string>(type: "TEXT", nullable: false, defaultValue: "Main"),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    QuantityPerLayer = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SeparatorProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SeparatorQuantityPerLayer = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    SeparatorUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecMaterials", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecMaterials_PackSpecLevels_PackSpecLevelId",
+                        column: x => x.PackSpecLevelId,
+                        principalTable: "PackSpecLevels",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecMaterials_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecMaterials_Products_SeparatorProductId",
+                        column: x => x.SeparatorProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecMaterials_UOM_SeparatorUOMId",
+                        column: x => x.SeparatorUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecMaterials_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecProducts",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: true),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    TotalQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    QuantityUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TotalQuantityUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecProducts", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecProducts_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecProducts_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecProducts_UOM_QuantityUOMId",
+                        column: x => x.QuantityUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecProducts_UOM_TotalQuantityUOMId",
+                        column: x => x.TotalQuantityUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductEggSizeMappings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggSizeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductEggSizeMappings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductEggSizeMappings_EggSizes_EggSizeId",
+                        column: x => x.EggSizeId,
+                        principalTable: "EggSizes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductEggSizeMappings_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductHandlingUnitTypeMapping",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    HandlingUnitTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductHandlingUnitTypeMapping", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductHandlingUnitTypeMapping_HandlingUnitTypes_HandlingUnitTypeId",
+                        column: x => x.HandlingUnitTypeId,
+                        principalTable: "HandlingUnitTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductHandlingUnitTypeMapping_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductHandlingUnitTypeMapping_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductPackagings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    AltReference = table.Column<string>(type: "TEXT", nullable: false),
+                    GTIN = table.Column<string>(type: "TEXT", nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductPackagings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductPackagings_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductPackagings_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductSuppliers",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SupplierReference = table.Column<string>(type: "TEXT", nullable: false),
+                    GTIN = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductSuppliers", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductSuppliers_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductSuppliers_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductUoms",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ToBaseFactor = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UseInCollection = table.Column<bool>(type: "INTEGER", nullable: false),
+                    UseInSales = table.Column<bool>(type: "INTEGER", nullable: false),
+                    UseInPurchase = table.Column<bool>(type: "INTEGER", nullable: false),
+                    AutoPack = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductUoms", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductUoms_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductUoms_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "BOMLines",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    BOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LineNumber = table.Column<int>(type: "INTEGER", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_BOMLines", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_BOMLines_BOMs_BOMId",
+                        column: x => x.BOMId,
+                        principalTable: "BOMs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_BOMLines_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_BOMLines_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductPackagingLines",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LineNumber = table.Column<int>(type: "INTEGER", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductPackagingLines", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductPackagingLines_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductPackagingLines_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductPackagingLines_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentLineAllocations",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentLineId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UnitsPerPackage = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMName = table.Column<string>(type: "TEXT", nullable: false),
+                    UOMAbbreviation = table.Column<string>(type: "TEXT", nullable: false),
+                    MainUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMToMainNumerator = table.Column<long>(type: "INTEGER", nullable: false),
+                    UOMToMainDenominator = table.Column<long>(type: "INTEGER", nullable: false),
+                    OriginLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginHandlingUnitId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationHandlingUnitId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OutputLotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggSizeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentLineAllocations", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_EggSizes_EggSizeId",
+                        column: x => x.EggSizeId,
+                        principalTable: "EggSizes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_HandlingUnits_DestinationHandlingUnitId",
+                        column: x => x.DestinationHandlingUnitId,
+                        principalTable: "HandlingUnits",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_HandlingUnits_OriginHandlingUnitId",
+                        column: x => x.OriginHandlingUnitId,
+                        principalTable: "HandlingUnits",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_UOM_MainUOMId",
+                        column: x => x.MainUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLineAllocations_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentLines",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    LineNumber = table.Column<int>(type: "INTEGER", nullable: false),
+                    DocumentLineType = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductReference = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    BOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OrderedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UOMName = table.Column<string>(type: "TEXT", nullable: false),
+                    UOMAbbreviation = table.Column<string>(type: "TEXT", nullable: false),
+                    MainUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMToMainNumerator = table.Column<long>(type: "INTEGER", nullable: false),
+                    UOMToMainDenominator = table.Column<long>(type: "INTEGER", nullable: false),
+                    OriginDocumentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginDocumentLineId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentLines", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_BOMs_BOMId",
+                        column: x => x.BOMId,
+                        principalTable: "BOMs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_DocumentLines_OriginDocumentLineId",
+                        column: x => x.OriginDocumentLineId,
+                        principalTable: "DocumentLines",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_UOM_MainUOMId",
+                        column: x => x.MainUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_DocumentLines_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DocumentProductionBatches",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DocumentProductionBatches", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Documents",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentTypeCode = table.Column<string>(type: "TEXT", nullable: true),
+                    DocumentTypeDescription = table.Column<string>(type: "TEXT", nullable: true),
+                    CreatedByEmployeeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByEmployeeName = table.Column<string>(type: "TEXT", nullable: true),
+                    UpdatedByEmployeeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByEmployeeName = table.Column<string>(type: "TEXT", nullable: true),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SeriesCode = table.Column<string>(type: "TEXT", nullable: true),
+                    Number = table.Column<int>(type: "INTEGER", nullable: false),
+                    DocumentStatusId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Barcode = table.Column<string>(type: "TEXT", nullable: true),
+                    Date = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    PlannedProductionDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    RelatedDocumentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginLocationName = table.Column<string>(type: "TEXT", nullable: true),
+                    OriginLocationAddress = table.Column<string>(type: "TEXT", nullable: true),
+                    OriginLocationCity = table.Column<string>(type: "TEXT", nullable: true),
+                    OriginLocationPostalCode = table.Column<string>(type: "TEXT", nullable: true),
+                    OriginLocationCountryName = table.Column<string>(type: "TEXT", nullable: true),
+                    CustomerId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CustomerName = table.Column<string>(type: "TEXT", nullable: true),
+                    DeliveryCustomerAddressId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SupplierName = table.Column<string>(type: "TEXT", nullable: true),
+                    SupplierDocumentReference = table.Column<string>(type: "TEXT", nullable: true),
+                    CustomerDocumentReference = table.Column<string>(type: "TEXT", nullable: true),
+                    DestinationLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationLocationName = table.Column<string>(type: "TEXT", nullable: true),
+                    DestinationLocationAddress = table.Column<string>(type: "TEXT", nullable: true),
+                    DestinationLocationCity = table.Column<string>(type: "TEXT", nullable: true),
+                    DestinationLocationPostalCode = table.Column<string>(type: "TEXT", nullable: true),
+                    DestinationLocationCountryName = table.Column<string>(type: "TEXT", nullable: true),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    BOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CarrierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CarrierName = table.Column<string>(type: "TEXT", nullable: true),
+                    CarrierGln = table.Column<string>(type: "TEXT", nullable: true),
+                    LicensePlate = table.Column<string>(type: "TEXT", nullable: true),
+                    DriverId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DriverName = table.Column<string>(type: "TEXT", nullable: true),
+                    VehicleId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    VehicleModel = table.Column<string>(type: "TEXT", nullable: true),
+                    VehicleLicensePlate = table.Column<string>(type: "TEXT", nullable: true),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LayDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ProductionDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    DispatchDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    EstimatedArrivalDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ShipmentDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    PromisedDeliveryDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    QuantityPlanned = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    QuantityProduced = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    TotalQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Documents", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Documents_BOMs_BOMId",
+                        column: x => x.BOMId,
+                        principalTable: "BOMs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Carriers_CarrierId",
+                        column: x => x.CarrierId,
+                        principalTable: "Carriers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_CustomerAddresses_DeliveryCustomerAddressId",
+                        column: x => x.DeliveryCustomerAddressId,
+                        principalTable: "CustomerAddresses",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Customers_CustomerId",
+                        column: x => x.CustomerId,
+                        principalTable: "Customers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_DocumentStatuses_DocumentStatusId",
+                        column: x => x.DocumentStatusId,
+                        principalTable: "DocumentStatuses",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_DocumentTypes_DocumentTypeId",
+                        column: x => x.DocumentTypeId,
+                        principalTable: "DocumentTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Documents_RelatedDocumentId",
+                        column: x => x.RelatedDocumentId,
+                        principalTable: "Documents",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Drivers_DriverId",
+                        column: x => x.DriverId,
+                        principalTable: "Drivers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Documents_Vehicles_VehicleId",
+                        column: x => x.VehicleId,
+                        principalTable: "Vehicles",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunProductionOrders",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductionOrderId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunProductionOrders", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProductionOrders_Documents_ProductionOrderId",
+                        column: x => x.ProductionOrderId,
+                        principalTable: "Documents",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderEquipmentConsumables",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderEquipmentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    RatePerThousandEggs = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderEquipmentConsumables", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_EggGraderEquipmentConsumables_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_EggGraderEquipmentConsumables_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderEquipments",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    EggGraderTrack = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderEquipments", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderLayingHouses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    LocationId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderLayingHouses", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderProductionSystemMappings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderStringId = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderProductionSystemMappings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_EggGraderProductionSystemMappings_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderProductMappings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggGraderProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderProductMappings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_EggGraderProductMappings_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraderProducts",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraderProducts", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "EggGraders",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    MachineNumber = table.Column<ulong>(type: "INTEGER", nullable: false),
+                    HasAccumulator = table.Column<bool>(type: "INTEGER", nullable: false),
+                    NumTracks = table.Column<int>(type: "INTEGER", nullable: false),
+                    NumEggGraderLanes = table.Column<int>(type: "INTEGER", nullable: false),
+                    NumManualLanes = table.Column<int>(type: "INTEGER", nullable: false),
+                    ImportPath = table.Column<string>(type: "TEXT", nullable: false),
+                    ExportPath = table.Column<string>(type: "TEXT", nullable: false),
+                    EggGraderTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackingCenterLocationId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ZoneLaneMappingStr = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_EggGraders", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_EggGraders_EggGraderTypes_EggGraderTypeId",
+                        column: x => x.EggGraderTypeId,
+                        principalTable: "EggGraderTypes",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Locations",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", maxLength: 10, nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: true),
+                    TypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    AllowMixedItems = table.Column<bool>(type: "INTEGER", nullable: false),
+                    DisplayOrder = table.Column<int>(type: "INTEGER", nullable: false),
+                    CanAllocateInventory = table.Column<bool>(type: "INTEGER", nullable: false),
+                    Level = table.Column<int>(type: "INTEGER", nullable: false),
+                    ParentLocationName = table.Column<string>(type: "TEXT", nullable: true),
+                    WarehouseId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    AllowedItemTypes = table.Column<string>(type: "TEXT", nullable: true),
+                    IsPickable = table.Column<bool>(type: "INTEGER", nullable: false),
+                    Dimensions = table.Column<string>(type: "TEXT", nullable: true),
+                    RequiresPicking = table.Column<bool>(type: "INTEGER", nullable: false),
+                    ParentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsVirtual = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanReceiveEggs = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanStoreFinishedProducts = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CanSupplyProductionComponents = table.Column<bool>(type: "INTEGER", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggGraderTrackNum = table.Column<int>(type: "INTEGER", nullable: true),
+                    EggProducerSiteId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Address = table.Column<string>(type: "TEXT", nullable: false),
+                    City = table.Column<string>(type: "TEXT", nullable: false),
+                    PostalCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CountryId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackingCentreCode = table.Column<string>(type: "TEXT", nullable: false),
+                    PackingCentreAltCode = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Locations", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Locations_Countries_CountryId",
+                        column: x => x.CountryId,
+                        principalTable: "Countries",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Locations_EggGraders_EggGraderId",
+                        column: x => x.EggGraderId,
+                        principalTable: "EggGraders",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Locations_EggProducerSites_EggProducerSiteId",
+                        column: x => x.EggProducerSiteId,
+                        principalTable: "EggProducerSites",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Locations_LocationTypes_TypeId",
+                        column: x => x.TypeId,
+                        principalTable: "LocationTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Locations_Locations_ParentId",
+                        column: x => x.ParentId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OfflineShipments",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Number = table.Column<int>(type: "INTEGER", nullable: false),
+                    Barcode = table.Column<string>(type: "TEXT", nullable: false),
+                    Date = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    ShipmentDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    OfflineShipmentStatusCode = table.Column<int>(type: "INTEGER", nullable: false),
+                    OriginLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CustomerId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DeliveryCustomerAddressId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CarrierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CustomerDocumentReference = table.Column<string>(type: "TEXT", nullable: false),
+                    ScopeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OfflineShipments", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_OfflineShipments_Carriers_CarrierId",
+                        column: x => x.CarrierId,
+                        principalTable: "Carriers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipments_CustomerAddresses_DeliveryCustomerAddressId",
+                        column: x => x.DeliveryCustomerAddressId,
+                        principalTable: "CustomerAddresses",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipments_Customers_CustomerId",
+                        column: x => x.CustomerId,
+                        principalTable: "Customers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipments_Locations_OriginLocationId",
+                        column: x => x.OriginLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackSpecWarehouses",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackSpecWarehouses", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackSpecWarehouses_Locations_LocationId",
+                        column: x => x.LocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackSpecWarehouses_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRuns",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Date = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    StartDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    EndDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    PackingCenterLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginLocationId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DestinationLocationId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunStatusId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRuns", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRuns_EggGraders_EggGraderId",
+                        column: x => x.EggGraderId,
+                        principalTable: "EggGraders",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRuns_Locations_DestinationLocationId",
+                        column: x => x.DestinationLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRuns_Locations_OriginLocationId",
+                        column: x => x.OriginLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRuns_Locations_PackingCenterLocationId",
+                        column: x => x.PackingCenterLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRuns_ProductionRunStatuses_ProductionRunStatusId",
+                        column: x => x.ProductionRunStatusId,
+                        principalTable: "ProductionRunStatuses",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductLocationStockSettings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    LocationId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    MinimumStock = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductLocationStockSettings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductLocationStockSettings_Locations_LocationId",
+                        column: x => x.LocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductLocationStockSettings_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "SequenceCounters",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SequenceScopeTypeCode = table.Column<string>(type: "TEXT", nullable: false),
+                    ScopeKey = table.Column<string>(type: "TEXT", nullable: false),
+                    ScopeKeyHash = table.Column<byte[]>(type: "BLOB", nullable: false),
+                    NextNumber = table.Column<long>(type: "INTEGER", nullable: false),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackingCenterLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductionDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    Date = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    Gs1CompanyPrefix = table.Column<string>(type: "TEXT", nullable: true),
+                    ExtensionDigit = table.Column<int>(type: "INTEGER", nullable: true),
+                    ConcurrencyVersion = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_SequenceCounters", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_SequenceCounters_Locations_DestinationLocationId",
+                        column: x => x.DestinationLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_SequenceCounters_Locations_PackingCenterLocationId",
+                        column: x => x.PackingCenterLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_SequenceCounters_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Terminals",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    DocumentPrinterTerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PalletLabelPrinterTerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ExpPalletLabelPrinterTerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DocumentPrinter = table.Column<string>(type: "TEXT", nullable: false),
+                    DocumentReport = table.Column<string>(type: "TEXT", nullable: false),
+                    DocumentNumCopies = table.Column<int>(type: "INTEGER", nullable: false),
+                    PalletLabelPrinter = table.Column<string>(type: "TEXT", nullable: false),
+                    PalletLabelReport = table.Column<string>(type: "TEXT", nullable: false),
+                    PalletLabelNumCopies = table.Column<int>(type: "INTEGER", nullable: false),
+                    ExpPalletLabelPrinter = table.Column<string>(type: "TEXT", nullable: false),
+                    ExpPalletLabelReport = table.Column<string>(type: "TEXT", nullable: false),
+                    ExpPalletLabelNumCopies = table.Column<int>(type: "INTEGER", nullable: false),
+                    TerminalTemplateId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TerminalTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TradeLotCodeAlgorithmKey = table.Column<string>(type: "TEXT", nullable: false, defaultValue: ""),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggGraderId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ComponentLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    FinishedProductLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    IsJalmeRelPackagingPrintActive = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
+                    BatchConfirmationPolicy = table.Column<string>(type: "TEXT", nullable: true),
+                    FreedotFolder = table.Column<string>(type: "TEXT", nullable: false, defaultValue: ""),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    PackagingLabelPrinterTerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackagingLabelPrinter = table.Column<string>(type: "TEXT", nullable: false),
+                    PackagingLabelReport = table.Column<string>(type: "TEXT", nullable: false),
+                    PackagingLabelNumCopies = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Terminals", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Terminals_EggGraders_EggGraderId",
+                        column: x => x.EggGraderId,
+                        principalTable: "EggGraders",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Locations_ComponentLocationId",
+                        column: x => x.ComponentLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Locations_FinishedProductLocationId",
+                        column: x => x.FinishedProductLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Locations_LocationId",
+                        column: x => x.LocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_TerminalTemplates_TerminalTemplateId",
+                        column: x => x.TerminalTemplateId,
+                        principalTable: "TerminalTemplates",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_TerminalTypes_TerminalTypeId",
+                        column: x => x.TerminalTypeId,
+                        principalTable: "TerminalTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Terminals_DocumentPrinterTerminalId",
+                        column: x => x.DocumentPrinterTerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Terminals_ExpPalletLabelPrinterTerminalId",
+                        column: x => x.ExpPalletLabelPrinterTerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Terminals_PackagingLabelPrinterTerminalId",
+                        column: x => x.PackagingLabelPrinterTerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Terminals_Terminals_PalletLabelPrinterTerminalId",
+                        column: x => x.PalletLabelPrinterTerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OfflineShipmentLines",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    OfflineShipmentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OrderedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMToMainNumerator = table.Column<long>(type: "INTEGER", nullable: false),
+                    UOMToMainDenominator = table.Column<long>(type: "INTEGER", nullable: false),
+                    OriginDocumentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginDocumentLineId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OfflineShipmentLines", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_DocumentLines_OriginDocumentLineId",
+                        column: x => x.OriginDocumentLineId,
+                        principalTable: "DocumentLines",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_Documents_OriginDocumentId",
+                        column: x => x.OriginDocumentId,
+                        principalTable: "Documents",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_OfflineShipments_OfflineShipmentId",
+                        column: x => x.OfflineShipmentId,
+                        principalTable: "OfflineShipments",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_UOM_MainUOMId",
+                        column: x => x.MainUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLines_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionBatches",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductionRunId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionDate = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    LotSequenceNumber = table.Column<long>(type: "INTEGER", nullable: false),
+                    BatchCode = table.Column<string>(type: "TEXT", nullable: false),
+                    TradeLotCode = table.Column<string>(type: "TEXT", nullable: false),
+                    StartDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    EndDateTime = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    PackingCenterLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProducerCode = table.Column<string>(type: "TEXT", nullable: false),
+                    LayDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    BestBeforeDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    FinishedGoodsConfirmed = table.Column<bool>(type: "INTEGER", nullable: false),
+                    ByproductsConfirmed = table.Column<bool>(type: "INTEGER", nullable: false),
+                    WasteConfirmed = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsAwaitingConfirmation = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionBatches", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionBatches_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionBatches_Locations_PackingCenterLocationId",
+                        column: x => x.PackingCenterLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionBatches_ProductionRuns_ProductionRunId",
+                        column: x => x.ProductionRunId,
+                        principalTable: "ProductionRuns",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionBatches_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunProducts",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    MobaId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ProductionOrderDocumentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    StartDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    BOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    NextProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PlannedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    ReportedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    BestBeforeDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    LanesStr = table.Column<string>(type: "TEXT", nullable: false),
+                    ZonesStr = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductionStateId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunProducts", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_BOMs_BOMId",
+                        column: x => x.BOMId,
+                        principalTable: "BOMs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_Documents_ProductionOrderDocumentId",
+                        column: x => x.ProductionOrderDocumentId,
+                        principalTable: "Documents",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_ProductPackagings_NextProductPackagingId",
+                        column: x => x.NextProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_ProductionRuns_ProductionRunId",
+                        column: x => x.ProductionRunId,
+                        principalTable: "ProductionRuns",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_ProductionStates_ProductionStateId",
+                        column: x => x.ProductionStateId,
+                        principalTable: "ProductionStates",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProducts_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalDocumentTemplateRules",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    TerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DocumentTypeId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PrinterTerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Report = table.Column<string>(type: "TEXT", nullable: false),
+                    Printer = table.Column<string>(type: "TEXT", nullable: false),
+                    NumCopies = table.Column<int>(type: "INTEGER", nullable: false, defaultValue: 1),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalDocumentTemplateRules", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TerminalDocumentTemplateRules_DocumentTypes_DocumentTypeId",
+                        column: x => x.DocumentTypeId,
+                        principalTable: "DocumentTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_TerminalDocumentTemplateRules_Terminals_PrinterTerminalId",
+                        column: x => x.PrinterTerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_TerminalDocumentTemplateRules_Terminals_TerminalId",
+                        column: x => x.TerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalPrinters",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    TerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalPrinters", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TerminalPrinters_Terminals_TerminalId",
+                        column: x => x.TerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalQuickLocations",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    TerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    SortOrder = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalQuickLocations", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TerminalQuickLocations_Locations_LocationId",
+                        column: x => x.LocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_TerminalQuickLocations_Terminals_TerminalId",
+                        column: x => x.TerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TerminalStates",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    TerminalId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TerminalScreenId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    State = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TerminalStates", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TerminalStates_TerminalScreens_TerminalScreenId",
+                        column: x => x.TerminalScreenId,
+                        principalTable: "TerminalScreens",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_TerminalStates_Terminals_TerminalId",
+                        column: x => x.TerminalId,
+                        principalTable: "Terminals",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OfflineShipmentLineAllocations",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    OfflineShipmentLineId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UnitsPerPackage = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMName = table.Column<string>(type: "TEXT", nullable: false),
+                    UOMAbbreviation = table.Column<string>(type: "TEXT", nullable: false),
+                    UOMToMainNumerator = table.Column<long>(type: "INTEGER", nullable: false),
+                    UOMToMainDenominator = table.Column<long>(type: "INTEGER", nullable: false),
+                    MainUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    HandlingUnitIdentifier = table.Column<string>(type: "TEXT", nullable: true),
+                    LotCode = table.Column<string>(type: "TEXT", nullable: true),
+                    BestBeforeDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OfflineShipmentLineAllocations", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLineAllocations_OfflineShipmentLines_OfflineShipmentLineId",
+                        column: x => x.OfflineShipmentLineId,
+                        principalTable: "OfflineShipmentLines",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLineAllocations_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLineAllocations_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLineAllocations_UOM_MainUOMId",
+                        column: x => x.MainUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_OfflineShipmentLineAllocations_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Lots",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Code = table.Column<string>(type: "TEXT", nullable: false),
+                    LotTypeId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SeriesId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ParentId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    TradeLotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackingCenterLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProducerCode = table.Column<string>(type: "TEXT", nullable: true),
+                    LayDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ProductionDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    BestBeforeDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    SupplierLotCode = table.Column<string>(type: "TEXT", nullable: false),
+                    SequenceNumber = table.Column<long>(type: "INTEGER", nullable: true),
+                    EggProductionSystemRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    EggProducerCodeRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    LayDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductionDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    BestBeforeDateRequirement = table.Column<string>(type: "TEXT", nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Lots", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Lots_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_Locations_PackingCenterLocationId",
+                        column: x => x.PackingCenterLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_LotTypes_LotTypeId",
+                        column: x => x.LotTypeId,
+                        principalTable: "LotTypes",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_ProductionBatches_ProductionBatchId",
+                        column: x => x.ProductionBatchId,
+                        principalTable: "ProductionBatches",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_Series_SeriesId",
+                        column: x => x.SeriesId,
+                        principalTable: "Series",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_Lots_TradeLots_TradeLotId",
+                        column: x => x.TradeLotId,
+                        principalTable: "TradeLots",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunProductBatches",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    ReportedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunProductBatches", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProductBatches_ProductionBatches_ProductionBatchId",
+                        column: x => x.ProductionBatchId,
+                        principalTable: "ProductionBatches",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunProductBatches_ProductionRunProducts_ProductionRunProductId",
+                        column: x => x.ProductionRunProductId,
+                        principalTable: "ProductionRunProducts",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PackagingMaterialAllocations",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    DocumentId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductPackagingId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UnitsPerPackage = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    UOMName = table.Column<string>(type: "TEXT", maxLength: 100, nullable: false),
+                    UOMAbbreviation = table.Column<string>(type: "TEXT", maxLength: 10, nullable: false),
+                    UOMFactor = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    BaseQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    MainUOMId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    MainUOMQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    UOMToMainFactor = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    OriginLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationLocationId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OriginHandlingUnitId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    DestinationHandlingUnitId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OutputLotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    StockMovementType = table.Column<string>(type: "TEXT", nullable: false),
+                    PackSpecId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PackSpecMaterialId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LevelNumber = table.Column<int>(type: "INTEGER", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PackagingMaterialAllocations", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Documents_DocumentId",
+                        column: x => x.DocumentId,
+                        principalTable: "Documents",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_HandlingUnits_DestinationHandlingUnitId",
+                        column: x => x.DestinationHandlingUnitId,
+                        principalTable: "HandlingUnits",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_HandlingUnits_OriginHandlingUnitId",
+                        column: x => x.OriginHandlingUnitId,
+                        principalTable: "HandlingUnits",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Locations_DestinationLocationId",
+                        column: x => x.DestinationLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Locations_OriginLocationId",
+                        column: x => x.OriginLocationId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Lots_LotId",
+                        column: x => x.LotId,
+                        principalTable: "Lots",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Lots_OutputLotId",
+                        column: x => x.OutputLotId,
+                        principalTable: "Lots",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_PackSpecMaterials_PackSpecMaterialId",
+                        column: x => x.PackSpecMaterialId,
+                        principalTable: "PackSpecMaterials",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_PackSpecs_PackSpecId",
+                        column: x => x.PackSpecId,
+                        principalTable: "PackSpecs",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_ProductPackagings_ProductPackagingId",
+                        column: x => x.ProductPackagingId,
+                        principalTable: "ProductPackagings",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_Products_ProductId",
+                        column: x => x.ProductId,
+                        principalTable: "Products",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_UOM_MainUOMId",
+                        column: x => x.MainUOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_PackagingMaterialAllocations_UOM_UOMId",
+                        column: x => x.UOMId,
+                        principalTable: "UOM",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunSupplies",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    MobaId = table.Column<int>(type: "INTEGER", nullable: false),
+                    SortOrder = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsNext = table.Column<bool>(type: "INTEGER", nullable: false),
+                    InfeedTypeCode = table.Column<string>(type: "TEXT", nullable: true),
+                    SupplierId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProducerSiteId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    EggProductionSystemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    PavillionId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LotId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    LayDate = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    Quantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    ProductionRunSupplyStatusId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ZonesStr = table.Column<string>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunSupplies", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_EggProducerSites_EggProducerSiteId",
+                        column: x => x.EggProducerSiteId,
+                        principalTable: "EggProducerSites",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_EggProductionSystems_EggProductionSystemId",
+                        column: x => x.EggProductionSystemId,
+                        principalTable: "EggProductionSystems",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_Locations_PavillionId",
+                        column: x => x.PavillionId,
+                        principalTable: "Locations",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_Lots_LotId",
+                        column: x => x.LotId,
+                        principalTable: "Lots",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_ProductionRunSupplyStatuses_ProductionRunSupplyStatusId",
+                        column: x => x.ProductionRunSupplyStatusId,
+                        principalTable: "ProductionRunSupplyStatuses",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_ProductionRuns_ProductionRunId",
+                        column: x => x.ProductionRunId,
+                        principalTable: "ProductionRuns",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplies_Suppliers_SupplierId",
+                        column: x => x.SupplierId,
+                        principalTable: "Suppliers",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunBoxes",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunProductBatchId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    BoxCode = table.Column<string>(type: "TEXT", nullable: true),
+                    Gtin = table.Column<string>(type: "TEXT", nullable: true),
+                    IsManual = table.Column<bool>(type: "INTEGER", nullable: false),
+                    LabeledAt = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ConfirmedAt = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunBoxes", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunBoxes_ProductionRunProductBatches_ProductionRunProductBatchId",
+                        column: x => x.ProductionRunProductBatchId,
+                        principalTable: "ProductionRunProductBatches",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ProductionRunSupplyBatches",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionRunSupplyId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    ProductionBatchId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    CrackedQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    DirtyQuantity = table.Column<decimal>(type: "NUMERIC", precision: 18, scale: 6, nullable: false),
+                    CreatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    UpdatedByUserId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    UpdatedAt = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProductionRunSupplyBatches", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplyBatches_ProductionBatches_ProductionBatchId",
+                        column: x => x.ProductionBatchId,
+                        principalTable: "ProductionBatches",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_ProductionRunSupplyBatches_ProductionRunSupplies_ProductionRunSupplyId",
+                        column: x => x.ProductionRunSupplyId,
+                        principalTable: "ProductionRunSupplies",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.InsertData(
+                table: "DocumentStatuses",
+                columns: new[] { "Id", "Code", "Color", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), "open", "#2196F3", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Aberto", false, "Aberto", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), "canceled", "#F44336", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Cancelado", false, "Cancelado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("35cb8cda-1db0-74d4-f260-8c4defc6e7ff"), "quality_control", "#9C27B0", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Controlo de Qualidade", false, "Controlo de Qualidade", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("58f3d2d8-7c54-a13e-a9e4-2b80a513169a"), "in_transit", "#00BCD4", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Em Trânsito", false, "Em Trânsito", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("5e04da23-1750-b422-0a57-21e2e0460880"), "closed", "#607D8B", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Fechado", false, "Fechado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("79f795c9-604a-4125-92c8-3272dee92269"), "in_progress", "#FF9800", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Em Curso", false, "Em Curso", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), "draft", "#9E9E9E", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Rascunho", false, "Rascunho", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), "finished", "#4CAF50", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Terminado", false, "Terminado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("ef8541fd-5258-44c5-b161-24cead0e3541"), "confirmed", "#3F51B5", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Confirmado", false, "Confirmado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "DocumentTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "Description", "IsActive", "IsDeleted", "Name", "OperationTypeCode", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), "OP", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Ordem de Produção", true, false, "Ordem de Produção", "production", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("1c61c37a-fd23-4f4f-a533-700870454e5c"), "DF", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Documento de Frescos", true, false, "Documento de Frescos", "internal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), "CE", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Contrato de Encomenda", true, false, "Contrato de Encomenda", "outgoing", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), "EC", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Encomenda de Cliente", true, false, "Encomenda de Cliente", "outgoing", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), "LP", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Lançamento de Produção", true, false, "Lançamento de Produção", "production", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), "SI", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Stock Inicial", true, false, "Stock Inicial", "adjustment", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), "GT", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Guia de Transporte", true, false, "Guia de Transporte", "internal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), "RF", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Requisição a Fornecedor", true, false, "Requisição a Fornecedor", "incoming", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), "RM", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Receção de Mercadoria", true, false, "Receção de Mercadoria", "incoming", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7d6d431a-125c-4b75-bd01-fa739b5db427"), "EX", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Expedição", true, false, "Expedição", "outgoing", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), "MS", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Movimento de Stock", true, false, "Movimento de Stock", "internal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d2548d6c-46eb-4c27-8a40-4a84f07e0cfe"), "GR", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Guia de Recolha", true, false, "Guia de Recolha", "internal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "EggGraderTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[] { new Guid("41070634-b4f1-4e30-b654-34ff5cc9a9aa"), "sanovo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", false, "Sanovo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
+
+            migrationBuilder.InsertData(
+                table: "EggGrades",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("ce2286ad-548f-4af3-97ba-d6b9d7b34402"), "A", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", false, "Classe A", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("e76a40c1-399b-6808-ee12-eaf138e19581"), "B", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", false, "Classe B", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "EggProductionSystems",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("03015498-cebb-4038-8199-ba30f90d29be"), 0, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Produção biológica", false, "Biológico", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("0a5ea707-07c6-4f29-81f4-08d995bd97d3"), 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Produção ao ar livre", false, "Ar Livre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b763e2f8-c07d-4d99-b449-22d11211ada6"), 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Produção no solo", false, "Solo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c4be9503-769a-4495-9f2d-b50072031023"), 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "Produção em gaiola", false, "Gaiola", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "HandlingUnitTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[] { new Guid("5da9fdd8-230b-33d4-dd6f-0bb3f5f6d9e2"), "pallet", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Palete", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
+
+            migrationBuilder.InsertData(
+                table: "LocationTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "HasStock", "IsDeleted", "IsRoot", "Name", "ProducesEggs", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"), "packingcentre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, false, false, "Centro de Embalagem", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c9ecdf4b-60fc-47fb-91c5-e5ebff24abf0"), "warehouse", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Armazém", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("f7b220d9-96e7-4b57-ba40-6a7d0796218b"), "eggproductionsite", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Pavilhão / Local de Produção", true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "LotTypes",
+                columns: new[] { "Id", "BestBeforeDateRequirement", "Code", "CreatedAt", "CreatedByUserId", "EggProducerCodeRequirement", "EggProductionSystemRequirement", "IsDeleted", "LayDateRequirement", "Name", "ProductionDateRequirement", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("88242cb0-cb1f-4160-879c-67a74d52fe38"), "optional", "custom", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "none", "none", false, "none", "Personalizado", "optional", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("8a42a452-2d61-4bf2-8971-6ff74793dc09"), "optional", "rawegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "required", "required", false, "required", "Ovo Cru", "none", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c90a0837-ad22-46e5-b42d-cd858c6a3cf8"), "required", "finishedproduct", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "optional", "optional", false, "optional", "Produto Acabado", "required", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("e5d5ed93-dc9d-4ce7-bd70-a24cad7f2632"), "optional", "industryegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "optional", "optional", false, "optional", "Ovo Indústria", "optional", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ProductionRunStatuses",
+                columns: new[] { "Id", "Code", "Color", "CreatedAt", "CreatedByUserId", "IsActive", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("43d6106b-dd85-9371-e5bc-5d0459b92589"), "in_progress", "#FF9800", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Em Curso", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("4cf4de53-e44a-dadd-360b-a167d68f6cb4"), "open", "#2196F3", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Aberta", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("6031b0b3-a147-bc36-7628-552dd16a0862"), "stopped", "#F44336", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Parada", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("971b022d-732e-74c4-242c-181b82f32d50"), "finished", "#4CAF50", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Terminada", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("acac7cb7-136f-96cd-199c-42486b7119cd"), "ready", "#00BCD4", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Pronta", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b497b667-b59b-97e4-5962-5ec088c261aa"), "draft", "#9E9E9E", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Rascunho", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ProductionRunSupplyStatuses",
+                columns: new[] { "Id", "Code", "Color", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("45b6ae41-5e96-22fb-e875-42a19768e049"), "active", "#4CAF50", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Ativo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9c6a841c-e42d-b588-0ca5-f0623573f354"), "finished", "#607D8B", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Terminado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("f4d7d993-7a5f-3dae-ad0b-06451bebf6f6"), "waiting", "#9E9E9E", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Em Espera", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ProductionStates",
+                columns: new[] { "Id", "Code", "Color", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("35a9f1d7-c17c-abb6-4c6a-f143cce2099b"), "finished", "#4CAF50", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Terminado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("585dd4c4-9c62-ac7e-98e2-3dbad4eb3414"), "draft", "#9E9E9E", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Rascunho", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7adf47e8-f014-ad56-a81a-0d176794bac6"), "paused", "#FFC107", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Em Pausa", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9135c2fd-7a22-16b8-5f84-720bd54b1e84"), "inProgress", "#FF9800", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Em Curso", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("a9a419b0-a632-4530-7bc4-9b825d3fc149"), "pending", "#2196F3", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Pendente", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d09dfd05-1da9-4a4d-d23c-22fd19c693c4"), "stopped", "#F44336", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Parado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("eb17ebb4-ae64-0bc1-c97c-3bfb1d74cc15"), "ready", "#00BCD4", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Pronto", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "StockTrackingTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("52ecb359-235d-8cb5-c40c-e18f68238d13"), "quantity", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Quantidade", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("f642f06c-23b9-48f6-8d6f-097419d7c4f7"), "lot", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Lote", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "TerminalScreens",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsActive", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("0b18c620-e3f0-4e1a-b309-42ef9f3d77a1"), "transportReceipt", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Receção de Transporte", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("17d7343b-9d23-4e6e-b00e-e05eaa99549c"), "supplierReceipt", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Receção de Fornecedor", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("2921e236-df13-4e63-8616-fa0445a7ec7e"), "eggsReceipt", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Receção de Ovos", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("3d978b09-8712-4455-a60f-33b68a96f170"), "shipping", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Expedição", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("50e3dfea-b4c4-4480-a2ff-922a7cb7081d"), "production", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Produção", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("56c11c77-bb1d-4123-b881-cb1e1f2fb8bf"), "packingMaterialTransport", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Transporte de Material de Embalagem", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("60fdc67f-8ea9-417c-b0ad-1869f18e2247"), "eggEntry", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Entrada de Ovos", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("8d83aac4-8d31-4746-b698-82b6dd770813"), "eggTransport", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Transporte de Ovos", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("aaaee241-3937-42fb-859c-6a76d7e5e3c1"), "productionByproducts", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Subprodutos de Produção", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b518279a-0af1-4a69-b75b-843f325c152a"), "quickMovement", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Movimento Rápido", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c05e3783-2b82-4b9e-979e-3783739d5ae5"), "internalMovement", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Movimento Interno", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c09c06a9-63aa-4b09-a5fe-ab82c2d54abe"), "productionReplenishments", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Abastecimentos de Produção", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("fe306012-55e3-4aa2-85d6-9a72201883dc"), "productionConfirmation", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, "Confirmação de Produção", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "TerminalTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("310d05b5-0217-45f5-be41-1ad235537ea1"), "fixed", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Fixo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("56bad1cd-1b3e-4741-9600-1c18ca391656"), "eggHouse", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Pavilhão", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("8156f882-e953-43e5-9f34-0f960b3f32c8"), "handheld", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Portátil", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9aa0f7be-b667-4340-a392-d1ca54c9a2f7"), "printServer", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Servidor de Impressão", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "UOM",
+                columns: new[] { "Id", "Abbreviation", "BaseUomId", "CategoryId", "CreatedAt", "CreatedByUserId", "Factor", "IsActive", "IsDeleted", "IsReferenceUnit", "IsSystemBaseUnit", "Name", "UomType", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[] { new Guid("4f36f3fe-f2b6-4e92-8e3f-cce7c21c05d1"), "un", null, null, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, 1m, true, false, true, true, "Unidade", "global", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
+
+            migrationBuilder.InsertData(
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "Id", "AllowEdit", "CanBeCanceled", "CanBeSelected", "CreatedAt", "CreatedByUserId", "DocumentStatusId", "DocumentTypeId", "IsDeleted", "IsFinal", "MovesIncoming", "MovesOutgoing", "MovesStockIn", "MovesStockOut", "SortOrder", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("0523bd0e-5fd5-20d9-a25d-4f36b097e9bf"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("1c61c37a-fd23-4f4f-a533-700870454e5c"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("0e33872c-51e7-1adb-acc5-64ff3f27e8f8"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("1c61c37a-fd23-4f4f-a533-700870454e5c"), false, true, false, false, true, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("11d18002-7603-923f-7c4a-b47d0fb89b18"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("5e04da23-1750-b422-0a57-21e2e0460880"), new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), false, true, false, false, true, true, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("11f00dc7-68a8-2fd0-477d-a5aafade830e"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("79f795c9-604a-4125-92c8-3272dee92269"), new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), false, false, false, false, true, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("1675f609-abb2-c201-39f0-88ffeb4e29cf"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("35cb8cda-1db0-74d4-f260-8c4defc6e7ff"), new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), false, false, false, false, true, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("16e8f998-5ab6-9486-5d49-f95030947384"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("1772413f-2116-9f79-06f0-caf4ed02bfef"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), false, true, false, false, true, true, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("17822bbf-0555-45e7-ca2b-f8dd9f8354a5"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("1b979c5d-b4d9-5918-becb-42c3f45a6375"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("24930e53-0741-48f3-32f6-5c367092ac34"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("27b27e91-76c2-ea03-3f21-86a158c305ac"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), false, true, false, false, true, true, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("2ee3fdf1-ffba-882f-f930-cf2aaa982bbc"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("5e04da23-1750-b422-0a57-21e2e0460880"), new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), false, true, false, false, true, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("2fe82dda-3d9b-dedf-ca7e-8b80b9a8e2fc"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("3d7a67dc-3cdc-e3d3-8cd7-9a0e787d531a"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("4063e5d5-5e30-c9b0-d9d2-d649ce5557b6"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("4a7ae93b-f03d-1742-b04c-112944201309"), false, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("79f795c9-604a-4125-92c8-3272dee92269"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, false, false, true, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("4cc959a5-3aae-1cb1-0694-928282075e8a"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("d2548d6c-46eb-4c27-8a40-4a84f07e0cfe"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("50feb282-5eda-c635-8df4-c46fadb1e9d8"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, false, false, true, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("5105bced-df83-ca1a-3de5-4e1ed304f992"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("7d6d431a-125c-4b75-bd01-fa739b5db427"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("56530b3b-e244-7a4a-60a5-c9f51769f6f2"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("56693783-11b0-1b25-a835-cea9a1825bc5"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("5d87379a-0179-6635-302c-dcc9e9043f46"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("60a9a907-5bbb-6bf2-583b-fccf95a4e603"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("6715ad36-486c-195c-3b4b-b66f46d090d1"), false, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("ef8541fd-5258-44c5-b161-24cead0e3541"), new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), false, false, false, true, false, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("6a7df70c-af86-51bd-6542-cc840160f2e0"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7a9fc4e4-ec1d-8ddb-7611-f54d46b5e136"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7abeb916-a874-1cf4-5088-9d1519eadd5f"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("d2548d6c-46eb-4c27-8a40-4a84f07e0cfe"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7d7eb824-0026-ff4d-987e-19914bfc7351"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, true, false, false, false, false, 6, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("7eee2b6a-dfa7-da28-aa42-57b3f2719cd9"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("7d6d431a-125c-4b75-bd01-fa739b5db427"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("81c545f1-d141-087b-b0dc-3254d332b3ac"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("8b07a1fe-aa95-01eb-9a32-b394e163918e"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9a8fae62-280c-e4b4-2b27-5e5c065a0abb"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9b36d648-1815-2110-8828-e47ba607d0e4"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9d833f3c-d3ed-cf98-1486-f9160731d441"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("7d6d431a-125c-4b75-bd01-fa739b5db427"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("a1b8ab8b-bf7a-0700-1b5e-e6c3ee52648e"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("1c61c37a-fd23-4f4f-a533-700870454e5c"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("a5b50939-45d3-deac-3557-b3b84acfc8f6"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("af009843-c219-deb5-973e-08f4da9ef2dc"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), false, false, true, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b49c5db3-ab3e-9c0b-647c-3ac1e2f29159"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("b73d518b-bf67-e06d-0969-eb7326c93eac"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("35cb8cda-1db0-74d4-f260-8c4defc6e7ff"), new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), false, false, false, false, true, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("bc372edc-8819-25bf-649f-18518fd1e167"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("ad98adcc-9401-48b0-a5c9-3f87c94b0f8e"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c181f2fe-a5e2-1adf-77d8-db8a4883317d"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("79f795c9-604a-4125-92c8-3272dee92269"), new Guid("19023fd9-4160-422a-bbdf-fd82a8d832b0"), false, false, false, false, false, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c2e52514-fe2f-f45b-cc67-c0274e2c19b0"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), false, false, false, true, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c772af38-ee3f-668c-b19e-9c42e0060d8c"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("3ecb71e3-0756-4e5c-b44f-0e9722fa2e91"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c9362ada-b6d7-e9de-9569-a498bd3fcb8c"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("d2548d6c-46eb-4c27-8a40-4a84f07e0cfe"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("ce3eeeb9-0498-bff8-1818-588d0d685f7c"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("ce580f54-02a2-f03e-65b1-ed81af232916"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("b7d8899b-8e62-d3f6-41df-e3b98e677986"), new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), false, false, false, false, false, false, 1, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("cf765420-b797-5a5c-fdc1-8bed59f7939a"), false, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("58f3d2d8-7c54-a13e-a9e4-2b80a513169a"), new Guid("6834a67c-474c-4be6-a46e-b4d592fd6e9a"), false, false, false, false, false, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d00dc48b-076a-c776-a203-1212f4224da2"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("35cb8cda-1db0-74d4-f260-8c4defc6e7ff"), new Guid("3fa43c38-4435-4eb6-9205-29cf4940f66d"), false, false, false, false, true, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d8544a2a-c992-bf70-e18a-d8675dafaedc"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("d8feabfb-7c26-b062-ffba-c800ef262365"), false, false, false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("326f348b-12db-4fc9-a435-ed9975be306c"), new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), false, true, false, false, false, false, 5, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("dd1ed6fd-7240-5e25-a73e-8f435a89c971"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("2831f389-0123-4b5f-84e2-5ce69d64602e"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("de8586db-553e-1781-23f9-32fde58344f4"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("5e04da23-1750-b422-0a57-21e2e0460880"), new Guid("7acf56c2-dc03-4217-82d4-3a9193f418db"), false, true, false, false, true, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("e447cc36-0d6d-3071-155e-a3f28f521e73"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), false, true, false, false, false, false, 4, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("e6774d55-4790-97ec-a9f2-58cb1ea8b788"), false, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("ef8541fd-5258-44c5-b161-24cead0e3541"), new Guid("2d26d75f-7e5a-403e-bb3f-bfeb5d24cf3e"), false, false, false, true, false, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("e73b7a88-4e9f-9b4c-3f99-61191ab7219e"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("7d6d431a-125c-4b75-bd01-fa739b5db427"), false, true, false, false, false, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("ed9af859-5784-1d8c-ca52-8cbf3d8f019f"), true, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("2f1cebb3-c47c-4e2a-9f28-9eeb8c20fd96"), new Guid("1c61c37a-fd23-4f4f-a533-700870454e5c"), false, false, false, false, false, false, 2, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("f5eb3292-d3f5-abc9-6425-8a6c215c2f3b"), false, false, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("d95ae7bb-a022-44f4-ba78-f8aa4e506467"), new Guid("d2548d6c-46eb-4c27-8a40-4a84f07e0cfe"), false, true, false, false, true, true, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("fe3e5d47-2e84-4480-8e3f-ae529e8679f3"), false, true, true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, new Guid("ef8541fd-5258-44c5-b161-24cead0e3541"), new Guid("78ec855a-d61a-4fb2-9cfe-4753a6cd57a5"), false, false, true, false, false, false, 3, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
+                table: "ProductTypes",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsDeleted", "LotTypeId", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("067e323e-09d3-4a26-92b4-9e29efca4ae3"), "consumable", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, new Guid("88242cb0-cb1f-4160-879c-67a74d52fe38"), "Consumível", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("47f857c4-2964-439e-9868-27b0ba1197f9"), "packingmaterial", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, new Guid("88242cb0-cb1f-4160-879c-67a74d52fe38"), "Material de Embalagem", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("5e874ed5-0833-4293-a27e-b0572806681a"), "packagedegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, new Guid("c90a0837-ad22-46e5-b42d-cd858c6a3cf8"), "Ovo Embalado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("8374fb04-88c8-4163-812f-f68ac1d47b73"), "rawegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, new Guid("8a42a452-2d61-4bf2-8971-6ff74793dc09"), "Ovo Cru", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("9021fc02-c00c-48cb-875a-8c53d8c43558"), "gradedegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, new Guid("88242cb0-cb1f-4160-879c-67a74d52fe38"), "Ovo Classificado", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Addresses_Active_CreatedAt",
+                table: "Addresses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Addresses_Active_UpdatedAt",
+                table: "Addresses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Addresses_CountryId",
+                table: "Addresses",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Addresses_CreatedAt",
+                table: "Addresses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_Active_CreatedAt",
+                table: "BOMLines",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_Active_UpdatedAt",
+                table: "BOMLines",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_BOMId",
+                table: "BOMLines",
+                column: "BOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_CreatedAt",
+                table: "BOMLines",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_ProductId",
+                table: "BOMLines",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMLines_UOMId",
+                table: "BOMLines",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMs_Active_CreatedAt",
+                table: "BOMs",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMs_Active_UpdatedAt",
+                table: "BOMs",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMs_CreatedAt",
+                table: "BOMs",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BOMs_ProductId",
+                table: "BOMs",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_Active_CreatedAt",
+                table: "Carriers",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_Active_Gln",
+                table: "Carriers",
+                column: "Gln",
+                filter: "IsDeleted = 0 AND Gln IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_Active_Type_Code",
+                table: "Carriers",
+                columns: new[] { "CarrierTypeCode", "Code" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_Active_UpdatedAt",
+                table: "Carriers",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_Active_VatNumber",
+                table: "Carriers",
+                column: "VatNumber",
+                filter: "IsDeleted = 0 AND VatNumber IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_AddressCountryId",
+                table: "Carriers",
+                column: "AddressCountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_CountryId",
+                table: "Carriers",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Carriers_CreatedAt",
+                table: "Carriers",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Companies_Active_CreatedAt",
+                table: "Company",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Companies_Active_UpdatedAt",
+                table: "Company",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Company_Active_Gln",
+                table: "Company",
+                column: "Gln",
+                filter: "IsDeleted = 0 AND Gln IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Company_CountryId",
+                table: "Company",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Company_CreatedAt",
+                table: "Company",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Countries_Active_CreatedAt",
+                table: "Countries",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Countries_Active_UpdatedAt",
+                table: "Countries",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Countries_CreatedAt",
+                table: "Countries",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_Active_CreatedAt",
+                table: "CustomerAddresses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_Active_Customer_Type",
+                table: "CustomerAddresses",
+                columns: new[] { "CustomerId", "CustomerAddressTypeCode" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_Active_Gln",
+                table: "CustomerAddresses",
+                column: "Gln",
+                filter: "IsDeleted = 0 AND Gln IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_Active_UpdatedAt",
+                table: "CustomerAddresses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_CountryId",
+                table: "CustomerAddresses",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CustomerAddresses_CreatedAt",
+                table: "CustomerAddresses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_Active_CreatedAt",
+                table: "Customers",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_Active_Gln",
+                table: "Customers",
+                column: "Gln",
+                filter: "IsDeleted = 0 AND Gln IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_Active_Name",
+                table: "Customers",
+                columns: new[] { "Name", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_Active_UpdatedAt",
+                table: "Customers",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_Active_VatNumber",
+                table: "Customers",
+                column: "VatNumber",
+                filter: "IsDeleted = 0 AND VatNumber IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_CountryId",
+                table: "Customers",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Customers_CreatedAt",
+                table: "Customers",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_DestinationHU_Product_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DestinationHandlingUnitId", "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND DestinationHandlingUnitId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_DocumentLine_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DocumentLineId", "DocumentId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_EggSize_Product_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "EggSizeId", "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND EggSizeId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_ByDocument_Destination",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DocumentId", "DestinationLocationId", "ProductId", "ProductPackagingId", "DestinationHandlingUnitId", "LotId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_ByDocument_Origin",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DocumentId", "OriginLocationId", "ProductId", "ProductPackagingId", "OriginHandlingUnitId", "LotId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_DestinationDims",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DestinationLocationId", "ProductId", "ProductPackagingId", "DestinationHandlingUnitId", "LotId", "DocumentId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_OriginDims",
+                table: "DocumentLineAllocations",
+                columns: new[] { "OriginLocationId", "ProductId", "ProductPackagingId", "OriginHandlingUnitId", "LotId", "DocumentId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_OutputLot",
+                table: "DocumentLineAllocations",
+                columns: new[] { "OutputLotId", "DocumentId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_Product_DestinationDims",
+                table: "DocumentLineAllocations",
+                columns: new[] { "ProductId", "DestinationLocationId", "ProductPackagingId", "LotId", "DestinationHandlingUnitId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL AND DestinationLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_Product_OriginDims",
+                table: "DocumentLineAllocations",
+                columns: new[] { "ProductId", "OriginLocationId", "ProductPackagingId", "LotId", "OriginHandlingUnitId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL AND OriginLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_ProductDims",
+                table: "DocumentLineAllocations",
+                columns: new[] { "ProductId", "ProductPackagingId", "LotId", "ProductionBatchId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Inventory_ProductionBatch",
+                table: "DocumentLineAllocations",
+                columns: new[] { "ProductionBatchId", "DocumentId", "ProductId", "LotId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Lot_Product_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "LotId", "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND LotId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_OriginHU_Product_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "OriginHandlingUnitId", "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND OriginHandlingUnitId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DLA_Active_Product_Document",
+                table: "DocumentLineAllocations",
+                columns: new[] { "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_Active_CreatedAt",
+                table: "DocumentLineAllocations",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_Active_UpdatedAt",
+                table: "DocumentLineAllocations",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_CreatedAt",
+                table: "DocumentLineAllocations",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_DestinationHandlingUnitId_CreatedAt",
+                table: "DocumentLineAllocations",
+                columns: new[] { "DestinationHandlingUnitId", "CreatedAt" },
+                filter: "DestinationHandlingUnitId IS NOT NULL AND IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_MainUOMId",
+                table: "DocumentLineAllocations",
+                column: "MainUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_ProductPackagingId",
+                table: "DocumentLineAllocations",
+                column: "ProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLineAllocations_UOMId",
+                table: "DocumentLineAllocations",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_BOM_Document",
+                table: "DocumentLines",
+                columns: new[] { "BOMId", "DocumentId" },
+                filter: "IsDeleted = 0 AND BOMId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_CreatedAt",
+                table: "DocumentLines",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_Document_Product",
+                table: "DocumentLines",
+                columns: new[] { "DocumentId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_OriginDocument_Document",
+                table: "DocumentLines",
+                columns: new[] { "OriginDocumentId", "DocumentId" },
+                filter: "IsDeleted = 0 AND OriginDocumentId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_OriginDocumentLine_Document",
+                table: "DocumentLines",
+                columns: new[] { "OriginDocumentLineId", "DocumentId" },
+                filter: "IsDeleted = 0 AND OriginDocumentLineId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_Product_Document",
+                table: "DocumentLines",
+                columns: new[] { "ProductId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_ProductPackaging_Document",
+                table: "DocumentLines",
+                columns: new[] { "ProductPackagingId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductPackagingId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_Active_UpdatedAt",
+                table: "DocumentLines",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_CreatedAt",
+                table: "DocumentLines",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_MainUOMId",
+                table: "DocumentLines",
+                column: "MainUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_UOMId",
+                table: "DocumentLines",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentProductionBatches_Active_CreatedAt",
+                table: "DocumentProductionBatches",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentProductionBatches_Active_Document_ProductionBatch",
+                table: "DocumentProductionBatches",
+                columns: new[] { "DocumentId", "ProductionBatchId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentProductionBatches_Active_ProductionBatch_Document",
+                table: "DocumentProductionBatches",
+                columns: new[] { "ProductionBatchId", "DocumentId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentProductionBatches_Active_UpdatedAt",
+                table: "DocumentProductionBatches",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentProductionBatches_CreatedAt",
+                table: "DocumentProductionBatches",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_CreatedAt",
+                table: "Documents",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Customer_Date",
+                table: "Documents",
+                columns: new[] { "CustomerId", "Date", "Id" },
+                filter: "IsDeleted = 0 AND CustomerId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Date_Type_Series_Number",
+                table: "Documents",
+                columns: new[] { "Date", "DocumentTypeId", "SeriesId", "Number" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Destination_UpdatedAt",
+                table: "Documents",
+                columns: new[] { "DestinationLocationId", "UpdatedAt" },
+                filter: "IsDeleted = 0 AND DestinationLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_DestinationLocation_Date",
+                table: "Documents",
+                columns: new[] { "DestinationLocationId", "Date", "Id" },
+                filter: "IsDeleted = 0 AND DestinationLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Inventory_Date",
+                table: "Documents",
+                columns: new[] { "Date", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_OriginLocation_Date",
+                table: "Documents",
+                columns: new[] { "OriginLocationId", "Date", "Id" },
+                filter: "IsDeleted = 0 AND OriginLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_RelatedDocument",
+                table: "Documents",
+                columns: new[] { "RelatedDocumentId", "Id" },
+                filter: "IsDeleted = 0 AND RelatedDocumentId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Series_Destination_UpdatedAt",
+                table: "Documents",
+                columns: new[] { "SeriesId", "DestinationLocationId", "UpdatedAt" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Supplier_Date",
+                table: "Documents",
+                columns: new[] { "SupplierId", "Date", "Id" },
+                filter: "IsDeleted = 0 AND SupplierId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Type_Series_Date_Number",
+                table: "Documents",
+                columns: new[] { "DocumentTypeId", "SeriesId", "Date", "Number" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Type_Series_UpdatedAt",
+                table: "Documents",
+                columns: new[] { "DocumentTypeId", "SeriesId", "UpdatedAt" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Type_Status",
+                table: "Documents",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_Type_Status_Date",
+                table: "Documents",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId", "Date", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Active_UpdatedAt",
+                table: "Documents",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_BOMId",
+                table: "Documents",
+                column: "BOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_CarrierId",
+                table: "Documents",
+                column: "CarrierId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_CreatedAt",
+                table: "Documents",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Date",
+                table: "Documents",
+                column: "Date");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_DeliveryCustomerAddressId",
+                table: "Documents",
+                column: "DeliveryCustomerAddressId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_DocumentStatusId",
+                table: "Documents",
+                column: "DocumentStatusId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_DriverId",
+                table: "Documents",
+                column: "DriverId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_EggGraderId",
+                table: "Documents",
+                column: "EggGraderId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_Number",
+                table: "Documents",
+                column: "Number");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_ProductId",
+                table: "Documents",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_ProductionBatchId",
+                table: "Documents",
+                column: "ProductionBatchId",
+                unique: true);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_ProductPackagingId",
+                table: "Documents",
+                column: "ProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Documents_VehicleId",
+                table: "Documents",
+                column: "VehicleId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_Documents_Active_Type_Series_Number",
+                table: "Documents",
+                columns: new[] { "DocumentTypeId", "SeriesId", "Number" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_Active_CreatedAt",
+                table: "DocumentStatusChanges",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_Active_Document_CreatedAt",
+                table: "DocumentStatusChanges",
+                columns: new[] { "DocumentId", "CreatedAt" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_Active_NewStatus_CreatedAt",
+                table: "DocumentStatusChanges",
+                columns: new[] { "NewDocumentStatusId", "CreatedAt" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_Active_UpdatedAt",
+                table: "DocumentStatusChanges",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_CreatedAt",
+                table: "DocumentStatusChanges",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatusChanges_OldDocumentStatusId",
+                table: "DocumentStatusChanges",
+                column: "OldDocumentStatusId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatuses_Active_CreatedAt",
+                table: "DocumentStatuses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatuses_Active_UpdatedAt",
+                table: "DocumentStatuses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentStatuses_CreatedAt",
+                table: "DocumentStatuses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypeDocumentStatusMappings_Active_CreatedAt",
+                table: "DocumentTypeDocumentStatusMappings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypeDocumentStatusMappings_Active_UpdatedAt",
+                table: "DocumentTypeDocumentStatusMappings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypeDocumentStatusMappings_CreatedAt",
+                table: "DocumentTypeDocumentStatusMappings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DTDSM_Active_MovesIncoming",
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId" },
+                filter: "IsDeleted = 0 AND MovesIncoming = 1");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DTDSM_Active_MovesOutgoing",
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId" },
+                filter: "IsDeleted = 0 AND MovesOutgoing = 1");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DTDSM_Active_MovesStockIn",
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId" },
+                filter: "IsDeleted = 0 AND MovesStockIn = 1");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DTDSM_Active_MovesStockOut",
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "DocumentTypeId", "DocumentStatusId" },
+                filter: "IsDeleted = 0 AND MovesStockOut = 1");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DTDSM_Active_Status_Type",
+                table: "DocumentTypeDocumentStatusMappings",
+                columns: new[] { "DocumentStatusId", "DocumentTypeId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypes_Active_CreatedAt",
+                table: "DocumentTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypes_Active_UpdatedAt",
+                table: "DocumentTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentTypes_CreatedAt",
+                table: "DocumentTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_Active_CreatedAt",
+                table: "Drivers",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_Active_Employee_Code",
+                table: "Drivers",
+                columns: new[] { "EmployeeId", "Code" },
+                filter: "IsDeleted = 0 AND EmployeeId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_Active_UpdatedAt",
+                table: "Drivers",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_Active_Vehicle_Code",
+                table: "Drivers",
+                columns: new[] { "VehicleId", "Code" },
+                filter: "IsDeleted = 0 AND VehicleId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_Code",
+                table: "Drivers",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Drivers_CreatedAt",
+                table: "Drivers",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggDefects_Active_CreatedAt",
+                table: "EggDefects",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggDefects_Active_UpdatedAt",
+                table: "EggDefects",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggDefects_CreatedAt",
+                table: "EggDefects",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_Active_CreatedAt",
+                table: "EggGraderEquipmentConsumables",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_Active_UpdatedAt",
+                table: "EggGraderEquipmentConsumables",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_CreatedAt",
+                table: "EggGraderEquipmentConsumables",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_EggGraderEquipmentId",
+                table: "EggGraderEquipmentConsumables",
+                column: "EggGraderEquipmentId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_ProductId",
+                table: "EggGraderEquipmentConsumables",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipmentConsumables_UOMId",
+                table: "EggGraderEquipmentConsumables",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipments_Active_CreatedAt",
+                table: "EggGraderEquipments",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipments_Active_UpdatedAt",
+                table: "EggGraderEquipments",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipments_CreatedAt",
+                table: "EggGraderEquipments",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderEquipments_EggGraderId",
+                table: "EggGraderEquipments",
+                column: "EggGraderId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderLayingHouses_Active_CreatedAt",
+                table: "EggGraderLayingHouses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderLayingHouses_Active_Location_EggGrader",
+                table: "EggGraderLayingHouses",
+                columns: new[] { "LocationId", "EggGraderId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderLayingHouses_Active_UpdatedAt",
+                table: "EggGraderLayingHouses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderLayingHouses_CreatedAt",
+                table: "EggGraderLayingHouses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_EggGraderLayingHouses_Active_EggGrader_Location",
+                table: "EggGraderLayingHouses",
+                columns: new[] { "EggGraderId", "LocationId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductionSystemMappings_Active_CreatedAt",
+                table: "EggGraderProductionSystemMappings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductionSystemMappings_Active_UpdatedAt",
+                table: "EggGraderProductionSystemMappings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductionSystemMappings_CreatedAt",
+                table: "EggGraderProductionSystemMappings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductionSystemMappings_EggProductionSystemId",
+                table: "EggGraderProductionSystemMappings",
+                column: "EggProductionSystemId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_EggGraderProductionSystemMappings_Active_EggGrader_System",
+                table: "EggGraderProductionSystemMappings",
+                columns: new[] { "EggGraderId", "EggProductionSystemId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductMappings_Active_CreatedAt",
+                table: "EggGraderProductMappings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductMappings_Active_Product_EggGraderProduct",
+                table: "EggGraderProductMappings",
+                columns: new[] { "ProductId", "EggGraderProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductMappings_Active_UpdatedAt",
+                table: "EggGraderProductMappings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductMappings_CreatedAt",
+                table: "EggGraderProductMappings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProductMappings_EggGraderId",
+                table: "EggGraderProductMappings",
+                column: "EggGraderId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_EggGraderProductMappings_Active_EggGraderProduct_Product",
+                table: "EggGraderProductMappings",
+                columns: new[] { "EggGraderProductId", "ProductId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProducts_Active_CreatedAt",
+                table: "EggGraderProducts",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProducts_Active_UpdatedAt",
+                table: "EggGraderProducts",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProducts_CreatedAt",
+                table: "EggGraderProducts",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderProducts_EggGraderId",
+                table: "EggGraderProducts",
+                column: "EggGraderId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraders_Active_CreatedAt",
+                table: "EggGraders",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraders_Active_UpdatedAt",
+                table: "EggGraders",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraders_CreatedAt",
+                table: "EggGraders",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraders_EggGraderTypeId",
+                table: "EggGraders",
+                column: "EggGraderTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraders_PackingCenterLocationId",
+                table: "EggGraders",
+                column: "PackingCenterLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderTypes_Active_CreatedAt",
+                table: "EggGraderTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderTypes_Active_UpdatedAt",
+                table: "EggGraderTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGraderTypes_CreatedAt",
+                table: "EggGraderTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGrades_Active_CreatedAt",
+                table: "EggGrades",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGrades_Active_UpdatedAt",
+                table: "EggGrades",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggGrades_CreatedAt",
+                table: "EggGrades",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_Active_CreatedAt",
+                table: "EggProducerSites",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_Active_UpdatedAt",
+                table: "EggProducerSites",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_Code",
+                table: "EggProducerSites",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_CreatedAt",
+                table: "EggProducerSites",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_EggProductionSystemId",
+                table: "EggProducerSites",
+                column: "EggProductionSystemId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProducerSites_SupplierId",
+                table: "EggProducerSites",
+                column: "SupplierId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProductionSystems_Active_CreatedAt",
+                table: "EggProductionSystems",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProductionSystems_Active_UpdatedAt",
+                table: "EggProductionSystems",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggProductionSystems_CreatedAt",
+                table: "EggProductionSystems",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggSizes_Active_CreatedAt",
+                table: "EggSizes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggSizes_Active_UpdatedAt",
+                table: "EggSizes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EggSizes_CreatedAt",
+                table: "EggSizes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_Active_CreatedAt",
+                table: "Employees",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_Active_Name",
+                table: "Employees",
+                columns: new[] { "Name", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_Active_UpdatedAt",
+                table: "Employees",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_Code",
+                table: "Employees",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_CreatedAt",
+                table: "Employees",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Employees_UserId",
+                table: "Employees",
+                column: "UserId",
+                unique: true,
+                filter: "UserId is not null and IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_Active_CreatedAt",
+                table: "HandlingUnitProducts",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_Active_HandlingUnit_Product",
+                table: "HandlingUnitProducts",
+                columns: new[] { "HandlingUnitId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_Active_Product_HandlingUnit",
+                table: "HandlingUnitProducts",
+                columns: new[] { "ProductId", "HandlingUnitId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_Active_UpdatedAt",
+                table: "HandlingUnitProducts",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_CreatedAt",
+                table: "HandlingUnitProducts",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitProducts_UOMId",
+                table: "HandlingUnitProducts",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_Active_CreatedAt",
+                table: "HandlingUnits",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_Active_PackSpec_Identifier",
+                table: "HandlingUnits",
+                columns: new[] { "PackSpecId", "HandlingUnitIdentifier" },
+                filter: "IsDeleted = 0 AND PackSpecId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_Active_Series_Identifier",
+                table: "HandlingUnits",
+                columns: new[] { "SeriesId", "HandlingUnitIdentifier" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_Active_Type_Identifier",
+                table: "HandlingUnits",
+                columns: new[] { "HandlingUnitTypeId", "HandlingUnitIdentifier" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_Active_UpdatedAt",
+                table: "HandlingUnits",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_CreatedAt",
+                table: "HandlingUnits",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnits_HandlingUnitIdentifier",
+                table: "HandlingUnits",
+                column: "HandlingUnitIdentifier",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitTypes_Active_CreatedAt",
+                table: "HandlingUnitTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitTypes_Active_UpdatedAt",
+                table: "HandlingUnitTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_HandlingUnitTypes_CreatedAt",
+                table: "HandlingUnitTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_CanReceiveEggs_Type",
+                table: "Locations",
+                columns: new[] { "CanReceiveEggs", "TypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_CanStoreFinishedProducts_Type",
+                table: "Locations",
+                columns: new[] { "CanStoreFinishedProducts", "TypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_CanSupplyProductionComponents_Type",
+                table: "Locations",
+                columns: new[] { "CanSupplyProductionComponents", "TypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_CreatedAt",
+                table: "Locations",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_EggProducerSite_Type",
+                table: "Locations",
+                columns: new[] { "EggProducerSiteId", "TypeId", "Id" },
+                filter: "IsDeleted = 0 AND EggProducerSiteId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_IsActive_Type",
+                table: "Locations",
+                columns: new[] { "IsActive", "TypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_Name",
+                table: "Locations",
+                columns: new[] { "Name", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_Parent",
+                table: "Locations",
+                columns: new[] { "ParentId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_Type",
+                table: "Locations",
+                columns: new[] { "TypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_UpdatedAt",
+                table: "Locations",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_Active_Virtual_Parent",
+                table: "Locations",
+                columns: new[] { "IsVirtual", "ParentId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_CountryId",
+                table: "Locations",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_CreatedAt",
+                table: "Locations",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Locations_EggGraderId_EggGraderTrackNum",
+                table: "Locations",
+                columns: new[] { "EggGraderId", "EggGraderTrackNum" },
+                unique: true,
+                filter: "IsDeleted = 0 AND EggGraderId IS NOT NULL AND EggGraderTrackNum IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationTypes_Active_CreatedAt",
+                table: "LocationTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationTypes_Active_HasStock",
+                table: "LocationTypes",
+                columns: new[] { "HasStock", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationTypes_Active_ProducesEggs",
+                table: "LocationTypes",
+                columns: new[] { "ProducesEggs", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationTypes_Active_UpdatedAt",
+                table: "LocationTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LocationTypes_CreatedAt",
+                table: "LocationTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_Code",
+                table: "Lots",
+                column: "Code",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_CreatedAt",
+                table: "Lots",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_EggProducerCode",
+                table: "Lots",
+                column: "EggProducerCode",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_EggProductionSystem_Product",
+                table: "Lots",
+                columns: new[] { "EggProductionSystemId", "ProductId" },
+                filter: "IsDeleted = 0 AND EggProductionSystemId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_LayDate",
+                table: "Lots",
+                columns: new[] { "LayDate", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_LotType_Product",
+                table: "Lots",
+                columns: new[] { "LotTypeId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_PackingCenter_ProductionDate",
+                table: "Lots",
+                columns: new[] { "PackingCenterLocationId", "ProductionDate" },
+                filter: "IsDeleted = 0 AND PackingCenterLocationId IS NOT NULL AND ProductionDate IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_Product_ProductionDate",
+                table: "Lots",
+                columns: new[] { "ProductId", "ProductionDate" },
+                filter: "IsDeleted = 0 AND ProductionDate IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_ProductionBatch_Product",
+                table: "Lots",
+                columns: new[] { "ProductionBatchId", "ProductId" },
+                filter: "IsDeleted = 0 AND ProductionBatchId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_ProductionDate_Product",
+                table: "Lots",
+                columns: new[] { "ProductionDate", "ProductId" },
+                filter: "IsDeleted = 0 AND ProductionDate IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_SequenceNumber",
+                table: "Lots",
+                column: "SequenceNumber",
+                filter: "IsDeleted = 0 AND SequenceNumber IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_Series_ProductionDate",
+                table: "Lots",
+                columns: new[] { "SeriesId", "ProductionDate" },
+                filter: "IsDeleted = 0 AND ProductionDate IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_TradeLot",
+                table: "Lots",
+                column: "TradeLotId",
+                filter: "IsDeleted = 0 AND TradeLotId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_TradeLot_Product",
+                table: "Lots",
+                columns: new[] { "TradeLotId", "ProductId" },
+                filter: "IsDeleted = 0 AND TradeLotId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_Active_UpdatedAt",
+                table: "Lots",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_CreatedAt",
+                table: "Lots",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_ProductId",
+                table: "Lots",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_ProductId_Code",
+                table: "Lots",
+                columns: new[] { "ProductId", "Code" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Lots_SupplierId",
+                table: "Lots",
+                column: "SupplierId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LotTypes_Active_CreatedAt",
+                table: "LotTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LotTypes_Active_UpdatedAt",
+                table: "LotTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LotTypes_CreatedAt",
+                table: "LotTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_Active_CreatedAt",
+                table: "OfflineShipmentLineAllocations",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_Active_Line_Product",
+                table: "OfflineShipmentLineAllocations",
+                columns: new[] { "OfflineShipmentLineId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_Active_Product_Packaging",
+                table: "OfflineShipmentLineAllocations",
+                columns: new[] { "ProductId", "ProductPackagingId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_Active_UpdatedAt",
+                table: "OfflineShipmentLineAllocations",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_CreatedAt",
+                table: "OfflineShipmentLineAllocations",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_MainUOMId",
+                table: "OfflineShipmentLineAllocations",
+                column: "MainUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_ProductPackagingId",
+                table: "OfflineShipmentLineAllocations",
+                column: "ProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLineAllocations_UOMId",
+                table: "OfflineShipmentLineAllocations",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_Active_CreatedAt",
+                table: "OfflineShipmentLines",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_Active_OriginDocument_Shipment",
+                table: "OfflineShipmentLines",
+                columns: new[] { "OriginDocumentId", "OfflineShipmentId" },
+                filter: "IsDeleted = 0 AND OriginDocumentId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_Active_Product_Shipment",
+                table: "OfflineShipmentLines",
+                columns: new[] { "ProductId", "OfflineShipmentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_Active_Shipment_Product",
+                table: "OfflineShipmentLines",
+                columns: new[] { "OfflineShipmentId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_Active_UpdatedAt",
+                table: "OfflineShipmentLines",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_CreatedAt",
+                table: "OfflineShipmentLines",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_MainUOMId",
+                table: "OfflineShipmentLines",
+                column: "MainUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_OriginDocumentLineId",
+                table: "OfflineShipmentLines",
+                column: "OriginDocumentLineId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipmentLines_UOMId",
+                table: "OfflineShipmentLines",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_CreatedAt",
+                table: "OfflineShipments",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_Customer_Date",
+                table: "OfflineShipments",
+                columns: new[] { "CustomerId", "Date" },
+                filter: "IsDeleted = 0 AND CustomerId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_Date",
+                table: "OfflineShipments",
+                columns: new[] { "Date", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_Number",
+                table: "OfflineShipments",
+                columns: new[] { "Number", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_OriginLocation_Date",
+                table: "OfflineShipments",
+                columns: new[] { "OriginLocationId", "Date" },
+                filter: "IsDeleted = 0 AND OriginLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Active_UpdatedAt",
+                table: "OfflineShipments",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_CarrierId",
+                table: "OfflineShipments",
+                column: "CarrierId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_CreatedAt",
+                table: "OfflineShipments",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Date",
+                table: "OfflineShipments",
+                column: "Date");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_DeliveryCustomerAddressId",
+                table: "OfflineShipments",
+                column: "DeliveryCustomerAddressId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_OfflineShipments_Number",
+                table: "OfflineShipments",
+                column: "Number");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_Active_CreatedAt",
+                table: "PackagingMaterialAllocations",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_Active_UpdatedAt",
+                table: "PackagingMaterialAllocations",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_CreatedAt",
+                table: "PackagingMaterialAllocations",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_DestinationHandlingUnitId",
+                table: "PackagingMaterialAllocations",
+                column: "DestinationHandlingUnitId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_DestinationLocationId",
+                table: "PackagingMaterialAllocations",
+                column: "DestinationLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_LotId",
+                table: "PackagingMaterialAllocations",
+                column: "LotId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_MainUOMId",
+                table: "PackagingMaterialAllocations",
+                column: "MainUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_OriginHandlingUnitId",
+                table: "PackagingMaterialAllocations",
+                column: "OriginHandlingUnitId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_OriginLocationId",
+                table: "PackagingMaterialAllocations",
+                column: "OriginLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_OutputLotId",
+                table: "PackagingMaterialAllocations",
+                column: "OutputLotId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_PackSpecId",
+                table: "PackagingMaterialAllocations",
+                column: "PackSpecId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_PackSpecMaterialId",
+                table: "PackagingMaterialAllocations",
+                column: "PackSpecMaterialId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_ProductPackagingId",
+                table: "PackagingMaterialAllocations",
+                column: "ProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackagingMaterialAllocations_UOMId",
+                table: "PackagingMaterialAllocations",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PMA_Active_Document_MovementType_Product",
+                table: "PackagingMaterialAllocations",
+                columns: new[] { "DocumentId", "StockMovementType", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PMA_Active_Product_DestinationLocation_Document",
+                table: "PackagingMaterialAllocations",
+                columns: new[] { "ProductId", "DestinationLocationId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL AND DestinationLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PMA_Active_Product_OriginLocation_Document",
+                table: "PackagingMaterialAllocations",
+                columns: new[] { "ProductId", "OriginLocationId", "DocumentId" },
+                filter: "IsDeleted = 0 AND ProductId IS NOT NULL AND OriginLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecLevels_Active_CreatedAt",
+                table: "PackSpecLevels",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecLevels_Active_UpdatedAt",
+                table: "PackSpecLevels",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecLevels_CreatedAt",
+                table: "PackSpecLevels",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecLevels_PackSpecId",
+                table: "PackSpecLevels",
+                column: "PackSpecId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_Active_CreatedAt",
+                table: "PackSpecMaterials",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_Active_UpdatedAt",
+                table: "PackSpecMaterials",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_CreatedAt",
+                table: "PackSpecMaterials",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_PackSpecLevelId",
+                table: "PackSpecMaterials",
+                column: "PackSpecLevelId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_ProductId",
+                table: "PackSpecMaterials",
+                column: "ProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_SeparatorProductId",
+                table: "PackSpecMaterials",
+                column: "SeparatorProductId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_SeparatorUOMId",
+                table: "PackSpecMaterials",
+                column: "SeparatorUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_UOMId",
+                table: "PackSpecMaterials",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecOperationTypes_Active_CreatedAt",
+                table: "PackSpecOperationTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecOperationTypes_Active_UpdatedAt",
+                table: "PackSpecOperationTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecOperationTypes_CreatedAt",
+                table: "PackSpecOperationTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecOperationTypes_PackSpecId",
+                table: "PackSpecOperationTypes",
+                column: "PackSpecId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_Active_CreatedAt",
+                table: "PackSpecProducts",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_Active_PackSpec_Product",
+                table: "PackSpecProducts",
+                columns: new[] { "PackSpecId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_Active_Product_PackSpec",
+                table: "PackSpecProducts",
+                columns: new[] { "ProductId", "PackSpecId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_Active_UpdatedAt",
+                table: "PackSpecProducts",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_CreatedAt",
+                table: "PackSpecProducts",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_QuantityUOMId",
+                table: "PackSpecProducts",
+                column: "QuantityUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecProducts_TotalQuantityUOMId",
+                table: "PackSpecProducts",
+                column: "TotalQuantityUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecs_Active_CreatedAt",
+                table: "PackSpecs",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecs_Active_UpdatedAt",
+                table: "PackSpecs",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecs_Code",
+                table: "PackSpecs",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecs_CreatedAt",
+                table: "PackSpecs",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecs_HandlingUnitTypeId",
+                table: "PackSpecs",
+                column: "HandlingUnitTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecWarehouses_Active_CreatedAt",
+                table: "PackSpecWarehouses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecWarehouses_Active_UpdatedAt",
+                table: "PackSpecWarehouses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecWarehouses_CreatedAt",
+                table: "PackSpecWarehouses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecWarehouses_LocationId",
+                table: "PackSpecWarehouses",
+                column: "LocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecWarehouses_PackSpecId",
+                table: "PackSpecWarehouses",
+                column: "PackSpecId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductEggSizeMappings_Active_CreatedAt",
+                table: "ProductEggSizeMappings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductEggSizeMappings_Active_EggSize_Product",
+                table: "ProductEggSizeMappings",
+                columns: new[] { "EggSizeId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductEggSizeMappings_Active_UpdatedAt",
+                table: "ProductEggSizeMappings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductEggSizeMappings_CreatedAt",
+                table: "ProductEggSizeMappings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductEggSizeMappings_Active_Product_EggSize",
+                table: "ProductEggSizeMappings",
+                columns: new[] { "ProductId", "EggSizeId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductHandlingUnitTypeMapping_Active_CreatedAt",
+                table: "ProductHandlingUnitTypeMapping",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductHandlingUnitTypeMapping_Active_UpdatedAt",
+                table: "ProductHandlingUnitTypeMapping",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductHandlingUnitTypeMapping_CreatedAt",
+                table: "ProductHandlingUnitTypeMapping",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductHandlingUnitTypeMapping_UOMId",
+                table: "ProductHandlingUnitTypeMapping",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductHandlingUnitTypeMappings_Active_HandlingUnitType_Product",
+                table: "ProductHandlingUnitTypeMapping",
+                columns: new[] { "HandlingUnitTypeId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductHandlingUnitTypeMappings_Active_Product_HandlingUnitType",
+                table: "ProductHandlingUnitTypeMapping",
+                columns: new[] { "ProductId", "HandlingUnitTypeId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_BatchCode",
+                table: "ProductionBatches",
+                column: "BatchCode",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_CreatedAt",
+                table: "ProductionBatches",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_EggProductionSystem_ProductionDate",
+                table: "ProductionBatches",
+                columns: new[] { "EggProductionSystemId", "ProductionDate" },
+                filter: "IsDeleted = 0 AND EggProductionSystemId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_PackingCenter_ProductionDate",
+                table: "ProductionBatches",
+                columns: new[] { "PackingCenterLocationId", "ProductionDate" },
+                filter: "IsDeleted = 0 AND PackingCenterLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_ProductionDate_Series",
+                table: "ProductionBatches",
+                columns: new[] { "ProductionDate", "SeriesId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_ProductionRun_ProductionDate",
+                table: "ProductionBatches",
+                columns: new[] { "ProductionRunId", "ProductionDate" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_Active_UpdatedAt",
+                table: "ProductionBatches",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionBatches_CreatedAt",
+                table: "ProductionBatches",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductionBatches_Active_Series_BatchCode",
+                table: "ProductionBatches",
+                columns: new[] { "SeriesId", "BatchCode" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunBoxes_Active_CreatedAt",
+                table: "ProductionRunBoxes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunBoxes_Active_UpdatedAt",
+                table: "ProductionRunBoxes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunBoxes_CreatedAt",
+                table: "ProductionRunBoxes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunBoxes_ProductionRunProductBatchId",
+                table: "ProductionRunBoxes",
+                column: "ProductionRunProductBatchId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductBatches_Active_Batch_Product",
+                table: "ProductionRunProductBatches",
+                columns: new[] { "ProductionBatchId", "ProductionRunProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductBatches_Active_CreatedAt",
+                table: "ProductionRunProductBatches",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductBatches_Active_UpdatedAt",
+                table: "ProductionRunProductBatches",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductBatches_CreatedAt",
+                table: "ProductionRunProductBatches",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductionRunProductBatches_Active_Product_Batch",
+                table: "ProductionRunProductBatches",
+                columns: new[] { "ProductionRunProductId", "ProductionBatchId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductionOrders_Active_CreatedAt",
+                table: "ProductionRunProductionOrders",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductionOrders_Active_UpdatedAt",
+                table: "ProductionRunProductionOrders",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductionOrders_CreatedAt",
+                table: "ProductionRunProductionOrders",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProductionOrders_ProductionOrderId",
+                table: "ProductionRunProductionOrders",
+                column: "ProductionOrderId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_CreatedAt",
+                table: "ProductionRunProducts",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_Product_ProductionRun",
+                table: "ProductionRunProducts",
+                columns: new[] { "ProductId", "ProductionRunId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_ProductionOrder_ProductionRun",
+                table: "ProductionRunProducts",
+                columns: new[] { "ProductionOrderDocumentId", "ProductionRunId" },
+                filter: "IsDeleted = 0 AND ProductionOrderDocumentId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_ProductionRun_Product",
+                table: "ProductionRunProducts",
+                columns: new[] { "ProductionRunId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_State_ProductionRun",
+                table: "ProductionRunProducts",
+                columns: new[] { "ProductionStateId", "ProductionRunId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_Active_UpdatedAt",
+                table: "ProductionRunProducts",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_BOMId",
+                table: "ProductionRunProducts",
+                column: "BOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_CreatedAt",
+                table: "ProductionRunProducts",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_NextProductPackagingId",
+                table: "ProductionRunProducts",
+                column: "NextProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunProducts_ProductPackagingId",
+                table: "ProductionRunProducts",
+                column: "ProductPackagingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_CreatedAt",
+                table: "ProductionRuns",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_DestinationLocation_Date",
+                table: "ProductionRuns",
+                columns: new[] { "DestinationLocationId", "Date" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_EggGrader_Date",
+                table: "ProductionRuns",
+                columns: new[] { "EggGraderId", "Date" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_EggGrader_Status",
+                table: "ProductionRuns",
+                columns: new[] { "EggGraderId", "ProductionRunStatusId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_OriginLocation_Date",
+                table: "ProductionRuns",
+                columns: new[] { "OriginLocationId", "Date" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_Status",
+                table: "ProductionRuns",
+                column: "ProductionRunStatusId",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_Status_Date",
+                table: "ProductionRuns",
+                columns: new[] { "ProductionRunStatusId", "Date" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_Active_UpdatedAt",
+                table: "ProductionRuns",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_CreatedAt",
+                table: "ProductionRuns",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRuns_PackingCenterLocationId",
+                table: "ProductionRuns",
+                column: "PackingCenterLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunStatuses_Active_CreatedAt",
+                table: "ProductionRunStatuses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunStatuses_Active_UpdatedAt",
+                table: "ProductionRunStatuses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunStatuses_CreatedAt",
+                table: "ProductionRunStatuses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_CreatedAt",
+                table: "ProductionRunSupplies",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_EggProducerSite_ProductionRun",
+                table: "ProductionRunSupplies",
+                columns: new[] { "EggProducerSiteId", "ProductionRunId" },
+                filter: "IsDeleted = 0 AND EggProducerSiteId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_Lot_ProductionRun",
+                table: "ProductionRunSupplies",
+                columns: new[] { "LotId", "ProductionRunId" },
+                filter: "IsDeleted = 0 AND LotId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_ProductionRun_Status",
+                table: "ProductionRunSupplies",
+                columns: new[] { "ProductionRunId", "ProductionRunSupplyStatusId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_Supplier_ProductionRun",
+                table: "ProductionRunSupplies",
+                columns: new[] { "SupplierId", "ProductionRunId" },
+                filter: "IsDeleted = 0 AND SupplierId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_Active_UpdatedAt",
+                table: "ProductionRunSupplies",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_CreatedAt",
+                table: "ProductionRunSupplies",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_EggProductionSystemId",
+                table: "ProductionRunSupplies",
+                column: "EggProductionSystemId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_PavillionId",
+                table: "ProductionRunSupplies",
+                column: "PavillionId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplies_ProductionRunSupplyStatusId",
+                table: "ProductionRunSupplies",
+                column: "ProductionRunSupplyStatusId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyBatches_Active_Batch_Supply",
+                table: "ProductionRunSupplyBatches",
+                columns: new[] { "ProductionBatchId", "ProductionRunSupplyId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyBatches_Active_CreatedAt",
+                table: "ProductionRunSupplyBatches",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyBatches_Active_UpdatedAt",
+                table: "ProductionRunSupplyBatches",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyBatches_CreatedAt",
+                table: "ProductionRunSupplyBatches",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductionRunSupplyBatches_Active_Supply_Batch",
+                table: "ProductionRunSupplyBatches",
+                columns: new[] { "ProductionRunSupplyId", "ProductionBatchId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyStatuses_Active_CreatedAt",
+                table: "ProductionRunSupplyStatuses",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyStatuses_Active_UpdatedAt",
+                table: "ProductionRunSupplyStatuses",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionRunSupplyStatuses_CreatedAt",
+                table: "ProductionRunSupplyStatuses",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionStates_Active_CreatedAt",
+                table: "ProductionStates",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionStates_Active_UpdatedAt",
+                table: "ProductionStates",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductionStates_CreatedAt",
+                table: "ProductionStates",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductLocationStockSettings_Active_CreatedAt",
+                table: "ProductLocationStockSettings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductLocationStockSettings_Active_Location_Product",
+                table: "ProductLocationStockSettings",
+                columns: new[] { "LocationId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductLocationStockSettings_Active_Product_MinimumStock",
+                table: "ProductLocationStockSettings",
+                columns: new[] { "ProductId", "MinimumStock" },
+                filter: "IsDeleted = 0 AND MinimumStock > 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductLocationStockSettings_Active_UpdatedAt",
+                table: "ProductLocationStockSettings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductLocationStockSettings_CreatedAt",
+                table: "ProductLocationStockSettings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductLocationStockSettings_Active_Product_Location",
+                table: "ProductLocationStockSettings",
+                columns: new[] { "ProductId", "LocationId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_Active_CreatedAt",
+                table: "ProductPackagingLines",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_Active_Packaging_Product",
+                table: "ProductPackagingLines",
+                columns: new[] { "ProductPackagingId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_Active_Product_Packaging",
+                table: "ProductPackagingLines",
+                columns: new[] { "ProductId", "ProductPackagingId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_Active_UpdatedAt",
+                table: "ProductPackagingLines",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_CreatedAt",
+                table: "ProductPackagingLines",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagingLines_UOMId",
+                table: "ProductPackagingLines",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_Active_CreatedAt",
+                table: "ProductPackagings",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_Active_Product_GTIN",
+                table: "ProductPackagings",
+                columns: new[] { "ProductId", "GTIN" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_Active_Product_UOM",
+                table: "ProductPackagings",
+                columns: new[] { "ProductId", "UOMId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_Active_UpdatedAt",
+                table: "ProductPackagings",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_CreatedAt",
+                table: "ProductPackagings",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductPackagings_UOMId",
+                table: "ProductPackagings",
+                column: "UOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductPackagings_Active_GTIN",
+                table: "ProductPackagings",
+                column: "GTIN",
+                unique: true,
+                filter: "IsDeleted = 0 AND GTIN IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_CanBePurchased_Reference",
+                table: "Products",
+                columns: new[] { "CanBePurchased", "Reference" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_CanBeSold_Reference",
+                table: "Products",
+                columns: new[] { "CanBeSold", "Reference" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_CreatedAt",
+                table: "Products",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_EggDefect",
+                table: "Products",
+                columns: new[] { "EggDefectId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_EggGrade",
+                table: "Products",
+                columns: new[] { "EggGradeId", "Id" },
+                filter: "IsDeleted = 0 AND EggGradeId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_EggProductionSystem",
+                table: "Products",
+                columns: new[] { "EggProductionSystemId", "Id" },
+                filter: "IsDeleted = 0 AND EggProductionSystemId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_GTIN",
+                table: "Products",
+                column: "GTIN",
+                filter: "IsDeleted = 0 AND GTIN IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_IsActive_Reference",
+                table: "Products",
+                columns: new[] { "IsActive", "Reference" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_OperationalUOM",
+                table: "Products",
+                columns: new[] { "OperationalUOMId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_ProductType",
+                table: "Products",
+                columns: new[] { "ProductTypeId", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_ProductType_IsActive_Reference",
+                table: "Products",
+                columns: new[] { "ProductTypeId", "IsActive", "Reference" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_Reference",
+                table: "Products",
+                column: "Reference",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_StockTrackingType",
+                table: "Products",
+                columns: new[] { "StockTrackingTypeId", "Id" },
+                filter: "IsDeleted = 0 AND StockTrackingTypeId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_UOM",
+                table: "Products",
+                columns: new[] { "UOMId", "Id" },
+                filter: "IsDeleted = 0 AND UOMId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_Active_UpdatedAt",
+                table: "Products",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_CreatedAt",
+                table: "Products",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_DefaultPurchaseUOMId",
+                table: "Products",
+                column: "DefaultPurchaseUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_DefaultSalesUOMId",
+                table: "Products",
+                column: "DefaultSalesUOMId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Products_PackagingMaterialTypeId",
+                table: "Products",
+                column: "PackagingMaterialTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductSuppliers_Active_CreatedAt",
+                table: "ProductSuppliers",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductSuppliers_Active_Product_Supplier",
+                table: "ProductSuppliers",
+                columns: new[] { "ProductId", "SupplierId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductSuppliers_Active_Supplier_Reference",
+                table: "ProductSuppliers",
+                columns: new[] { "SupplierId", "SupplierReference" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductSuppliers_Active_UpdatedAt",
+                table: "ProductSuppliers",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductSuppliers_CreatedAt",
+                table: "ProductSuppliers",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductTypes_Active_CreatedAt",
+                table: "ProductTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductTypes_Active_UpdatedAt",
+                table: "ProductTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductTypes_Code",
+                table: "ProductTypes",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductTypes_CreatedAt",
+                table: "ProductTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductTypes_LotTypeId",
+                table: "ProductTypes",
+                column: "LotTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductUoms_Active_CreatedAt",
+                table: "ProductUoms",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductUoms_Active_UOM_Product",
+                table: "ProductUoms",
+                columns: new[] { "UOMId", "ProductId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductUoms_Active_UpdatedAt",
+                table: "ProductUoms",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ProductUoms_CreatedAt",
+                table: "ProductUoms",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_ProductUoms_Active_Product_UOM",
+                table: "ProductUoms",
+                columns: new[] { "ProductId", "UOMId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RolePermissions_Active_CreatedAt",
+                table: "RolePermissions",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RolePermissions_Active_PermissionCode_Role",
+                table: "RolePermissions",
+                columns: new[] { "PermissionCode", "RoleId" },
+                filter: "IsDeleted = 0 AND PermissionCode IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RolePermissions_Active_UpdatedAt",
+                table: "RolePermissions",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RolePermissions_CreatedAt",
+                table: "RolePermissions",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RolePermissions_RoleId_PermissionCode",
+                table: "RolePermissions",
+                columns: new[] { "RoleId", "PermissionCode" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Roles_Active_CreatedAt",
+                table: "Roles",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Roles_Active_UpdatedAt",
+                table: "Roles",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Roles_CreatedAt",
+                table: "Roles",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_Active_CreatedAt",
+                table: "SequenceCounters",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_Active_UpdatedAt",
+                table: "SequenceCounters",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_CreatedAt",
+                table: "SequenceCounters",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_DestinationLocation_ScopeType",
+                table: "SequenceCounters",
+                columns: new[] { "DestinationLocationId", "SequenceScopeTypeCode" },
+                filter: "DestinationLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_PackingCenter_ScopeType",
+                table: "SequenceCounters",
+                columns: new[] { "PackingCenterLocationId", "SequenceScopeTypeCode" },
+                filter: "PackingCenterLocationId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_ScopeKeyHash",
+                table: "SequenceCounters",
+                column: "ScopeKeyHash",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SequenceCounters_Series_ScopeType",
+                table: "SequenceCounters",
+                columns: new[] { "SeriesId", "SequenceScopeTypeCode" });
+
+            migrationBuilder.CreateIndex(
+                name: "UX_SequenceCounters_ScopeType_ScopeKeyHash",
+                table: "SequenceCounters",
+                columns: new[] { "SequenceScopeTypeCode", "ScopeKeyHash" },
+                unique: true);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Series_Active_CreatedAt",
+                table: "Series",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Series_Active_UpdatedAt",
+                table: "Series",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Series_CreatedAt",
+                table: "Series",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_StockTrackingTypes_Active_CreatedAt",
+                table: "StockTrackingTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_StockTrackingTypes_Active_UpdatedAt",
+                table: "StockTrackingTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_StockTrackingTypes_CreatedAt",
+                table: "StockTrackingTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SupplierProductTypes_Active_CreatedAt",
+                table: "SupplierProductTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SupplierProductTypes_Active_UpdatedAt",
+                table: "SupplierProductTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SupplierProductTypes_CreatedAt",
+                table: "SupplierProductTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SupplierProductTypes_ProductTypeId",
+                table: "SupplierProductTypes",
+                column: "ProductTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SupplierProductTypes_SupplierId",
+                table: "SupplierProductTypes",
+                column: "SupplierId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_Active_CreatedAt",
+                table: "Suppliers",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_Active_Name",
+                table: "Suppliers",
+                columns: new[] { "Name", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_Active_UpdatedAt",
+                table: "Suppliers",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_Active_VatNumber",
+                table: "Suppliers",
+                column: "VatNumber",
+                filter: "IsDeleted = 0 AND VatNumber IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_CountryId",
+                table: "Suppliers",
+                column: "CountryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Suppliers_CreatedAt",
+                table: "Suppliers",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_Active_CreatedAt",
+                table: "TerminalDocumentTemplateRules",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_Active_Terminal_DocumentType",
+                table: "TerminalDocumentTemplateRules",
+                columns: new[] { "TerminalId", "DocumentTypeId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_Active_UpdatedAt",
+                table: "TerminalDocumentTemplateRules",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_CreatedAt",
+                table: "TerminalDocumentTemplateRules",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_DocumentTypeId",
+                table: "TerminalDocumentTemplateRules",
+                column: "DocumentTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalDocumentTemplateRules_PrinterTerminalId",
+                table: "TerminalDocumentTemplateRules",
+                column: "PrinterTerminalId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalPrinters_Active_CreatedAt",
+                table: "TerminalPrinters",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalPrinters_Active_Terminal_Name",
+                table: "TerminalPrinters",
+                columns: new[] { "TerminalId", "Name" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalPrinters_Active_UpdatedAt",
+                table: "TerminalPrinters",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalPrinters_CreatedAt",
+                table: "TerminalPrinters",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalQuickLocations_Active_CreatedAt",
+                table: "TerminalQuickLocations",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalQuickLocations_Active_UpdatedAt",
+                table: "TerminalQuickLocations",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalQuickLocations_CreatedAt",
+                table: "TerminalQuickLocations",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalQuickLocations_LocationId",
+                table: "TerminalQuickLocations",
+                column: "LocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_TerminalQuickLocations_Active_Terminal_Location",
+                table: "TerminalQuickLocations",
+                columns: new[] { "TerminalId", "LocationId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_Active_CreatedAt",
+                table: "Terminals",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_Active_EggGrader_Type",
+                table: "Terminals",
+                columns: new[] { "EggGraderId", "TerminalTypeId" },
+                filter: "IsDeleted = 0 AND EggGraderId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_Active_Location_Type",
+                table: "Terminals",
+                columns: new[] { "LocationId", "TerminalTypeId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_Active_Template_Type",
+                table: "Terminals",
+                columns: new[] { "TerminalTemplateId", "TerminalTypeId" },
+                filter: "IsDeleted = 0 AND TerminalTemplateId IS NOT NULL");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_Active_UpdatedAt",
+                table: "Terminals",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_ComponentLocationId",
+                table: "Terminals",
+                column: "ComponentLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_CreatedAt",
+                table: "Terminals",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_DocumentPrinterTerminalId",
+                table: "Terminals",
+                column: "DocumentPrinterTerminalId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_ExpPalletLabelPrinterTerminalId",
+                table: "Terminals",
+                column: "ExpPalletLabelPrinterTerminalId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_FinishedProductLocationId",
+                table: "Terminals",
+                column: "FinishedProductLocationId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_PackagingLabelPrinterTerminalId",
+                table: "Terminals",
+                column: "PackagingLabelPrinterTerminalId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_PalletLabelPrinterTerminalId",
+                table: "Terminals",
+                column: "PalletLabelPrinterTerminalId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_SeriesId",
+                table: "Terminals",
+                column: "SeriesId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Terminals_TerminalTypeId",
+                table: "Terminals",
+                column: "TerminalTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_Terminals_Active_Code",
+                table: "Terminals",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalScreens_Active_CreatedAt",
+                table: "TerminalScreens",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalScreens_Active_UpdatedAt",
+                table: "TerminalScreens",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalScreens_CreatedAt",
+                table: "TerminalScreens",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalStates_Active_CreatedAt",
+                table: "TerminalStates",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalStates_Active_UpdatedAt",
+                table: "TerminalStates",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalStates_CreatedAt",
+                table: "TerminalStates",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalStates_TerminalScreenId",
+                table: "TerminalStates",
+                column: "TerminalScreenId");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_TerminalStates_Active_Terminal_Screen",
+                table: "TerminalStates",
+                columns: new[] { "TerminalId", "TerminalScreenId" },
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplates_Active_CreatedAt",
+                table: "TerminalTemplates",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplates_Active_UpdatedAt",
+                table: "TerminalTemplates",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplates_CreatedAt",
+                table: "TerminalTemplates",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplateScreens_Active_CreatedAt",
+                table: "TerminalTemplateScreens",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplateScreens_Active_UpdatedAt",
+                table: "TerminalTemplateScreens",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplateScreens_CreatedAt",
+                table: "TerminalTemplateScreens",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplateScreens_TerminalScreenId",
+                table: "TerminalTemplateScreens",
+                column: "TerminalScreenId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTemplateScreens_TerminalTemplateId",
+                table: "TerminalTemplateScreens",
+                column: "TerminalTemplateId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTypes_Active_CreatedAt",
+                table: "TerminalTypes",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTypes_Active_UpdatedAt",
+                table: "TerminalTypes",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTypes_Code",
+                table: "TerminalTypes",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TerminalTypes_CreatedAt",
+                table: "TerminalTypes",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TradeLots_Active_CreatedAt",
+                table: "TradeLots",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TradeLots_Active_UpdatedAt",
+                table: "TradeLots",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TradeLots_CreatedAt",
+                table: "TradeLots",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "UX_TradeLots_Active_Code",
+                table: "TradeLots",
+                column: "Code",
+                unique: true,
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOM_Active_CreatedAt",
+                table: "UOM",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOM_Active_UpdatedAt",
+                table: "UOM",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOM_BaseUomId",
+                table: "UOM",
+                column: "BaseUomId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOM_CategoryId",
+                table: "UOM",
+                column: "CategoryId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOM_CreatedAt",
+                table: "UOM",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOMCategory_Active_CreatedAt",
+                table: "UOMCategory",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOMCategory_Active_UpdatedAt",
+                table: "UOMCategory",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UOMCategory_CreatedAt",
+                table: "UOMCategory",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserRoles_Active_CreatedAt",
+                table: "UserRoles",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserRoles_Active_Role_User",
+                table: "UserRoles",
+                columns: new[] { "RoleId", "UserId" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserRoles_Active_UpdatedAt",
+                table: "UserRoles",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserRoles_CreatedAt",
+                table: "UserRoles",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserRoles_UserId",
+                table: "UserRoles",
+                column: "UserId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Users_Active_CreatedAt",
+                table: "Users",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Users_Active_UpdatedAt",
+                table: "Users",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Users_CreatedAt",
+                table: "Users",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Vehicles_Active_CreatedAt",
+                table: "Vehicles",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Vehicles_Active_LicensePlate_Id",
+                table: "Vehicles",
+                columns: new[] { "LicensePlate", "Id" },
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Vehicles_Active_UpdatedAt",
+                table: "Vehicles",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Vehicles_CreatedAt",
+                table: "Vehicles",
+                column: "CreatedAt");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_VersionInfos_Active_CreatedAt",
+                table: "VersionInfos",
+                column: "CreatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_VersionInfos_Active_UpdatedAt",
+                table: "VersionInfos",
+                column: "UpdatedAt",
+                filter: "IsDeleted = 0");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_VersionInfos_CreatedAt",
+                table: "VersionInfos",
+                column: "CreatedAt");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_DocumentLines_DocumentLineId",
+                table: "DocumentLineAllocations",
+                column: "DocumentLineId",
+                principalTable: "DocumentLines",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_Documents_DocumentId",
+                table: "DocumentLineAllocations",
+                column: "DocumentId",
+                principalTable: "Documents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_Locations_DestinationLocationId",
+                table: "DocumentLineAllocations",
+                column: "DestinationLocationId",
+                principalTable: "Locations",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_Locations_OriginLocationId",
+                table: "DocumentLineAllocations",
+                column: "OriginLocationId",
+                principalTable: "Locations",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_Lots_LotId",
+                table: "DocumentLineAllocations",
+                column: "LotId",
+                principalTable: "Lots",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_Lots_OutputLotId",
+                table: "DocumentLineAllocations",
+                column: "OutputLotId",
+                principalTable: "Lots",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLineAllocations_ProductionBatches_ProductionBatchId",
+                table: "DocumentLineAllocations",
+                column: "ProductionBatchId",
+                principalTable: "ProductionBatches",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLines_Documents_DocumentId",
+                table: "DocumentLines",
+                column: "DocumentId",
+                principalTable: "Documents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLines_Documents_OriginDocumentId",
+                table: "DocumentLines",
+                column: "OriginDocumentId",
+                principalTable: "Documents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentProductionBatches_Documents_DocumentId",
+                table: "DocumentProductionBatches",
+                column: "DocumentId",
+                principalTable: "Documents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentProductionBatches_ProductionBatches_ProductionBatchId",
+                table: "DocumentProductionBatches",
+                column: "ProductionBatchId",
+                principalTable: "ProductionBatches",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Documents_EggGraders_EggGraderId",
+                table: "Documents",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Documents_Locations_DestinationLocationId",
+                table: "Documents",
+                column: "DestinationLocationId",
+                principalTable: "Locations",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Documents_Locations_OriginLocationId",
+                table: "Documents",
+                column: "OriginLocationId",
+                principalTable: "Locations",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Documents_ProductionBatches_ProductionBatchId",
+                table: "Documents",
+                column: "ProductionBatchId",
+                principalTable: "ProductionBatches",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderEquipmentConsumables_EggGraderEquipments_EggGraderEquipmentId",
+                table: "EggGraderEquipmentConsumables",
+                column: "EggGraderEquipmentId",
+                principalTable: "EggGraderEquipments",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderEquipments_EggGraders_EggGraderId",
+                table: "EggGraderEquipments",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderLayingHouses_EggGraders_EggGraderId",
+                table: "EggGraderLayingHouses",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderLayingHouses_Locations_LocationId",
+                table: "EggGraderLayingHouses",
+                column: "LocationId",
+                principalTable: "Locations",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderProductionSystemMappings_EggGraders_EggGraderId",
+                table: "EggGraderProductionSystemMappings",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderProductMappings_EggGraderProducts_EggGraderProductId",
+                table: "EggGraderProductMappings",
+                column: "EggGraderProductId",
+                principalTable: "EggGraderProducts",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderProductMappings_EggGraders_EggGraderId",
+                table: "EggGraderProductMappings",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraderProducts_EggGraders_EggGraderId",
+                table: "EggGraderProducts",
+                column: "EggGraderId",
+                principalTable: "EggGraders",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EggGraders_Locations_PackingCenterLocationId",
+                table: "EggGraders",
+                column: "PackingCenterLocationId",
+                principalTable: "Locations",
+                principalColumn: "Id");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropForeignKey(
+                name: "FK_Locations_Countries_CountryId",
+                table: "Locations");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Suppliers_Countries_CountryId",
+                table: "Suppliers");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_EggGraders_Locations_PackingCenterLocationId",
+                table: "EggGraders");
+
+            migrationBuilder.DropTable(
+                name: "Addresses");
+
+            migrationBuilder.DropTable(
+                name: "BOMLines");
+
+            migrationBuilder.DropTable(
+                name: "Company");
+
+            migrationBuilder.DropTable(
+                name: "DocumentLineAllocations");
+
+            migrationBuilder.DropTable(
+                name: "DocumentProductionBatches");
+
+            migrationBuilder.DropTable(
+                name: "DocumentStatusChanges");
+
+            migrationBuilder.DropTable(
+                name: "DocumentTypeDocumentStatusMappings");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderEquipmentConsumables");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderLayingHouses");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderProductionSystemMappings");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderProductMappings");
+
+            migrationBuilder.DropTable(
+                name: "HandlingUnitProducts");
+
+            migrationBuilder.DropTable(
+                name: "OfflineShipmentLineAllocations");
+
+            migrationBuilder.DropTable(
+                name: "PackagingMaterialAllocations");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecOperationTypes");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecProducts");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecWarehouses");
+
+            migrationBuilder.DropTable(
+                name: "ProductEggSizeMappings");
+
+            migrationBuilder.DropTable(
+                name: "ProductHandlingUnitTypeMapping");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunBoxes");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunProductionOrders");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunSupplyBatches");
+
+            migrationBuilder.DropTable(
+                name: "ProductLocationStockSettings");
+
+            migrationBuilder.DropTable(
+                name: "ProductPackagingLines");
+
+            migrationBuilder.DropTable(
+                name: "ProductSuppliers");
+
+            migrationBuilder.DropTable(
+                name: "ProductUoms");
+
+            migrationBuilder.DropTable(
+                name: "RolePermissions");
+
+            migrationBuilder.DropTable(
+                name: "SequenceCounters");
+
+            migrationBuilder.DropTable(
+                name: "SupplierProductTypes");
+
+            migrationBuilder.DropTable(
+                name: "TerminalDocumentTemplateRules");
+
+            migrationBuilder.DropTable(
+                name: "TerminalPrinters");
+
+            migrationBuilder.DropTable(
+                name: "TerminalQuickLocations");
+
+            migrationBuilder.DropTable(
+                name: "TerminalStates");
+
+            migrationBuilder.DropTable(
+                name: "TerminalTemplateScreens");
+
+            migrationBuilder.DropTable(
+                name: "UserRoles");
+
+            migrationBuilder.DropTable(
+                name: "VersionInfos");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderEquipments");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderProducts");
+
+            migrationBuilder.DropTable(
+                name: "OfflineShipmentLines");
+
+            migrationBuilder.DropTable(
+                name: "HandlingUnits");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecMaterials");
+
+            migrationBuilder.DropTable(
+                name: "EggSizes");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunProductBatches");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunSupplies");
+
+            migrationBuilder.DropTable(
+                name: "Terminals");
+
+            migrationBuilder.DropTable(
+                name: "TerminalScreens");
+
+            migrationBuilder.DropTable(
+                name: "Roles");
+
+            migrationBuilder.DropTable(
+                name: "DocumentLines");
+
+            migrationBuilder.DropTable(
+                name: "OfflineShipments");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecLevels");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunProducts");
+
+            migrationBuilder.DropTable(
+                name: "Lots");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunSupplyStatuses");
+
+            migrationBuilder.DropTable(
+                name: "TerminalTemplates");
+
+            migrationBuilder.DropTable(
+                name: "TerminalTypes");
+
+            migrationBuilder.DropTable(
+                name: "PackSpecs");
+
+            migrationBuilder.DropTable(
+                name: "Documents");
+
+            migrationBuilder.DropTable(
+                name: "ProductionStates");
+
+            migrationBuilder.DropTable(
+                name: "TradeLots");
+
+            migrationBuilder.DropTable(
+                name: "HandlingUnitTypes");
+
+            migrationBuilder.DropTable(
+                name: "BOMs");
+
+            migrationBuilder.DropTable(
+                name: "Carriers");
+
+            migrationBuilder.DropTable(
+                name: "CustomerAddresses");
+
+            migrationBuilder.DropTable(
+                name: "DocumentStatuses");
+
+            migrationBuilder.DropTable(
+                name: "DocumentTypes");
+
+            migrationBuilder.DropTable(
+                name: "Drivers");
+
+            migrationBuilder.DropTable(
+                name: "ProductPackagings");
+
+            migrationBuilder.DropTable(
+                name: "ProductionBatches");
+
+            migrationBuilder.DropTable(
+                name: "Customers");
+
+            migrationBuilder.DropTable(
+                name: "Employees");
+
+            migrationBuilder.DropTable(
+                name: "Vehicles");
+
+            migrationBuilder.DropTable(
+                name: "Products");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRuns");
+
+            migrationBuilder.DropTable(
+                name: "Series");
+
+            migrationBuilder.DropTable(
+                name: "Users");
+
+            migrationBuilder.DropTable(
+                name: "EggDefects");
+
+            migrationBuilder.DropTable(
+                name: "EggGrades");
+
+            migrationBuilder.DropTable(
+                name: "PackagingMaterialTypes");
+
+            migrationBuilder.DropTable(
+                name: "ProductTypes");
+
+            migrationBuilder.DropTable(
+                name: "StockTrackingTypes");
+
+            migrationBuilder.DropTable(
+                name: "UOM");
+
+            migrationBuilder.DropTable(
+                name: "ProductionRunStatuses");
+
+            migrationBuilder.DropTable(
+                name: "LotTypes");
+
+            migrationBuilder.DropTable(
+                name: "UOMCategory");
+
+            migrationBuilder.DropTable(
+                name: "Countries");
+
+            migrationBuilder.DropTable(
+                name: "Locations");
+
+            migrationBuilder.DropTable(
+                name: "EggGraders");
+
+            migrationBuilder.DropTable(
+                name: "EggProducerSites");
+
+            migrationBuilder.DropTable(
+                name: "LocationTypes");
+
+            migrationBuilder.DropTable(
+                name: "EggGraderTypes");
+
+            migrationBuilder.DropTable(
+                name: "EggProductionSystems");
+
+            migrationBuilder.DropTable(
+                name: "Suppliers");
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Data.Context.DbContexts;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories;
+
+public class DBDocumentStatusChangeRepository : DBBaseEntityRepository<DocumentStatusChange>, IDocumentStatusChangeRepository
+{
+    public DBDocumentStatusChangeRepository(AppDbContext dbContext) : base(dbContext)
+    {    }
+}

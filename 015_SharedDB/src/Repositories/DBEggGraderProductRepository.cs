@@ -1,0 +1,18 @@
+using Data.Context.DbContexts;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories;
+
+public class DBEggGraderProductRepository : DBBaseEntityRepository<EggGraderProduct>, IEggGraderProductRepository
+{
+    public DBEggGraderProductRepository(AppDbContext dbContext) : base(dbContext)
+    {
+        // Free-text search on Code / Name.
+        SearchFields =
+        [
+            c => c.Code,
+            c => c.Name
+        ];
+    }
+}

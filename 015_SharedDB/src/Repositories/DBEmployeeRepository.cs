@@ -1,0 +1,18 @@
+using Data.Context.DbContexts;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories;
+
+public class DBEmployeeRepository : DBBaseEntityRepository<Employee>, IEmployeeRepository
+{
+    public DBEmployeeRepository(AppDbContext dbContext) : base(dbContext)
+    {
+        // Free-text search on Code / Name.
+        SearchFields =
+        [
+            c => c.Code,
+            c => c.Name
+        ];
+    }
+}

@@ -1,0 +1,11 @@
+using Data.Context.DbContexts;
+using Shared.Common.Entities;
+using Shared.DB.Interfaces;
+
+namespace Shared.DB.Repositories;
+
+public class DBOfflineShipmentLineRepository : DBBaseEntityRepository<OfflineShipmentLine>, IOfflineShipmentLineRepository
+{
+    public DBOfflineShipmentLineRepository(AppDbContext dbContext) : base(dbContext)
+    {    }
+}
