@@ -58,7 +58,20 @@ namespace Reporting.Services
             string normalized = NormalizeId(id);
             string relative = normalized.Replace('/', Path.DirectorySeparatorChar);
             string combined = Path.Combine(_reportDirectory, relative);
-            return EnsureWithinReportDirectory(combined);
+            return ResolveExistingFileName(EnsureWithinReportDirectory(combined));
+        }
+
+        // Ids are lower case; on a case-sensitive file system a file keeps the name it was created with.
+        private static string ResolveExistingFileName(string fullPath)
+        {
+            string? directoryPath = Path.GetDirectoryName(fullPath);
+            if (File.Exists(fullPath) || directoryPath == null || !Directory.Exists(directoryPath))
+            {
+                return fullPath;
+            }
+            return Directory.EnumerateFiles(directoryPath)
+                .FirstOrDefault(f => string.Equals(Path.GetFileName(f), Path.GetFileName(fullPath), StringComparison.OrdinalIgnoreCase))
+                ?? fullPath;
         }
 
         private string EnsureWithinReportDirectory(string path)

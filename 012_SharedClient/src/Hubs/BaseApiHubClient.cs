@@ -1,9 +1,10 @@
+using Microsoft.Extensions.DependencyInjection;
+using Shared.Client.Services;
+using Shared.DI.Infrastructure;
 using Shared.Events;
 using Shared.Common.Entities;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
-using Shared.Libs;
-using Shared.Libs.Database;
 
 namespace Shared.Client.Hubs;
 
@@ -414,6 +415,47 @@ public class BaseApiHubClient : Shared.Common.Interfaces.IApiHubClient,
     public virtual async Task TerminalTemplate_Updated(Guid terminalTemplateId)
     {
         await _entityEventStore.Raise(new EntityUpdatedEvent<TerminalTemplate, Guid>(terminalTemplateId));
+    }
+
+    // The server's PrintServer_* relays a print request to the terminal that owns the printer and
+    // returns this answer to its caller: true once printed, false when this client has no
+    // DocumentPrintingService registered or printing failed.
+    public virtual async Task<bool> Terminal_PrintPalletLabelsAsync(Guid documentId, string printer, string reportId, int numCopies, List<string>? handlingUnitIdentifiers)
+    {
+        return await TryPrintAsync(service => service.PrintPalletLabels(documentId, printer, reportId, numCopies, handlingUnitIdentifiers));
+    }
+
+    public virtual async Task<bool> Terminal_PrintDocumentAsync(Guid documentId, string printer, string reportId, int numCopies)
+    {
+        return await TryPrintAsync(service => service.PrintDocument(documentId, printer, reportId, numCopies));
+    }
+
+    public virtual async Task<bool> Terminal_PrintOfflinePalletLabelsAsync(Guid offlineShippingId, string printer, string reportId, int numCopies, List<string>? ssccCodes)
+    {
+        return await TryPrintAsync(service => service.PrintOfflinePalletLabelsAsync(offlineShippingId, printer, reportId, numCopies, ssccCodes));
+    }
+
+    public virtual async Task<bool> Terminal_PrintOfflineShipmentAsync(Guid offlineShippingId, string printer, string reportId, int numCopies)
+    {
+        return await TryPrintAsync(service => service.PrintOfflineShipment(offlineShippingId, printer, reportId, numCopies));
+    }
+
+    protected virtual async Task<bool> TryPrintAsync(Func<DocumentPrintingService, Task> print)
+    {
+        var printingService = ServiceLocator.ServiceProvider?.GetService<DocumentPrintingService>();
+        if (printingService == null)
+            return false;
+
+        try
+        {
+            await print(printingService);
+            return true;
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine("Terminal print failed: " + ex.Message);
+            return false;
+        }
     }
 
     public async Task Terminal_Connected(Terminal terminal)

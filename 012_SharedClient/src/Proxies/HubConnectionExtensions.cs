@@ -2,7 +2,7 @@ namespace Shared.Client.Proxies;
 
 public static partial class HubConnectionExtensions
 {
-    [Microsoft.AspNetCore.SignalR.Client.HubClientProxyAttribute()]
+    [HubClientProxyAttribute()]
     public static System.IDisposable ClientRegistration<T>(this Microsoft.AspNetCore.SignalR.Client.HubConnection connection, T provider)
     {
         if ((provider == null))
@@ -18,7 +18,7 @@ public static partial class HubConnectionExtensions
         throw new System.ArgumentException("T");
     }
 
-    [Microsoft.AspNetCore.SignalR.Client.HubServerProxyAttribute()]
+    [HubServerProxyAttribute()]
     public static T ServerProxy<T>(this Microsoft.AspNetCore.SignalR.Client.HubConnection connection)
     {
         if ((typeof(T) == typeof(Shared.Common.Interfaces.IApiHub)))

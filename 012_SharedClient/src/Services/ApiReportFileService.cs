@@ -72,6 +72,50 @@ namespace Shared.Client.Services
         }
 
         /// <inheritdoc />
+        public async Task<DateTime?> GetLastUpdatedAt()
+        {
+            var reportFiles = await _apiClient.Hub.ReportFile_GetAllAsync(false);
+            if (reportFiles.Count == 0)
+                return null;
+            return reportFiles.Max(reportFile => reportFile.LastModified);
+        }
+
+        /// <inheritdoc />
+        public async Task<List<ReportFile>> SyncManyAsync(List<ReportFile> entities)
+        {
+            foreach (var reportFile in entities)
+            {
+                if (await _apiClient.Hub.ReportFile_FindByIdAsync(reportFile.Id, false) is null)
+                    await AddAsync(reportFile);
+                else
+                    await UpdateAsync(reportFile);
+            }
+            return entities;
+        }
+
+        /// <inheritdoc />
+        public async Task<List<ReportFile>> SyncAllAsync(List<ReportFile> recordsToSync)
+        {
+            var currentRecords = await _apiClient.Hub.ReportFile_GetAllAsync(false);
+
+            var currentRecordIds = currentRecords.Select(r => r.Id).ToHashSet();
+            var recordsToSyncIds = recordsToSync.Select(r => r.Id).ToHashSet();
+
+            foreach (var record in currentRecords.Where(current => !recordsToSyncIds.Contains(current.Id)))
+                await DeleteAsync(record);
+
+            foreach (var record in recordsToSync)
+            {
+                if (currentRecordIds.Contains(record.Id))
+                    await UpdateAsync(record);
+                else
+                    await AddAsync(record);
+            }
+
+            return currentRecords;
+        }
+
+        /// <inheritdoc />
         public async Task<bool> DeleteAsync(ReportFile reportFile)
         {
             var result = await _apiClient.Hub.ReportFile_DeleteAsync(reportFile);

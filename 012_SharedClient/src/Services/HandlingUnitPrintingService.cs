@@ -197,7 +197,7 @@ public class HandlingUnitPrintingService
         var inventoryFilter = new InventoryFilter { HandlingUnitIds = handlingUnitIds };
 
         //Obter stock de cada HU
-        List<StockLevel> allStockLevels = await _inventoryService.GetStockLevelsAsync(inventoryFilter, includeSerialNumberQuantities: false, includeZeroStock: false);
+        List<StockLevel> allStockLevels = await _inventoryService.GetStockLevelsAsync(inventoryFilter);
         var stockLevelsByHandlingUnit = allStockLevels
             .GroupBy(l => l.HandlingUnit.Id!.Value)
             .ToDictionary(g => g.First().HandlingUnit, g => g.ToList());

@@ -46,7 +46,7 @@ public class StockPrintingService
 
         // === DATA ===
         var lines = await _inventoryService
-            .GetStockLevelsAsync(filter, onlyStock: true, reserved: true);
+            .GetStockLevelsAsync(filter);
 
         var rows = lines
             .Select(s => new StockListingRowDto

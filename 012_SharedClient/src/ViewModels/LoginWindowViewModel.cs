@@ -1,28 +1,12 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Shared.Client.Enums;
-using Shared.Client.Helpers;
-using Shared.Client.Reporting.Framework;
 using Shared.Client.Services;
-using Shared.Client.Services.SHA256;
-using Shared.Client.ViewModels.Helpers;
-using Shared.Common.Dtos.Product;
-using Shared.Common.Dtos.Product.Subproduct;
-using Shared.Common.Dtos.R2Mode;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
 using Shared.DI.Infrastructure;
-using Shared.Events.SignalR;
-using Shared.Events.SignalR.Models;
-using Shared.Ui.Dialogs;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
-using Shared.Ui.ItemsPresenter;
-using Shared.Ui.Library;
-using Shared.Ui.Notifications;
-using Shared.Ui.Services;
-using Shared.Ui.ViewModels;
-using Shared.Ui.Views;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -107,8 +91,8 @@ namespace Shared.Client.ViewModels
 
                 foreach (var applicationMode in availableApplicationModes)
                 {
-                    // Modes other than Backoffice and Touch are skipped, and a mode listed twice
-                    // just sets the same flag again.
+                    // Process (the barn terminal) logs in by PIN like Touch. Other modes are
+                    // skipped, and a mode listed twice just sets the same flag again.
                     switch(applicationMode)
                     {
                         case ApplicationMode.Backoffice:
@@ -116,6 +100,7 @@ namespace Shared.Client.ViewModels
                             break;
 
                         case ApplicationMode.Touch:
+                        case ApplicationMode.Process:
                             this.IsTouchLoginAvailable = true;
                             break;
                     }
