@@ -12,7 +12,12 @@ namespace Shared.Common.Services;
 /// </summary>
 public class AppHelperService : IAppHelperService
 {
-    private const string ProductFolderName = "Gestovo";
+    private const string ProductFolderName = "EggErp";
+
+    /// <summary>
+    /// Environment variable that points the data root at another folder (one folder per program below it).
+    /// </summary>
+    public const string DataRootVariable = "ERP_DATA_ROOT";
 
     public AppHelperService(ApplicationType applicationType, bool isInstalled, SemanticVersion? installedVersion = null)
     {
@@ -23,7 +28,10 @@ public class AppHelperService : IAppHelperService
         Environment = isInstalled ? RuntimeEnvironment.Production : RuntimeEnvironment.Development;
 
         BaseDirectory = AppContext.BaseDirectory;
-        PermanentDirectory = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), ProductFolderName, applicationType.ToString());
+        string dataRoot = System.Environment.GetEnvironmentVariable(DataRootVariable) is { Length: > 0 } root
+            ? root
+            : Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), ProductFolderName);
+        PermanentDirectory = Path.Combine(dataRoot, applicationType.ToString());
         PermanentDataDirectory = Path.Combine(PermanentDirectory, "Data");
         LogsDirectory = Path.Combine(PermanentDirectory, "Logs");
         TerminalLogsDirectory = Path.Combine(LogsDirectory, "Terminals");
