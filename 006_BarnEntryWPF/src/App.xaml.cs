@@ -9,6 +9,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Reporting.Interfaces;
 using Serilog;
+using SqlKata.Execution;
 using Shared.Client.Enums;
 using Shared.Client.Services;
 using Shared.Client.Interfaces;

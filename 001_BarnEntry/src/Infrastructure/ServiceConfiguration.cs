@@ -12,6 +12,7 @@ using Reporting.Interfaces;
 using Serilog;
 using Shared.Client.Interfaces;
 using Shared.Client.Network;
+using Shared.Client.Processors;
 using Shared.Client.Services;
 using Shared.Client.Managers;
 using Shared.Common.Interfaces;
@@ -148,6 +149,7 @@ public static class ServiceConfiguration
         collection.AddTransient<IEggDefectService,  DBEggDefectService>();
         collection.AddTransient<IEggGraderService,  DBEggGraderService>();
         collection.AddTransient<IEggProductionSystemService,  DBEggProductionSystemService>();
+        collection.AddTransient<IEggProducerSiteService, DBEggProducerSiteService>();
         collection.AddTransient<IEmployeeService,  DBEmployeeService>();
         collection.AddTransient<ILocationService,  DBLocationService>();
         collection.AddTransient<ILocationTypeService,  DBLocationTypeService>();
@@ -166,6 +168,8 @@ public static class ServiceConfiguration
         collection.AddTransient<IProductionRunService,  DBProductionRunService>();
         collection.AddTransient<IProductionBatchService,  DBProductionBatchService>();
         collection.AddTransient<IProductionRunStatusService,  DBProductionRunStatusService>();
+        collection.AddTransient<IProductionRunSupplyStatusService, DBProductionRunSupplyStatusService>();
+        collection.AddTransient<IProductionStateService, DBProductionStateService>();
         collection.AddTransient<ISequenceCounterService,  DBSequenceCounterService>();
         collection.AddTransient<ISeriesService,  DBSeriesService>();
         collection.AddTransient<SeriesHelperService>();
@@ -190,6 +194,7 @@ public static class ServiceConfiguration
         collection.AddTransient<IReportFileService, LocalReportFileService>();
         
         collection.AddTransient<ApiReleaseService>();
+        collection.AddTransient<BarcodeProcessor>();
         collection.AddSingleton<IApiClient, ApiClient>();
         collection.AddSingleton<IApiHubClient, ApiHubClient>();
 

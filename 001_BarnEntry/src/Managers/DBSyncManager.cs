@@ -1,14 +1,11 @@
 using BarnEntry.Configuration;
-using BarnEntry.Services.Notification;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Reporting.Interfaces;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
-using Shared.Common.Constants;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.DB;
@@ -259,8 +256,8 @@ public class DBSyncManager
         var filter = new EggProducerSiteFilter { EggProducerTypeCode = EggProducerTypeCode.Internal };
 
         var eggProducerSites = !lastSyncTime.HasValue
-            ? await _apiHub.EggProducerSite_GetAllAsync(filter: filter, isTracking: true)
-            : await _apiHub.EggProducerSite_GetUpdatedSinceAsync(lastSyncTime.Value, filter: filter, isTracking: true);
+            ? await _apiHub.EggProducerSite_GetAllAsync(filter: filter)
+            : await _apiHub.EggProducerSite_GetUpdatedSinceAsync(lastSyncTime.Value, filter: filter);
 
         await _eggProducerSiteRepository.SyncManyAsync(eggProducerSites);
     }
@@ -624,7 +621,7 @@ public class DBSyncManager
 
     public async Task SyncTerminalTemplates()
     {
-        var terminalTemplates = await _apiHub.TerminalTemplate_GetAllAsync(isTracking: true);
+        var terminalTemplates = await _apiHub.TerminalTemplate_GetAllAsync();
         await _terminalTemplateRepository.SyncAllAsync(terminalTemplates);
     }
 
@@ -726,7 +723,7 @@ public class DBSyncManager
             LotTypeIds = [LotType.RawEggId, LotType.IndustryEggId, LotType.CustomId],
         };
 
-        var lots = await _apiHub.Lot_GetAllAsync(filter: filter, isTracking: true);
+        var lots = await _apiHub.Lot_GetAllAsync(filter: filter);
         lots = lots.Where(l => l.TradeLotId == null && l.ProductionBatchId == null).ToList();
 
         await _lotRepository.SyncAllAsync(lots);

@@ -14,7 +14,7 @@ public class ApiController(IAppHelperService appHelperService, ILogger<ApiContro
     private readonly ILogger<ApiController> _logger = logger;
 
     [HttpGet("{applicationType}/{version?}")]
-    public async Task<IActionResult> DownloadUpdate(string applicationType, string version)
+    public async Task<IActionResult> DownloadUpdate(string applicationType, string? version)
     {
         var runtimeVersion = _appHelperService.RuntimeVersion;
 

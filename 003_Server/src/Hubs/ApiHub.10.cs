@@ -10,21 +10,9 @@ using Shared.Common.ValueObjects;
 
 namespace Server.Hubs;
 
-public class ApiHub(
-    IJalmeRelService jalmeRelService,
-    IReportFileService reportFileService,
-    ISequenceCounterService sequenceCounterService,
-    IUserService userService,
-    IVehicleService vehicleService
-) : Hub<IApiHubClient>, IApiHub
+public partial class ApiHub : Hub<IApiHubClient>, IApiHub
 {
     private static readonly ConcurrentDictionary<Guid, string> _terminalConnections = new();
-
-    private readonly IJalmeRelService _jalmeRelService = jalmeRelService;
-    private readonly IReportFileService _reportFileService = reportFileService;
-    private readonly ISequenceCounterService _sequenceCounterService = sequenceCounterService;
-    private readonly IUserService _userService = userService;
-    private readonly IVehicleService _vehicleService = vehicleService;
 
     #region User
 

@@ -1,8 +1,6 @@
 using Shared.Common.Common;
-using Shared.Common.Constants;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Events;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;

@@ -2,8 +2,6 @@ using System.Linq;
 using Microsoft.AspNetCore.SignalR;
 using Shared.Common.Common;
 using Shared.Common.Entities;
-using Shared.Common.Enumerations;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;

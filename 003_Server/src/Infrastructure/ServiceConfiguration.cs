@@ -4,7 +4,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Channels;
 using EFCoreSecondLevelCacheInterceptor;
 using Microsoft.Extensions.DependencyInjection;
-using Server.Cache;
 using Server.Configuration;
 using Reporting.Interfaces;
 using Reporting;
@@ -61,7 +60,7 @@ public static class ServiceConfiguration
             var currentVersion = locator.CurrentlyInstalledVersion;
             var isInstalled = locator.CurrentlyInstalledVersion != null;
 
-            return new AppHelperService(ApplicationType.Server1, isInstalled, currentVersion);
+            return new AppHelperService(ApplicationType.Server, isInstalled, currentVersion);
         });
 
         services.AddScoped<IMigrationService, EfCoreMigrationService>();

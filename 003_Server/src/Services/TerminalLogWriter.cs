@@ -107,7 +107,7 @@ public sealed class TerminalLogWriter : ITerminalLogWriter, IDisposable
         }
     }
 
-    private sealed record TerminalLoggerHandle(ILogger Logger, ILoggerFactory LoggerFactory) : IDisposable
+    private sealed record TerminalLoggerHandle(Microsoft.Extensions.Logging.ILogger Logger, ILoggerFactory LoggerFactory) : IDisposable
     {
         public void Dispose()
         {

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Backoffice.Interfaces;
-using Backoffice.UI.Displays;
 using Backoffice.UI.Views;
 using Backoffice.ValueObjects;
 using CommunityToolkit.Mvvm.ComponentModel;

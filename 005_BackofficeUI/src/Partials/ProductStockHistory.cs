@@ -123,7 +123,7 @@ public partial class ProductStockHistory : UserControl
 		await _uiThreadHelper.RunOnUIThreadAsync(async () =>
 		{
 			Warehouses.Clear();
-			var allWarehouses = await _locationService.GetAllAsync(filters: new LocationFilter { HasStock = true });
+			var allWarehouses = await _locationService.GetAllAsync(filter: new LocationFilter { HasStock = true });
 
 			//remember previously selected warehouse
 			var selectedWarehouseId = SelectedWarehouse?.Id;
@@ -156,7 +156,7 @@ public partial class ProductStockHistory : UserControl
 				return;
 			}
 
-			var product = await _productService.FindByIdAsync(ProductId.Value, deepLoadProperties: new[] { "ProductType" });
+			var product = await _productService.FindByIdAsync(ProductId.Value, includes: new[] { "ProductType" });
 
 			// Guard: if entity not found, set collection to empty
 			if (product is null || product.ProductType is null)

@@ -28,7 +28,7 @@ namespace Backoffice.UI.UserControls
             nameof(ViewMode),
             typeof(bool),
             typeof(EntityIndexControl),
-            new PropertyMetadata(null));
+            new PropertyMetadata(false));
 
         public static readonly DependencyProperty FilterContentProperty = DependencyProperty.Register(
             nameof(FilterContent),

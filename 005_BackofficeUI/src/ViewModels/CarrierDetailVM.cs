@@ -34,15 +34,12 @@ namespace Backoffice.UI.ViewModels
         [NotifyCanExecuteChangedFor(nameof(DeleteCommand))]
         [NotifyCanExecuteChangedFor(nameof(DuplicateCommand))]
         [NotifyCanExecuteChangedFor(nameof(SaveCommand))]
-        [property: ExcludeFromCodeCoverage]
         private CarrierModel carrierModel = new CarrierModel();
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private ObservableCollection<Country> countries = new ObservableCollection<Country>();
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private List<CarrierType> carrierTypes;
 
         private readonly Shared.Common.Validators.CarrierValidator _carrierValidator = new Shared.Common.Validators.CarrierValidator();
@@ -285,11 +282,15 @@ namespace Backoffice.UI.ViewModels
             PrepareNewCarrier();
         }
 
+        private bool CanDuplicate() => CarrierModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {
             DuplicateCarrier();
         }
+
+        private bool CanDelete() => CarrierModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

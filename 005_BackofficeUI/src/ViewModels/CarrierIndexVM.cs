@@ -119,8 +119,8 @@ public partial class CarrierIndexVM : BaseEntityPaginatedIndexVM<Carrier>, IEnti
     {
         try
         {
-            PaginatedResult<Carrier> paginatedResults = await _carrierService.GetPaginatedAsync(pageIndex: page ?? CurrentPage, pageSize: PageSize, 
-                searchString: SearchQuery, filter: (CarrierFilter?)null, orderCriteria: _orderCriteria, includeProperties: ["Country"]);
+            PaginatedResult<Carrier> paginatedResults = await _carrierService.GetPaginatedAsync(pageNumber: page ?? CurrentPage, pageSize: PageSize, 
+                search: SearchQuery, filter: (CarrierFilter?)null, orderCriteria: _orderCriteria, includes: ["Country"]);
 
             _uiThreadHelper.RunOnUIThread(() =>
             {

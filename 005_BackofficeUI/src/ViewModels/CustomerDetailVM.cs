@@ -44,17 +44,14 @@ namespace Backoffice.UI.ViewModels
         [NotifyCanExecuteChangedFor(nameof(DeleteCommand))]
         [NotifyCanExecuteChangedFor(nameof(DuplicateCommand))]
         [NotifyCanExecuteChangedFor(nameof(SaveCommand))]
-        [property: ExcludeFromCodeCoverage]
         private CustomerModel customerModel = new();
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private ObservableCollection<Country> countries = new();
 
         [ObservableProperty]
         [NotifyCanExecuteChangedFor(nameof(EditCustomerShippingAddressCommand))]
         [NotifyCanExecuteChangedFor(nameof(RemoveCustomerShippingAddressCommand))]
-        [property: ExcludeFromCodeCoverage]
         private CustomerAddressModel? selectedCustomerShippingAddress;
 
         // -------------------------------------------------------------
@@ -375,11 +372,15 @@ namespace Backoffice.UI.ViewModels
             PrepareNewCustomer();
         }
 
+        private bool CanDuplicate() => CustomerModel.Id != null;
+
         [RelayCommand(CanExecute = (nameof(CanDuplicate)))]
         private void Duplicate()
         {
             DuplicateCustomer();
         }
+
+        private bool CanDelete() => CustomerModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

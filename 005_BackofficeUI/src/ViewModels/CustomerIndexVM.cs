@@ -13,7 +13,6 @@ using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;
 using Shared.Events.Interfaces;
-using Shared.Ui.Common;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Common;
@@ -131,7 +130,7 @@ namespace Backoffice.UI.ViewModels
                    SearchQuery,
                    null,
                    _orderCriteria,
-                   nameof(Customer.Country)
+                   [nameof(Customer.Country)]
                 );
 
                 _uiThreadHelper.RunOnUIThread(() =>

@@ -49,19 +49,19 @@ namespace Backoffice.UI.ViewModels
         private static SupplyReconciliationModel CreateBalancedSupply()
         {
             var supply = new SupplyReconciliationModel(
-                supplyCode: "F-001",
-                paperPlate: "Papel 1",
-                sourceCode: "MM",
-                sourceName: "Quinta do Vale",
-                sourceSiteText: "100 / MM01",
-                sourceBuildingCode: "0-PT-100-MM01",
-                productCode: "Bio",
-                gradingDate: DateTime.Today.AddDays(-1),
-                finalBagTime: TodayAt(12, 47, 0),
-                paperLabelTime: TodayAt(12, 58, 0),
-                sourceFieldDescription: "Pistas 1-4",
-                deliveryLocationText: "Pallets em stock",
-                supplyStatus: "Fechado");
+                supplyNumber: "F-001",
+                paperReference: "Papel 1",
+                supplierCode: "MM",
+                supplierName: "Quinta do Vale",
+                producerCode: "100 / MM01",
+                traceCode: "0-PT-100-MM01",
+                productionSystem: "Bio",
+                layDate: DateTime.Today.AddDays(-1),
+                startTime: TodayAt(12, 47, 0),
+                stopTime: TodayAt(12, 58, 0),
+                tracksText: "Pistas 1-4",
+                infeedText: "Pallets em stock",
+                wmsProductionStateText: "Fechado");
 
             AddPaperLines(supply, 120, 520, 700, 300, 100, 30, 20, 10);
 
@@ -79,19 +79,19 @@ namespace Backoffice.UI.ViewModels
         private static SupplyReconciliationModel CreateOriginShortageSupply()
         {
             var supply = new SupplyReconciliationModel(
-                supplyCode: "F-002",
-                paperPlate: "Papel 2",
-                sourceCode: "SF",
-                sourceName: "Sunny Farm",
-                sourceSiteText: "200 / SF17",
-                sourceBuildingCode: "1-PT-200-SF17",
-                productCode: "Ar livre",
-                gradingDate: DateTime.Today.AddDays(-1),
-                finalBagTime: TodayAt(13, 11, 0),
-                paperLabelTime: TodayAt(13, 44, 0),
-                sourceFieldDescription: "Pistas 5-6",
-                deliveryLocationText: "Pallets em stock",
-                supplyStatus: "Fechado");
+                supplyNumber: "F-002",
+                paperReference: "Papel 2",
+                supplierCode: "SF",
+                supplierName: "Sunny Farm",
+                producerCode: "200 / SF17",
+                traceCode: "1-PT-200-SF17",
+                productionSystem: "Ar livre",
+                layDate: DateTime.Today.AddDays(-1),
+                startTime: TodayAt(13, 11, 0),
+                stopTime: TodayAt(13, 44, 0),
+                tracksText: "Pistas 5-6",
+                infeedText: "Pallets em stock",
+                wmsProductionStateText: "Fechado");
 
             AddPaperLines(supply, 100, 520, 900, 360, 60, 35, 20, 5);
 

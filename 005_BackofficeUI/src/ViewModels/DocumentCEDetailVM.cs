@@ -4,7 +4,6 @@ using CloneExtensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using GongSolutions.Wpf.DragDrop;
-using Shared.Client.Extensions;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
 using Shared.Client.Wpf.BackofficeWindows;
@@ -16,7 +15,6 @@ using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Common.Util;
 using Shared.DI.Infrastructure;
-using Shared.Events.Enums;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
@@ -668,7 +666,7 @@ public partial class DocumentCEDetailVM : ObservableValidator
 
     protected bool Validate(Document document)
     {
-        ValidationResult validationResult;
+        Shared.Common.Common.ValidationResult validationResult;
 
         validationResult = this._documentValidator.Validate(document);
 
@@ -785,6 +783,10 @@ public partial class DocumentCEDetailVM : ObservableValidator
     {
         PrepareNewDocument();
     }
+
+    private bool CanDuplicate() => DocumentModel.Id != null;
+
+    public bool IsEditMode => DocumentModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()

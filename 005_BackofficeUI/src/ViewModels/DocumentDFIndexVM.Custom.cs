@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using Backoffice.UI.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Shared.Client.DI;
-using Shared.Client.Extensions;
 using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Filters;

@@ -108,7 +108,7 @@ namespace Backoffice.UI.ViewModels
             _toastManager = ServiceLocator.GetRequiredService<IToastManager>();
             _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
 
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(_ =>
+            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
             {
                 _ = RefreshFulfilledQuantitiesAsync();
             });
@@ -152,7 +152,7 @@ namespace Backoffice.UI.ViewModels
         }
         protected async Task RefreshDocumentStatuses()
         {
-            var documentStatuses = (await _documentTypeDocumentStatusMappingService.GetByDocumentTypeIdAsync(_ecDocumentType.Id!.Value, nameof(DocumentTypeDocumentStatusMapping.DocumentStatus)))
+            var documentStatuses = (await _documentTypeDocumentStatusMappingService.GetByDocumentTypeIdAsync(_ecDocumentType.Id!.Value, [nameof(DocumentTypeDocumentStatusMapping.DocumentStatus)]))
                 .OrderBy(dsm => dsm.SortOrder)
                 .Where(dsm => dsm.DocumentStatus != null)
                 .Select(dsm => dsm.DocumentStatus!)
@@ -413,7 +413,7 @@ namespace Backoffice.UI.ViewModels
             {
                 IsActive = true,
             };
-            var dialog = new CustomerSearchWindow(filter, nameof(DocumentModel.CustomerAddresses))
+            var dialog = new CustomerSearchWindow(filter, nameof(Customer.CustomerAddresses))
             {
                 Owner = Window
             };
@@ -476,13 +476,13 @@ namespace Backoffice.UI.ViewModels
         {
             var product = await _productService.FindByIdAsync(
                                 productId,
-                                nameof(Product.DefaultPurchaseUOM),
+                                [nameof(Product.DefaultPurchaseUOM),
                                 nameof(Product.DefaultSalesUOM),
                                 nameof(Product.ProductType),
                                 nameof(Product.ProductUoms),
-                                nameof(Product.ProductUoms) + "." + nameof(ProductUOM.UOM),
+                                nameof(Product.ProductUoms) + "." + nameof(ProductUom.UOM),
                                 nameof(Product.StockTrackingType),
-                                nameof(Product.UOM)
+                                nameof(Product.UOM)]
                             ) ?? throw new Exception("Producto não encontrado");
 
             if (!product.CanBeSold)
@@ -662,6 +662,10 @@ namespace Backoffice.UI.ViewModels
         {
             PrepareNewDocument();
         }
+
+        private bool CanDuplicate() => DocumentModel.Id != null;
+
+        public bool IsEditMode => DocumentModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()

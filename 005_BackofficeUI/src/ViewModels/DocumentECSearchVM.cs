@@ -108,9 +108,8 @@ namespace Backoffice.UI.ViewModels
         private async Task LoadDataAsync()
         {
             List<DocumentType> types = await _documentTypeService.GetAllAsync(
-                navigationPropertyPaths: null,
-                filter: null,
-                tracking: false);
+                includes: null,
+                filter: null);
 
             _ecDocumentType = types.First(t => t.Code == "EC");
 
@@ -132,9 +131,8 @@ namespace Backoffice.UI.ViewModels
             await _uiThreadHelper.RunOnUIThreadAsync(async () =>
             {
                 var items = await _customerService.GetAllAsync(
-                    navigationPropertyPaths: null,
-                    filter: null,
-                    tracking: false);
+                    includes: null,
+                    filter: null);
 
                 Guid? selectedItemId = SelectedCustomer?.Id;
 
@@ -156,8 +154,7 @@ namespace Backoffice.UI.ViewModels
             await _uiThreadHelper.RunOnUIThreadAsync(async () =>
             {
                 var items = await _seriesService.GetAllAsync(
-                    navigationPropertyPaths: null,
-                    tracking: false);
+                    includes: null);
 
                 Guid? selectedItemId = SelectedSeries?.Id;
 
@@ -197,9 +194,8 @@ namespace Backoffice.UI.ViewModels
                 };
 
                 var items = await _documentService.GetAllAsync(
-                    navigationPropertyPaths: navigationPropertyPaths,
-                    filter: filter,
-                    tracking: false);
+                    includes: navigationPropertyPaths,
+                    filter: filter);
 
                 // Filter documents, leaving only with any non preselected document line
                 Documents.Clear();

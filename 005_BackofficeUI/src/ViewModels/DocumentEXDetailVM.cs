@@ -577,7 +577,7 @@ namespace Backoffice.UI.ViewModels
             documentLine.DocumentLineAllocations.Clear();
             documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel
             {
-                Product = productModel,
+                Product = productModel.GetEntity(),
                 Quantity = documentLine.Quantity,
                 UOM = documentLine.UOM,
             });
@@ -1082,6 +1082,10 @@ namespace Backoffice.UI.ViewModels
         {
             PrepareNewDocument();
         }
+
+        private bool CanDuplicate() => DocumentModel.Id != null;
+
+        public bool IsEditMode => DocumentModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()

@@ -11,7 +11,6 @@ using Shared.DI.Infrastructure;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Ui.Interfaces;
-using Shared.Wpf.ViewModels;
 
 namespace Backoffice.UI.ViewModels;
 

@@ -525,7 +525,7 @@ namespace Backoffice.UI.ViewModels
             documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel
             {
                 OriginLocation = DocumentModel.OriginLocation,
-                Product = product,
+                Product = product.GetEntity(),
                 Quantity = documentLine.Quantity,
                 UOM = documentLine.UOM,
                 Lot = hatcheryLot
@@ -756,11 +756,17 @@ namespace Backoffice.UI.ViewModels
             PrepareNewDocument();
         }
 
+        private bool CanDuplicate() => DocumentModel.Id != null;
+
+        public bool IsEditMode => DocumentModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {
             DuplicateDocument();
         }
+
+        private bool CanDelete() => DocumentModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

@@ -4,18 +4,16 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Backoffice.UI.Common;
-using Backoffice.UI.Interfaces;
-using Backoffice.UI.Interfaces.Windows;
 using Backoffice.UI.Views;
 using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;
+using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Common;
-using Shared.Wpf.Utils;
 
 #endregion
 
@@ -147,11 +145,11 @@ public partial class DocumentGRIndexVM : BaseEntityPaginatedIndexVM<Document>
             nameof(Document.DocumentStatus)
         ];
 
-        var paginatedResults = await _documentService.GetPaginatedAsync(currentPage: CurrentPage,
+        var paginatedResults = await _documentService.GetPaginatedAsync(pageNumber: CurrentPage,
             pageSize: PageSize,
             search: SearchQuery,
-            filters: filter,
-            relations: relations);
+            filter: filter,
+            includes: relations);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {

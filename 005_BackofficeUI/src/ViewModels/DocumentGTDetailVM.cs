@@ -946,6 +946,10 @@ namespace Backoffice.UI.ViewModels
             PrepareNewDocument();
         }
 
+        private bool CanDuplicate() => DocumentModel.Id != null;
+
+        public bool IsEditMode => DocumentModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         void Duplicate()
         {

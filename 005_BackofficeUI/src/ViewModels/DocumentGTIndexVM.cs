@@ -3,18 +3,16 @@ using System.Windows;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Backoffice.UI.Views;
-using Shared.Client.Common;
 using Shared.Client.Services;
+using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;
-using Shared.ErrorHandling.Errors;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Common;
-using Shared.Wpf.Common.Hints;
 using Reporting.Interfaces;
 
 namespace Backoffice.UI.ViewModels;
@@ -257,7 +255,7 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
 
         List<ReportFile> reportFiles = await _reportFileService.GetByTypeIdAsync("palletlabels");
 
-        await _documentPrintingService.PrintPalletLabels(SelectedItem.Id!.Value, "CITIZEN CT-S310II", reportFiles.First().Id);
+        await _documentPrintingService.PrintPalletLabels(SelectedItem.Id!.Value, "CITIZEN CT-S310II", reportFiles.First().Id, 1);
     }
 
     protected bool CanPrintLabels()

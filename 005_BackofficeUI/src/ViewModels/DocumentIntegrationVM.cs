@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Threading;
-using Backoffice.UI.Dtos;
 using Backoffice.UI.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Shared.Client.Common;
 using Shared.Client.Services;
 using Shared.Common;
 using Shared.Common.Entities;

@@ -3,7 +3,6 @@ using CloneExtensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
-using Reporting.Enums;
 using Shared.Client.Managers;
 using Shared.Client.Services;
 using Shared.Client.Wpf.BackofficeWindows;
@@ -13,11 +12,9 @@ using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
-using Shared.Common.Printing;
 using Shared.Common.Util;
 using Shared.Common.Validators;
 using Shared.DI.Infrastructure;
-using Shared.Events.Enums;
 using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
@@ -216,7 +213,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
             var documentStatuses = (await _documentTypeDocumentStatusMappingService.GetByDocumentTypeIdAsync(_lpDocumentType.Id.Value,
-                    nameof(Shared.Common.Entities.DocumentStatus)))
+                    [nameof(Shared.Common.Entities.DocumentStatus)]))
                 .OrderBy(dsm => dsm.SortOrder)
                 .Where(dsm => dsm.DocumentStatus != null && dsm.CanBeSelected)
                 .Select(dsm => dsm.DocumentStatus)
@@ -477,7 +474,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
         if (SelectedComponentLine.ProductReference == (SelectedComponentLine.Product?.Reference ?? ""))
             return true;
 
-        var product2 = await _productService.FindByReferenceAsync(SelectedComponentLine.ProductReference, nameof(UOM));
+        var product2 = await _productService.FindByReferenceAsync(SelectedComponentLine.ProductReference, [nameof(UOM)]);
 
         if (product2 == null)
             return false;
@@ -529,7 +526,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
         documentLine.DocumentLineAllocations.Clear();
         documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel
         {
-            Product = product,
+            Product = product.GetEntity(),
             Quantity = documentLine.Quantity,
             UOM = documentLine.UOM
         });
@@ -572,9 +569,9 @@ public partial class DocumentLPDetailVM : ObservableValidator
         if (selectedLineModel == null)
             return;
 
-        var selectedLine = selectedLineModel.GetEntity().Clone();
+        var selectedLine = selectedLineModel.GetEntity().GetClone();
 
-        var dialog = new DocumentLineDetailDialog(isFinishedProductDocument: true, documentModel: DocumentModel, selectedLine, new List<HandlingUnit>()) {Owner = Window};
+        var dialog = new DocumentLineDetailDialog(IsClosed, documentModel: DocumentModel, selectedLine, new List<HandlingUnit>()) {Owner = Window};
         var result = dialog.ShowDialog();
 
         if (result == null || result == false || dialog.Result == null)

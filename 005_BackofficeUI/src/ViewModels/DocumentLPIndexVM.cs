@@ -121,7 +121,7 @@ public partial class DocumentLPIndexVM : BaseEntityPaginatedIndexVM<Document>
 
         var fields = new[] { "BOM", "DestinationLocation", "DocumentStatus", "EggGrader", "OriginLocation", "Product", "ProductPackaging" };
 
-        var paginatedResults = await _documentService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, filter, fields: fields);
+        var paginatedResults = await _documentService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, filter, includes: fields);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {

@@ -33,15 +33,15 @@ namespace Backoffice.UI.ViewModels
     private readonly List<HandlingUnit> _handlingUnits = [];
     private HandlingUnitType _palletHandlingUnitType;
 
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private DocumentLineModel _documentLine = new();
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private ObservableCollection<EggProductionSystem> _eggProductionSystems = new();
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private ObservableCollection<string> _eggProducerCodes = [];
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private List<HandlingUnit> handlingUnits = [];
-    [ObservableProperty, NotifyCanExecuteChangedFor(nameof(RemoveDocumentLineAllocationCommand)), NotifyCanExecuteChangedFor(nameof(PackDocumentLineAllocationCommand)), NotifyCanExecuteChangedFor(nameof(UnpackDocumentLineAllocationCommand))][property: ExcludeFromCodeCoverage] private DocumentLineAllocationModel _selectedDocumentLineAllocation;
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private bool _isViewMode;
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private bool _isLayDateReadonly;
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private bool _isIncoming;
-    [ObservableProperty][property: ExcludeFromCodeCoverage] private bool _isProduction;
+    [ObservableProperty]private DocumentLineModel _documentLine = new();
+    [ObservableProperty]private ObservableCollection<EggProductionSystem> _eggProductionSystems = new();
+    [ObservableProperty]private ObservableCollection<string> _eggProducerCodes = [];
+    [ObservableProperty]private List<HandlingUnit> handlingUnits = [];
+    [ObservableProperty, NotifyCanExecuteChangedFor(nameof(RemoveDocumentLineAllocationCommand)), NotifyCanExecuteChangedFor(nameof(PackDocumentLineAllocationCommand)), NotifyCanExecuteChangedFor(nameof(UnpackDocumentLineAllocationCommand))]private DocumentLineAllocationModel _selectedDocumentLineAllocation;
+    [ObservableProperty]private bool _isViewMode;
+    [ObservableProperty]private bool _isLayDateReadonly;
+    [ObservableProperty]private bool _isIncoming;
+    [ObservableProperty]private bool _isProduction;
 
     private readonly DateTime? _layDate;
     private readonly OperationType _operationType;
@@ -225,7 +225,7 @@ namespace Backoffice.UI.ViewModels
 
       DocumentLineAllocationModel documentLineAllocation = new()
       {
-        Product = DocumentLine.Product,
+        Product = DocumentLine.Product?.GetEntity(),
         Quantity = quantity,
         UOM = DocumentLine.UOM
       };

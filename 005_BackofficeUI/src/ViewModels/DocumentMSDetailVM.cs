@@ -5,7 +5,6 @@ using Backoffice.UI.Views.Dialogs;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
 using Shared.Common.Common;
-using Shared.Common.Common.Constants;
 using Shared.Common.Interfaces;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
@@ -26,7 +25,6 @@ using Microsoft.Extensions.Logging;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Text;
-using Shared.Common.Enums.Entities;
 
 namespace Backoffice.UI.ViewModels;
 
@@ -505,6 +503,10 @@ public partial class DocumentMSDetailVM : ObservableObject
     {
         PrepareNewDocument();
     }
+
+    private bool CanDuplicate() => DocumentModel.Id != null;
+
+    public bool IsEditMode => DocumentModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()

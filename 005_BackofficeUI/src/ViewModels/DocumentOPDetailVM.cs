@@ -8,26 +8,18 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
 using Shared.Client;
-using Shared.Client.Filters;
 using Shared.Client.Managers;
-using Shared.Client.Models;
 using Shared.Client.Wpf.BackofficeWindows;
 using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Interfaces.Client;
-using Shared.Common.Messages;
-using Shared.Common.Messages.Requests;
-using Shared.Common.Messages.Responses;
 using Shared.Common.Models;
 using Shared.Common.Util;
 using Shared.Common.Validators;
 using Shared.DI.Infrastructure;
 using Shared.Events.Interfaces;
-using Shared.Events.Models;
-using Shared.Ui.Abstractions;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
 
@@ -183,15 +175,15 @@ public partial class DocumentOPDetailVM : ObservableValidator
 
     protected async Task RefreshData()
     {
-        var opDocumentTypes = await _documentTypeService.GetAllAsync(mainEntityOnly: false);
+        var opDocumentTypes = await _documentTypeService.GetAllAsync();
         _opDocumentType = opDocumentTypes.First(t => t.Code == "OP");
 
-        _documentTypeDocumentStatusMappings = await _documentTypeDocumentStatusMappingService.GetAllAsync(mainEntityOnly: false);
+        _documentTypeDocumentStatusMappings = await _documentTypeDocumentStatusMappingService.GetAllAsync();
 
-        var productTypes = await _productTypeService.GetAllAsync(mainEntityOnly: false);
+        var productTypes = await _productTypeService.GetAllAsync();
         _rawEggProductType = productTypes.First(pt => pt.Code == "rawegg");
 
-        var lotTypes = await _lotTypeService.GetAllAsync(mainEntityOnly: false);
+        var lotTypes = await _lotTypeService.GetAllAsync();
         _productionLotType = lotTypes.First(lt => lt.Code == "finishedProduct");
 
         await RefreshDocumentStatuses();
@@ -210,7 +202,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
     {
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
-            var eggGradersDb = await _eggGraderService.GetAllAsync(mainEntityOnly: false);
+            var eggGradersDb = await _eggGraderService.GetAllAsync();
 
             EggGraders.Clear();
             foreach (var eggGrader in eggGradersDb)
@@ -263,7 +255,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
     {
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
-            var seriesDb = await _seriesService.GetAllAsync(mainEntityOnly: false);
+            var seriesDb = await _seriesService.GetAllAsync();
 
             var selectedSeriesId = DocumentModel.Series?.Id;
             DocumentModel.Series = null;
@@ -284,7 +276,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
     {
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
-            var uomsDb = await _uomService.GetAllAsync(mainEntityOnly: false);
+            var uomsDb = await _uomService.GetAllAsync();
 
             Uoms.Clear();
             foreach (var uom in uomsDb)
@@ -547,7 +539,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
         var productModel = new ProductModel(product);
         documentLine.Product = productModel;
         documentLine.DocumentLineAllocations.Clear();
-        documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel { Product = productModel, Quantity = documentLine.Quantity, UOM = documentLine.UOM });
+        documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel { Product = productModel.GetEntity(), Quantity = documentLine.Quantity, UOM = documentLine.UOM });
     }
 
     public async Task<bool> OnEndOfLine()

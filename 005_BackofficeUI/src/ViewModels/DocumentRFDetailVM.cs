@@ -2,7 +2,6 @@ using Backoffice.UI.Views;
 using CloneExtensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Notification.Wpf;
 using Shared.Client.Interfaces;
 using Shared.Client.Managers;
 using Shared.Common.Common;
@@ -683,6 +682,10 @@ public partial class DocumentRFDetailVM : ObservableValidator
     {
         PrepareNewDocument();
     }
+
+    private bool CanDuplicate() => DocumentModel.Id != null;
+
+    public bool IsEditMode => DocumentModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()

@@ -8,7 +8,6 @@ using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
-using Shared.Events.Enums;
 using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;

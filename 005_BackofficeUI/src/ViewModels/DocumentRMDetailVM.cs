@@ -27,7 +27,6 @@ using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.GroupDescriptions;
-using Shared.Wpf.ObjectHistories;
 using CloneExtensions;
 
 namespace Backoffice.UI.ViewModels;
@@ -338,7 +337,7 @@ public partial class DocumentRMDetailVM : ObservableObject
         };
         string[] docLocationIncludeProperties = new[] { "Parent" };
 
-        List<Location> locations = await _locationService.GetAllAsync(filter: docLocationFilter, includeProperties: docLocationIncludeProperties);
+        List<Location> locations = await _locationService.GetAllAsync(filter: docLocationFilter, includes: docLocationIncludeProperties);
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
             var selectedLocationId = DocumentModel.DestinationLocation?.Id;
@@ -1124,6 +1123,10 @@ public partial class DocumentRMDetailVM : ObservableObject
     {
         PrepareNewDocument();
     }
+
+    private bool CanDuplicate() => DocumentModel.Id != null;
+
+    public bool IsEditMode => DocumentModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()

@@ -261,7 +261,7 @@ namespace Backoffice.UI.ViewModels
             }
 
             var selectedItems = await _reportFileService.GetByTypeIdAsync("palletlabels");
-            await _documentPrintingService.PrintPalletLabels(SelectedItem.Id!.Value, "CITIZEN CT-S310II", selectedItems.First().Id);
+            await _documentPrintingService.PrintPalletLabels(SelectedItem.Id!.Value, "CITIZEN CT-S310II", selectedItems.First().Id, 1);
         }
 
         protected bool CanPrintLabels()

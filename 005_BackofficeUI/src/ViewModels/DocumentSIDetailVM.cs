@@ -23,7 +23,6 @@ using Shared.Common.Models;
 using Shared.Common.ValueObjects;
 using Shared.Common.Validators;
 using Shared.DI.Infrastructure;
-using Shared.Events.Constants;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
@@ -295,7 +294,7 @@ public partial class DocumentSIDetailVM : ObservableObject
             {
                 HasStock = true
             };
-            var locations = await _locationService.GetAllAsync(locationFilter: filter);
+            var locations = await _locationService.GetAllAsync(filter: filter);
 
             Locations.Clear();
             foreach (var location in locations)
@@ -445,7 +444,7 @@ public partial class DocumentSIDetailVM : ObservableObject
         {
             Ids = documentIds
         };
-        var sourceDocuments = await _documentService.GetAllAsync(documentFilter: documenFilter);
+        var sourceDocuments = await _documentService.GetAllAsync(filter: documenFilter);
 
         SourceDocuments.Clear();
         foreach (var sourceDocument in sourceDocuments)
@@ -947,6 +946,10 @@ public partial class DocumentSIDetailVM : ObservableObject
     {
         PrepareNewDocument();
     }
+
+    private bool CanDuplicate() => DocumentModel.Id != null;
+
+    public bool IsEditMode => DocumentModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()

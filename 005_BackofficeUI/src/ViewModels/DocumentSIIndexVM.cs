@@ -182,7 +182,7 @@ public partial class DocumentSIIndexVM : BaseEntityPaginatedIndexVM<Document>
 
         var reportFiles = await _reportFileService.GetByTypeIdAsync("palletlabels");
 
-        await _documentPrintingService.PrintPalletLabels((Guid)SelectedItem.Id!, "CITIZEN CT-S310II", reportFiles.First().Id);
+        await _documentPrintingService.PrintPalletLabels((Guid)SelectedItem.Id!, "CITIZEN CT-S310II", reportFiles.First().Id, 1);
     }
 
     protected bool CanPrintLabels()

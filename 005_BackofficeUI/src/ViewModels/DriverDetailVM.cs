@@ -243,11 +243,15 @@ namespace Backoffice.UI.ViewModels
             PrepareNewDriver();
         }
 
+        private bool CanDuplicate() => DriverModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {
             DuplicateDriver();
         }
+
+        private bool CanDelete() => DriverModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

@@ -7,7 +7,6 @@ using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Pagination;
 using Shared.DI.Infrastructure;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.GroupDescriptions;
@@ -119,7 +118,7 @@ public partial class EggCollectionOverviewVM : ObservableObject
             IsActive = true
         };
 
-        var locations = await _locationService.GetAllAsync(filter: filter, includeProperties: [nameof(Location.Parent)]);
+        var locations = await _locationService.GetAllAsync(filter: filter, includes: [nameof(Location.Parent)]);
 
         await _uIThreadHelper.RunOnUIThreadAsync(() =>
         {

@@ -7,7 +7,6 @@ using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
-using Shared.Ui.Dialogs;
 using Shared.Client.Wpf.BackofficeWindows;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 
-using Backoffice.UI.Infrastructure;
 
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

@@ -78,7 +78,7 @@ public partial class EggProducerSiteIndexVM : BaseEntityPaginatedIndexVM<EggProd
                 PageSize,
                 SearchQuery,
                 null,
-                "EggProductionSystem", "Supplier", "Locations");
+                ["EggProductionSystem", "Supplier", "Locations"]);
 
             _uiThreadHelper.RunOnUIThread(() =>
             {

@@ -1,4 +1,3 @@
-using Backoffice.UI.Services.WindowServices;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Shared.Common.Entities;

@@ -13,7 +13,7 @@ using Shared.Wpf.Common;
 
 namespace Backoffice.UI.ViewModels;
 
-public class EggSizeIndexVM : BaseEntityPaginatedIndexVM<EggGrader>, IEntityIndexVM<EggGrader>
+public partial class EggSizeIndexVM : BaseEntityPaginatedIndexVM<EggSize>, IEntityIndexVM<EggSize>
 {
     private readonly IEggSizeService _eggSizeService;
     private readonly IEntityEventStore _entityEventStore;

@@ -273,6 +273,8 @@ public partial class EmployeeDetailVM : ObservableObject
     /// <summary>
     /// Duplicates the current employee.
     /// </summary>
+    private bool CanDuplicate() => EmployeeModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()
     {
@@ -282,6 +284,8 @@ public partial class EmployeeDetailVM : ObservableObject
     /// <summary>
     /// Deletes the current employee.
     /// </summary>
+    private bool CanDelete() => EmployeeModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDelete))]
     private async Task Delete()
     {

@@ -92,7 +92,7 @@ namespace Backoffice.UI.ViewModels {
 
 		#region Private Methods
 		private async Task LoadDataAsync() {
-			var paginatedResults = await _employeeService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, nameof(Employee.User));
+			var paginatedResults = await _employeeService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, [nameof(Employee.User)]);
 
 			_uiThreadHelper.RunOnUIThread(() => {
                 Items.Clear();

@@ -5,7 +5,6 @@ using System.Windows;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Shared.Client.Services;
-using Shared.Common.DTOs;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
@@ -249,6 +248,8 @@ public partial class GlobalUomDetailVM : ObservableObject
     {
         PrepareNewUom();
     }
+
+    private bool CanDuplicate() => UomModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     void Duplicate()

@@ -55,7 +55,6 @@ namespace Backoffice.UI.ViewModels
         {
             HandlingUnitTypeModel = new HandlingUnitTypeModel()
             {
-                IsActive = true
             };
         }
 
@@ -139,11 +138,15 @@ namespace Backoffice.UI.ViewModels
             PrepareNewHandlingUnitType();
         }
 
+        private bool CanDuplicate() => HandlingUnitTypeModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {
             DuplicateHandlingUnitType();
         }
+
+        private bool CanDelete() => HandlingUnitTypeModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

@@ -113,7 +113,7 @@ public partial class JalmeRelPackagingPrintSettingsVM : ObservableObject
         string[] includeProperties = ["BOMs"];
         // The loaded instances are kept rather than copied, and these same objects go back to the
         // service in the save request.
-        List<Product> products = await _productService.GetAllAsync(filters: productFilter, includeProperties: includeProperties, readOnly: false);
+        List<Product> products = await _productService.GetAllAsync(filter: productFilter, includes: includeProperties);
         // Flattens products into their active BOMs and points each BOM at its owning ProductModel.
         // A product whose BOMs is null adds nothing. Example: products with 3 and 1 active BOMs
         // give 4 rows.
@@ -136,7 +136,7 @@ public partial class JalmeRelPackagingPrintSettingsVM : ObservableObject
         // Only active locations of the packing-centre type are listed, with Parent included.
         LocationFilter filter = new() { IsActive = true, TypeIds = [LocationType.PackingCentreId] };
         string[] includeProperties = ["Parent"];
-        List<Location> locations = await _locationService.GetAllAsync(filters: filter, includeProperties: includeProperties, readOnly: false);
+        List<Location> locations = await _locationService.GetAllAsync(filter: filter, includes: includeProperties);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
@@ -154,7 +154,7 @@ public partial class JalmeRelPackagingPrintSettingsVM : ObservableObject
         // included.
         TerminalFilter filter = new() { IsActive = true, IsMainProductionTerminal = true };
         string[] includeProperties = ["Location"];
-        List<Terminal> terminals = await _terminalService.GetAllAsync(filters: filter, includeProperties: includeProperties, readOnly: false);
+        List<Terminal> terminals = await _terminalService.GetAllAsync(filter: filter, includes: includeProperties);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {

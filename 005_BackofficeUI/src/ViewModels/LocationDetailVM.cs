@@ -370,8 +370,12 @@ public partial class LocationDetailVM : ObservableObject
     [RelayCommand]
     private void New() => PrepareNewLocation();
 
+    private bool CanDuplicate() => LocationModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate() => DuplicateLocation();
+
+    private bool CanDelete() => LocationModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDelete))]
     private async Task Delete()

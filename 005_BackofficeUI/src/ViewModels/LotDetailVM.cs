@@ -36,7 +36,7 @@ public partial class LotDetailVM : ObservableObject
             ProductIds= [_lot.ProductId!.Value],
             LotCodeSearch = _lot.Code
         };
-        StockLevels = await _inventoryService.GetStockLevelsAsync(inventoryItemFilter, showZeroQuantityAvailable: true, onlyParentLocations: true);
+        StockLevels = await _inventoryService.GetStockLevelsAsync(inventoryItemFilter);
     }
 
     [RelayCommand]

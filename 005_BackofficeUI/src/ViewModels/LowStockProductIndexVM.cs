@@ -4,7 +4,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Shared.Client.Wpf.BackofficeWindows;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;
@@ -30,24 +29,19 @@ namespace Backoffice.UI.ViewModels
         public List<LowStockStatus> LowStockStatuses { get; }
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private bool isBusy;
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private Location? selectedLocation;
 
         [ObservableProperty]
         [NotifyCanExecuteChangedFor(nameof(ProductClearCommand))]
-        [property: ExcludeFromCodeCoverage]
         private Product? selectedProduct;
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private LowStockStatusCode? selectedLowStockStatusCode;
 
         [ObservableProperty]
-        [property: ExcludeFromCodeCoverage]
         private ProductLocationLowStockBalance? selectedItem;
 
         public LowStockProductIndexVM()
@@ -130,7 +124,7 @@ namespace Backoffice.UI.ViewModels
             {
                 IsBusy = true;
 
-                var items = await ProductUtil.GetProductsWithLowStock(_inventoryService, _productService);
+                var items = await ProductUtil.GetProductsWithLowStock(_inventoryService, _productService, []);
 
                 await Application.Current.Dispatcher.InvokeAsync(() =>
                 {

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using Backoffice.UI.Services;
 using Backoffice.UI.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -523,8 +522,8 @@ public partial class MainWindowVM : ObservableObject
     {
         await this._apiClient.Hub.Cache_ClearServerCacheAsync();
         this._messageDialogService.Show(
-            message: "Cache do servidor limpa",
-            title: "Limpar Cache Servidor",
+            messageBoxText: "Cache do servidor limpa",
+            caption: "Limpar Cache Servidor",
             button: MessageDialogButton.OK,
             icon: MessageDialogIcon.Information);
     }
@@ -538,16 +537,16 @@ public partial class MainWindowVM : ObservableObject
         if (releaseUpdate is null || releaseUpdate <= serverVersion)
         {
             this._messageDialogService.Show(
-                message: "Não existem atualizações disponíveis.",
-                title: "Pesquisa por Atualizações",
+                messageBoxText: "Não existem atualizações disponíveis.",
+                caption: "Pesquisa por Atualizações",
                 button: MessageDialogButton.OK,
                 icon: MessageDialogIcon.Information);
             return;
         }
 
         var messageDialogResult = this._messageDialogService.Show(
-            message: $"Está disponível uma nova versão.\nPretende atualizar?",
-            title: "Atualização Disponível",
+            messageBoxText: $"Está disponível uma nova versão.\nPretende atualizar?",
+            caption: "Atualização Disponível",
             button: MessageDialogButton.YesNo,
             icon: MessageDialogIcon.Question);
 

@@ -13,7 +13,6 @@ using Shared.Events.Interfaces;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Common;
-using Shared.Wpf.ViewModels;
 
 namespace Backoffice.UI.ViewModels;
 

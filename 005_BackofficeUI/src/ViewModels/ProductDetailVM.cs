@@ -1227,11 +1227,15 @@ namespace Backoffice.UI.ViewModels
             PrepareNewProduct();
         }
 
+        private bool CanDuplicate() => ProductModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {
             DuplicateProduct();
         }
+
+        private bool CanDelete() => ProductModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         private async Task Delete()

@@ -1,6 +1,4 @@
-using Backoffice.UI.Services;
 using Backoffice.UI.Views;
-using Backoffice.UI.Windows;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Shared.Client.Wpf.BackofficeWindows;

@@ -1,4 +1,3 @@
-using Backoffice.UI.Services;
 using Backoffice.UI.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

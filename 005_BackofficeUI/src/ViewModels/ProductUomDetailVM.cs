@@ -1,9 +1,7 @@
-using Backoffice.UI.Features.Product;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Extensions;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.DI.Infrastructure;
@@ -215,6 +213,8 @@ namespace Backoffice.UI.ViewModels
         {
             PrepareNewUom();
         }
+
+        private bool CanDuplicate() => UomModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()

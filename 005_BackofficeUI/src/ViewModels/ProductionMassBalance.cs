@@ -1,13 +1,8 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Backoffice.ApiClientAdapters;
-using Backoffice.DomainModel;
 using Microsoft.Extensions.Logging;
 using Shared.Client;
-using Shared.Dictionaries;
 using Shared.Events;
-using Shared.Libs.Validation;
-using Shared.Libs.Validation.Conventions;
 using System.Windows;
 
 namespace Backoffice.UI.ViewModels;

@@ -70,12 +70,12 @@ namespace Backoffice.UI.ViewModels
             SelectedGradingRun = gradingRun;
 
             var supplier1 = new SupplierReconciliationViewModel(
-                supplierId: "MM01",
+                supplierCode: "MM01",
                 supplierName: "McMullet",
-                productionTypeName: "Bio",
-                key: "Supply 1 / Ticket 100",
-                numbers: "1 1 / 100",
-                outputs:
+                productionSystemName: "Bio",
+                mapReference: "Supply 1 / Ticket 100",
+                traceCode: "1 1 / 100",
+                targets:
                 [
                     new CategoryTarget(OutputCategory.XLarge, "XL", "XLarge", 486m, 37.460m),
                     new CategoryTarget(OutputCategory.Large, "L", "Large", 938m, 64.906m),
@@ -106,12 +106,12 @@ namespace Backoffice.UI.ViewModels
             });
 
             var supplier2 = new SupplierReconciliationViewModel(
-                supplierId: "QN02",
+                supplierCode: "QN02",
                 supplierName: "Quinta Nova",
-                productionTypeName: "Solo",
-                key: "Supply 2 / Manual defect sheet",
-                numbers: "2 1 / 2 2",
-                outputs:
+                productionSystemName: "Solo",
+                mapReference: "Supply 2 / Manual defect sheet",
+                traceCode: "2 1 / 2 2",
+                targets:
                 [
                     new CategoryTarget(OutputCategory.XLarge, "XL", "XLarge", 610m, 47.092m),
                     new CategoryTarget(OutputCategory.Large, "L", "Large", 1440m, 99.792m),

@@ -199,7 +199,7 @@ public sealed class ProductionReconciliationVM : ObservableObject
                 }
 
                 decimal quantity = Math.Min(available, remainingOutput);
-                source.Cells[output.ColumnKey].SetQuantity(quantity, AllocationMethod.Fifo, user: "system.fifo");
+                source.Cells[output.ColumnKey].SetQuantity(quantity, AllocationMethod.Fifo, false, false, changedBy: "system.fifo");
                 remainingOutput -= quantity;
                 if (available - quantity <= 0) batchIndex++;
             }
@@ -228,7 +228,7 @@ public sealed class ProductionReconciliationVM : ObservableObject
                 exactShare = Math.Min(exactShare, source.InputQuantity - source.Cells.Values.Sum(c => c.Quantity));
                 exactShare = Math.Max(exactShare, 0);
 
-                source.Cells[output.ColumnKey].SetQuantity(exactShare, AllocationMethod.Proportional, user: "system.proportional");
+                source.Cells[output.ColumnKey].SetQuantity(exactShare, AllocationMethod.Proportional, false, false, changedBy: "system.proportional");
                 remaining -= exactShare;
             }
         }
@@ -257,7 +257,7 @@ public sealed class ProductionReconciliationVM : ObservableObject
             decimal remaining = source.InputQuantity - source.Cells.Values.Sum(c => c.Quantity);
             if (remaining <= 0) continue;
             var cell = source.Cells[wip.ColumnKey];
-            cell.SetQuantity(cell.Quantity + remaining, AllocationMethod.SystemAdjustment, user: "system.balance");
+            cell.SetQuantity(cell.Quantity + remaining, AllocationMethod.SystemAdjustment, false, false, changedBy: "system.balance");
             added += remaining;
         }
 
@@ -432,10 +432,10 @@ public sealed class ProductionReconciliationVM : ObservableObject
         {
             if (output.VarianceQuantity > 0)
                 Exceptions.Add(new ReconciliationExceptionViewModel(ReconciliationSeverity.Error, "OUTPUT_UNDERALLOCATED",
-                    $"{output.Code} is under-allocated by {output.VarianceQuantity:N0} eggs against expected output.", OutputCode: output.Code));
+                    $"{output.Code} is under-allocated by {output.VarianceQuantity:N0} eggs against expected output.", outputCode: output.Code));
             else if (output.VarianceQuantity < 0)
                 Exceptions.Add(new ReconciliationExceptionViewModel(ReconciliationSeverity.Error, "OUTPUT_OVERALLOCATED",
-                    $"{output.Code} is over-allocated by {Math.Abs(output.VarianceQuantity):N0} eggs against expected output.", OutputCode: output.Code));
+                    $"{output.Code} is over-allocated by {Math.Abs(output.VarianceQuantity):N0} eggs against expected output.", outputCode: output.Code));
 
             if (output.RequiresReasonCode)
             {
@@ -458,7 +458,7 @@ public sealed class ProductionReconciliationVM : ObservableObject
                 .Select(source => source.EggProductionSystemName).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
             if (systems.Count > 1)
                 Exceptions.Add(new ReconciliationExceptionViewModel(ReconciliationSeverity.Warning, "PRODUCTION_SYSTEM_MIX",
-                    $"{output.Code} contains multiple production systems: {string.Join(", ", systems)}.", OutputCode: output.Code));
+                    $"{output.Code} contains multiple production systems: {string.Join(", ", systems)}.", outputCode: output.Code));
         }
     }
 

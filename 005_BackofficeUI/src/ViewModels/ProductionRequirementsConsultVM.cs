@@ -1,12 +1,9 @@
-using Backoffice.UI.Ext;
-using Backoffice.UI.Util;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Shared.Common;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Ipc;
 using Shared.Common.Util;
 using Shared.Common.ValueObjects;
 using Shared.DI.Infrastructure;
@@ -17,7 +14,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
-using static Shared.Common.Util.DateUtil;
 
 namespace Backoffice.UI.ViewModels;
 

@@ -3,7 +3,6 @@ using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
-using Shared.Common.Ipc;
 using Shared.DI.Infrastructure;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Reporting.Dtos;
 using Reporting.Interfaces;
 using Reporting.Services;
 using Shared.Common.Dtos;
@@ -190,9 +189,7 @@ public partial class ReportIndexVM : ObservableObject
         private async Task<StockListingReportDto> GetStockListingReportDto()
         {
             var sardines = await _inventoryService.GetStockLevelsAsync(
-                filter: null,
-                includeProduct: true,
-                includeLocation: true);
+                filter: null);
 
             return new StockListingReportDto
             {

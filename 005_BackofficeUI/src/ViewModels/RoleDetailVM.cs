@@ -9,7 +9,6 @@ using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
 using Shared.Client.Interfaces;
 using Shared.Common.Entities;
-using Shared.Common.Extensions;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Common.Services;
@@ -18,7 +17,6 @@ using Shared.Common.ValueObjects;
 using Shared.DI.Infrastructure;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
-using Shared.Wpf.ViewModels.Pagination;
 
 namespace Backoffice.UI.ViewModels
 {
@@ -242,6 +240,8 @@ namespace Backoffice.UI.ViewModels
         {
             PrepareNewRole();
         }
+
+        private bool CanDuplicate() => RoleModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()

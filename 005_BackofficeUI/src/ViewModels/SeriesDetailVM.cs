@@ -143,11 +143,15 @@ public partial class SeriesDetailVM : ObservableObject
         PrepareNewSeries();
     }
 
+    private bool CanDuplicate() => SeriesModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()
     {
         DuplicateSeries();
     }
+
+    private bool CanDelete() => SeriesModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDelete))]
     private async Task Delete()

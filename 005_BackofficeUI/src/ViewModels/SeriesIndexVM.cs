@@ -8,7 +8,6 @@ using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Interfaces;
-using Shared.Common.Requests;
 using Shared.Events.Events;
 using Shared.Events.Interfaces;
 using Shared.Wpf.Common;
@@ -84,9 +83,9 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
             async () =>
             {
                 var paginatedResult = await _seriesService.GetPaginatedAsync(
-                    page: CurrentPage,
+                    pageNumber: CurrentPage,
                     pageSize: PageSize,
-                    query: SearchQuery
+                    search: SearchQuery
                 );
 
                 Items.Clear();
@@ -137,9 +136,9 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
         // This is a destructive action, so we should confirm with the user before proceeding
 
         var confirmation = _messageDialogService.Show(
-            message: "Tem a certeza que quer apagar esta serie?",
+            messageBoxText: "Tem a certeza que quer apagar esta serie?",
             caption: "Confirmação",
-            buttons: MessageDialogButton.OKCancel,
+            button: MessageDialogButton.OKCancel,
             icon: MessageDialogIcon.Question
         );
 

@@ -4,7 +4,6 @@ using System.Windows.Threading;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Backoffice.Services.Contracts;
-using Backoffice.UI.Features.Warehouse;
 using Shared.Client.Wpf.BackofficeWindows;
 using Shared.Common.Entities;
 using Shared.Common.Filters;

@@ -233,9 +233,7 @@ public partial class StockLevelIndexVM : ObservableObject
             ErrorMessage = string.Empty;
 
             var rawStockLevels = await _inventoryService.GetStockLevelsAsync(
-                filter: BuildCurrentFilter(),
-                loadProduct: true,
-                loadUom: true);
+                filter: BuildCurrentFilter());
 
             cancellationToken.ThrowIfCancellationRequested();
 
@@ -356,7 +354,7 @@ public partial class StockLevelIndexVM : ObservableObject
                     return new StockItemGroup(
                         string.IsNullOrWhiteSpace(label) ? "(Sem local)" : label,
                         g.ToList(),
-                        sortLast: string.IsNullOrWhiteSpace(label))
+                        SortLast: string.IsNullOrWhiteSpace(label))
                     ;
                 })
                 .ToList(),
@@ -369,7 +367,7 @@ public partial class StockLevelIndexVM : ObservableObject
                     return new StockItemGroup(
                         string.IsNullOrWhiteSpace(code) ? "(Sem lote)" : code,
                         g.ToList(),
-                        sortLast: string.IsNullOrWhiteSpace(code));
+                        SortLast: string.IsNullOrWhiteSpace(code));
                 })
                 .ToList(),
 
@@ -381,7 +379,7 @@ public partial class StockLevelIndexVM : ObservableObject
                     return new StockItemGroup(
                         string.IsNullOrWhiteSpace(hu) ? "(Sem HU)" : hu,
                         g.ToList(),
-                        sortLast: string.IsNullOrWhiteSpace(hu));
+                        SortLast: string.IsNullOrWhiteSpace(hu));
                 })
                 .ToList(),
             _ => new List<StockItemGroup>()

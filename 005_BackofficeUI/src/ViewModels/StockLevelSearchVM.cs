@@ -7,7 +7,6 @@ using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.ValueObjects;
 using Shared.Ui;
-using Shared.Ui.Messages;
 using ThrottleDebounce;
 
 namespace Backoffice.UI.ViewModels;
@@ -59,7 +58,7 @@ public partial class StockLevelSearchVM : ObservableObject
     private async Task RefreshStockLevels()
     {
         // Stock being put away counts toward the level, but stock waiting to be picked does not.
-        var result = await _inventoryService.GetStockLevelsAsync(_filter, includeQuantityInToPickState: false, includeQuantityInPutawayState: true);
+        var result = await _inventoryService.GetStockLevelsAsync(_filter);
         // Clearing first keeps repeated refreshes from duplicating rows.
         StockLevels.Clear();
         foreach (var sl in result)

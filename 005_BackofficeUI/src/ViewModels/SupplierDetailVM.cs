@@ -22,7 +22,6 @@ using Shared.Common.Validators;
 using Shared.DI.Infrastructure;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
-using BooleanUtil = Shared.Common.Util.BooleanUtil;
 
 namespace Backoffice.UI.ViewModels;
 
@@ -344,7 +343,7 @@ public partial class SupplierDetailVM : ObservableObject
             if (result == true && dialog.Result is Guid selectedId)
             {
                 EggProducerSite? eggProducerSite =
-                    await _eggProducerSiteService.FindByIdAsync(selectedId, "EggProductionSystem");
+                    await _eggProducerSiteService.FindByIdAsync(selectedId, ["EggProductionSystem"]);
                 if (eggProducerSite != null && !SupplierModel.EggProducerSites.Any(eps => eps.Id == eggProducerSite.Id))
                 {
                     EggProducerSiteModel selectedEggProducerSite = new (eggProducerSite);
@@ -467,11 +466,15 @@ public partial class SupplierDetailVM : ObservableObject
         PrepareNewSupplier();
     }
 
+    private bool CanDuplicate() => SupplierModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()
     {
         DuplicateSupplier();
     }
+
+    private bool CanDelete() => SupplierModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDelete))]
     private async Task Delete()

@@ -317,7 +317,7 @@ public partial class TerminalDetailVM : ViewModelBase
             TypeIds = [LocationType.WarehouseId]
         };
 
-        var locations = await _locationService.GetAllAsync(orderBy: null, filter, ["Parent"]);
+        var locations = await _locationService.GetAllAsync(null, filter, ["Parent"]);
         return locations;
     }
 
@@ -399,7 +399,7 @@ public partial class TerminalDetailVM : ViewModelBase
             filter.TypeIds = [LocationType.PackingCentreId];
         }
 
-        var locations = await _locationService.GetAllAsync(orderBy: null, filter, relations: ["Parent"]);
+        var locations = await _locationService.GetAllAsync(null, filter, includes: ["Parent"]);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
@@ -628,7 +628,7 @@ public partial class TerminalDetailVM : ViewModelBase
             filter.PackingCenterLocationIds = [TerminalModel.Location.Id!.Value];
         }
 
-        var eggGraders = await _eggGraderService.GetAllAsync(filter: filter, relations: [nameof(EggGrader.PackingCenterLocation)]);
+        var eggGraders = await _eggGraderService.GetAllAsync(filter: filter, includes: [nameof(EggGrader.PackingCenterLocation)]);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
@@ -992,7 +992,7 @@ public partial class TerminalDetailVM : ViewModelBase
             $"{nameof(TerminalModel.TerminalTemplate)}.{nameof(TerminalModel.TerminalTemplate.TerminalTemplateScreens)}",
             $"{nameof(TerminalModel.TerminalTemplate)}.{nameof(TerminalModel.TerminalTemplate.TerminalTemplateScreens)}.{nameof(TerminalTemplateScreen.TerminalScreen)}"
         };
-        var terminals = await _terminalService.GetAllAsync(relations: relations);
+        var terminals = await _terminalService.GetAllAsync(includes: relations);
 
         if (TerminalModel.TerminalType.Code == "eggHouse")
         {
@@ -1115,11 +1115,15 @@ public partial class TerminalDetailVM : ViewModelBase
         PrepareNewTerminal();
     }
 
+    private bool CanDuplicate() => TerminalModel.Id != null;
+
     [RelayCommand(CanExecute = nameof(CanDuplicate))]
     private void Duplicate()
     {
         DuplicateTerminal();
     }
+
+    private bool CanDelete() => TerminalModel.Id != null;
 
     [RelayCommand(CanExecute = nameof(CanDelete))]
     private async Task Delete()

@@ -1,13 +1,11 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Shared.Client.Wpf.Commands;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Common.ValueObjects;
 using Shared.DI.Infrastructure;
 using Shared.Ui.Enums;
-using Shared.Ui.Events;
 using Shared.Ui.Interfaces;
 using System;
 using System.Collections.ObjectModel;
@@ -360,12 +358,16 @@ namespace Backoffice.UI.ViewModels
             await PrepareNewTerminalTemplateAsync();
         }
 
+        private bool CanDuplicate() => TerminalTemplateModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         void Duplicate()
         {
             DuplicateTerminalTemplate();
         }
 
+
+        private bool CanDelete() => TerminalTemplateModel.Id != null;
 
         [RelayCommand(CanExecute = nameof(CanDelete))]
         async Task Delete()

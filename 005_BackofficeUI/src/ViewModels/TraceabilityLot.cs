@@ -67,6 +67,12 @@ public partial class TraceabilityLot
     /// <summary>Date de durabilité minimale (best before).</summary>
     public DateTime? BestBeforeDate => Lot?.BestBeforeDate;
 
+    public bool HasLayDate => LayDate.HasValue;
+
+    public bool HasProductionDate => ProductionDate.HasValue;
+
+    public bool HasBestBeforeDate => BestBeforeDate.HasValue;
+
     /// <summary>Vrai si au moins un paramètre de traçabilité (lot) est renseigné.</summary>
     public bool HasAnyParameters =>
         HasLot &&

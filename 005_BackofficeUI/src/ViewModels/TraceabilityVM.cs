@@ -1,4 +1,3 @@
-using Backoffice.UI.Enums;
 using Backoffice.UI.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -526,10 +525,9 @@ public partial class TraceabilityVM : ObservableObject, IDisposable
         };
 
         var result = await _lotService.GetAllAsync(
-                lotCode: null,
+                search: null,
                 filter: filter,
-                includes: new[] { "TradeLot", "Product" },
-                readOnly: false)
+                includes: new[] { "TradeLot", "Product" })
             .ConfigureAwait(false);
 
         return result ?? new List<Lot>();

@@ -330,6 +330,8 @@ namespace Backoffice.UI.ViewModels
             PrepareNewUser();
         }
 
+        private bool CanDuplicate() => UserModel.Id != null;
+
         [RelayCommand(CanExecute = nameof(CanDuplicate))]
         private void Duplicate()
         {

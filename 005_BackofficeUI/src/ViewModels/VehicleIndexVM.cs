@@ -9,7 +9,6 @@ using Shared.ImportExport.Services;
 using Shared.Ui.Enums;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Common;
-using Shared.Wpf.ViewModels;
 using Backoffice.UI.Views;
 
 namespace Backoffice.UI.ViewModels;

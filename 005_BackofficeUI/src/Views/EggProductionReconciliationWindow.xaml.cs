@@ -50,10 +50,10 @@ public partial class EggProductionReconciliationWindow : BackofficeWindow
         // would shift every later index. All columns are rebuilt in one fixed order: lane,
         // product, output, allocated, one column per batch in Batches order, remaining, status.
         AllocationsGrid.Columns.Clear();
-        AllocationsGrid.Columns.Add(CreateTextColumn("Linha", nameof(ProductionAllocationRowModel.Lane), 66, isReadOnly: true));
-        AllocationsGrid.Columns.Add(CreateTextColumn("Produto", nameof(ProductionAllocationRowModel.ProductName), 1, isReadOnly: true, isStarWidth: true));
-        AllocationsGrid.Columns.Add(CreateRightTextColumn("Saída", nameof(ProductionAllocationRowModel.OutputQuantity), 82, isReadOnly: true));
-        AllocationsGrid.Columns.Add(CreateRightTextColumn("Alocado", nameof(ProductionAllocationRowModel.AllocatedQuantity), 82, isReadOnly: true));
+        AllocationsGrid.Columns.Add(CreateTextColumn("Linha", nameof(AllocationRowModel.Lane), 66, isReadOnly: true));
+        AllocationsGrid.Columns.Add(CreateTextColumn("Produto", nameof(AllocationRowModel.ProductName), 1, isReadOnly: true, isStarWidth: true));
+        AllocationsGrid.Columns.Add(CreateRightTextColumn("Saída", nameof(AllocationRowModel.OutputQuantity), 82, isReadOnly: true));
+        AllocationsGrid.Columns.Add(CreateRightTextColumn("Alocado", nameof(AllocationRowModel.AllocatedQuantity), 82, isReadOnly: true));
 
         var viewModel = ViewModel;
         if (viewModel != null)
@@ -65,8 +65,8 @@ public partial class EggProductionReconciliationWindow : BackofficeWindow
             }
         }
 
-        AllocationsGrid.Columns.Add(CreateRightTextColumn("Por alocar", nameof(ProductionAllocationRowModel.RemainingQuantity), 92, isReadOnly: true));
-        AllocationsGrid.Columns.Add(CreateTextColumn("Estado", nameof(ProductionAllocationRowModel.StatusText), 108, isReadOnly: true));
+        AllocationsGrid.Columns.Add(CreateRightTextColumn("Por alocar", nameof(AllocationRowModel.RemainingQuantity), 92, isReadOnly: true));
+        AllocationsGrid.Columns.Add(CreateTextColumn("Estado", nameof(AllocationRowModel.StatusText), 108, isReadOnly: true));
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ public partial class EggProductionReconciliationWindow : BackofficeWindow
         // For batch index 2 this gives "Cells[2].Quantity". Each row's Cells must follow the same
         // order as Batches. If a row has fewer cells, that binding stays unresolved instead of
         // throwing.
-        var bindingPath = nameof(ProductionAllocationRowModel.Cells) + "[" + cellIndex + "].Quantity";
+        var bindingPath = nameof(AllocationRowModel.Cells) + "[" + cellIndex + "].Quantity";
 
         return new DataGridTextColumn
         {

@@ -70,13 +70,13 @@ public partial class ProductionReconciliationWindow : BackofficeWindow
 
         AllocationMatrixGrid.Columns.Clear();
         // The fixed columns are one-way and read-only; only allocation cells can be edited.
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Batch", nameof(ReconciliationBatchRowViewModel.BatchCode), 135, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Producer", nameof(ReconciliationBatchRowViewModel.EggProducerCode), 105, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("System", nameof(ReconciliationBatchRowViewModel.EggProductionSystemName), 80, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Lay date", nameof(ReconciliationBatchRowViewModel.LayDate), 90, "yyyy-MM-dd", isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Input", nameof(ReconciliationBatchRowViewModel.InputQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Allocated", nameof(ReconciliationBatchRowViewModel.AllocatedQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Remaining", nameof(ReconciliationBatchRowViewModel.RemainingQuantity), 100, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Batch", nameof(SourceBatchViewModel.BatchCode), 135, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Producer", nameof(SourceBatchViewModel.EggProducerCode), 105, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("System", nameof(SourceBatchViewModel.EggProductionSystemName), 80, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Lay date", nameof(SourceBatchViewModel.LayDate), 90, "yyyy-MM-dd", isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Input", nameof(SourceBatchViewModel.InputQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Allocated", nameof(SourceBatchViewModel.AllocatedQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Remaining", nameof(SourceBatchViewModel.RemainingQuantity), 100, "N0", isReadOnly: true, rightAlign: true));
 
         foreach (var output in _viewModel.Outputs)
         {

@@ -10,8 +10,8 @@ namespace Backoffice.UI.Views
         public StockCoverageIndexWindow()
         {
             InitializeComponent();
-            // This window is backed by StockLevelIndexVM, despite the coverage name.
-            var viewModel = ServiceLocator.GetRequiredService<StockLevelIndexVM>();
+            // This window is backed by StockCoverageIndexVM, the coverage view model.
+            var viewModel = ServiceLocator.GetRequiredService<StockCoverageIndexVM>();
             viewModel.Window = this;
 
             DataContext = viewModel;

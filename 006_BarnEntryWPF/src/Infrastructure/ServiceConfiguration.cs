@@ -13,7 +13,6 @@ using Shared.Client.Wpf.ViewModels;
 using Shared.Client.Wpf.Windows;
 using Shared.Ui.Interfaces;
 using Shared.Wpf.Helper;
-using Shared.Wpf.Managers;
 
 namespace BarnEntry.WPF.Infrastructure;
 
@@ -23,17 +22,13 @@ public static class ServiceConfiguration
     {
         BarnEntry.Infrastructure.ServiceConfiguration.ConfigureServices(collection);
 
-        collection.AddTransient<StockEntryViewModel>();
-        collection.AddTransient<EggTransportViewModel>();
-        collection.AddTransient<TransportReceiptViewModel>();
-        collection.AddTransient<SupplierReceiptViewModel>();
-        collection.AddTransient<InternalMovementViewModel>();
         collection.AddTransient<ProductionRunViewModel>();
-        collection.AddTransient<ShippingViewModel>();
+        collection.AddTransient<QuickMovementViewModel>();
 
         collection.AddSingleton<TerminalInterfaceManager>();
         collection.AddSingleton<IMessageDialogService, TerminalMessageDialogService>();
         collection.AddSingleton<IUIThreadHelper, WpfUIThreadHelper>();
+        collection.AddSingleton<IToastManager, WpfToastManager>();
 
         collection.AddSingleton<IReportManager, ReportManager>();
         collection.AddSingleton<IReportService, ReportService>();

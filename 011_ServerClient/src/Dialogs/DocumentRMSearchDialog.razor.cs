@@ -151,7 +151,7 @@ public class DocumentRMSearchDialog : ComponentBase
             SupplierId = Supplier?.Id,
         };
 
-        List<Document> result = await DocumentService.GetAllAsync(includeProperties: includeProperties, filter: filter);
+        List<Document> result = await DocumentService.GetAllAsync(includes: includeProperties, filter: filter);
 
         result = result
                 .OrderByDescending(x => x.CreatedAt)

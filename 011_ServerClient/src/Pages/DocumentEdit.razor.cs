@@ -1105,7 +1105,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
         {
             relevantDocumentLineAllocation = new DocumentLineAllocationModel
             {
-                Product = selectedLine.Product,
+                Product = selectedLine.Product.GetEntity(),
                 Quantity = 0,
                 UOM = selectedLine.UOM
             };
@@ -1632,7 +1632,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
         var documentLineAllocationModel = new DocumentLineAllocationModel()
         {
             OriginLocation = documentModel.OriginLocation,
-            Product = selectedProductModel,
+            Product = selectedProductModel.GetEntity(),
             Lot = lot,
             OriginHandlingUnit = originHandlingUnit,
             DestinationHandlingUnit = originHandlingUnit,

@@ -20,6 +20,7 @@ public partial class ProductStockOverviewDialog : TerminalDialog
         InitializeComponent();
         DataContext = viewModel;
         viewModel.RequestClose += ViewModel_RequestClose;
+        Loaded += async (_, _) => await viewModel.EnsureInitializedAsync();
     }
 
     private void ViewModel_RequestClose(bool hasResult, AggregatedStockLevel result)

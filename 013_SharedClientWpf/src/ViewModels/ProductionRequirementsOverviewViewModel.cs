@@ -10,7 +10,6 @@ using Shared.Client.ViewModels;
 using Shared.Client.Wpf.TerminalDialogs;
 using Shared.Common;
 using Shared.Common.Entities;
-using Shared.Common.Extensions;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Common.Util;

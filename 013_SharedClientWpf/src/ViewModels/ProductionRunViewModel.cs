@@ -700,7 +700,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
             if (SelectedProductionRunProduct == null) return;
 
             // The dialog edits a clone, so cancelling leaves the selected product unchanged.
-            var model = SelectedProductionRunProduct.GetEntity().Clone();
+            var model = SelectedProductionRunProduct.GetEntity().GetClone();
 
             var (newProductionRunProductModel, _) =
                 await ShowProductionProductDetailDialog(new ProductionRunProductModel(model, ProductionRunModel));
@@ -1731,7 +1731,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
         await ExecuteExclusiveAsync(async ct =>
         {
             // Saves a clone, so the service never holds the instance passed in.
-            var id = await _productionRunService.SaveAsync(productionRun.Clone());
+            var id = await _productionRunService.SaveAsync(productionRun.GetClone());
             
             savedId = id;
         }, ct: CancellationToken.None);
@@ -1751,7 +1751,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
 
         await ExecuteExclusiveAsync(async ct =>
         {
-            var id = await _productionRunService.SaveAsync(productionRun.Clone());
+            var id = await _productionRunService.SaveAsync(productionRun.GetClone());
             
             savedId = id;
         }, ct: CancellationToken.None);

@@ -1,11 +1,9 @@
 using System.Text;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Shared.Client.Common.Util;
 using Shared.Client.Enums;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Extensions;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Common.Util;

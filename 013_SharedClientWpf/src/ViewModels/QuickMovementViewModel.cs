@@ -1,14 +1,11 @@
 using Shared.Client.Managers;
-using Shared.Client.Models;
 using Shared.Client.Processors;
 using Shared.Common.Dtos;
 using Shared.Common.Entities;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Client.ViewModels;
-using Shared.Client.Wpf.Interfaces;
 using Shared.Common.Util;
 using Shared.Client.Interfaces;
 using Shared.DI.Infrastructure;

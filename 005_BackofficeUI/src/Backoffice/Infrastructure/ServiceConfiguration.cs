@@ -2,10 +2,9 @@ using System;
 using Backoffice.Configuration;
 using Backoffice.Factories;
 using Backoffice.Interfaces;
-using Backoffice.UI.Interfaces;
-using Backoffice.UI.UserControls.Dialogs;
 using Backoffice.UI.Views.Dialogs;
 using Backoffice.Services;
+using Backoffice.Services.Contracts;
 using Backoffice.UI.UserControls;
 using Backoffice.UI.ViewModels;
 using Backoffice.UI.Views;
@@ -26,30 +25,23 @@ using Shared.Client.Wpf.TerminalDialogs;
 using Shared.Client.Wpf.ViewModels;
 using Shared.Client.Wpf.Windows;
 using Shared.Client.ViewModels;
-using Shared.Client.Dialogs;
 using Shared.Client.Wpf.Dialogs;
 using Shared.Client.Network;
-using Shared.Client.Lib;
-using Shared.Wpf.Managers;
 using Shared.Common.Caching;
-using Shared.Client.TerminalDialogs;
 using Shared.Client.Interfaces;
 using Shared.Common.Interfaces;
 using Shared.Common.Services;
 using Shared.Common.Enums;
-using Shared.Client.Wpf.Windows.Windows;
 using Shared.Wpf.Helper;
 using Shared.ImportExport;
 using Shared.ImportExport.Configurations;
 using Shared.ImportExport.Services;
 using Shared.Ui.Interfaces;
-using Shared.Client.Managers.LoginSteps;
 using Shared.Common.Entities;
 using Shared.Events.Services;
 using Shared.Events.Interfaces;
 using Velopack;
 using Velopack.Locators;
-using Shared.Client.Factories;
 using Backoffice.UI.Dialogs;
 using Shared.Client.BackofficeWindows;
 using Shared.Client.Wpf.BackofficeWindows;
@@ -103,7 +95,6 @@ namespace Backoffice.Infrastructure
             // ------------------------------
             // APP HELPER
             // ------------------------------
-            services.AddSingleton<VelopackService, VelopackService>();
             services.AddSingleton<IAppHelperService>(serviceProvider =>
             {
                 IVelopackLocator velopackLocator = VelopackLocator.CreateDefaultForPlatform();
@@ -141,7 +132,6 @@ namespace Backoffice.Infrastructure
 
             services.AddTransient<ExportService>();
             services.AddTransient<ImportService>();
-            services.AddSingleton<VelopackService>();
 
             // ------------------------------
             // API CLIENTS / SERVICES
@@ -167,6 +157,7 @@ namespace Backoffice.Infrastructure
             services.AddTransient<OrderFulfillmentInquiryViewModel>();
             services.AddTransient<LowStockProductIndexVM>();
             services.AddTransient<StockCoverageIndexVM>();
+            services.AddTransient<IStockCoverageService, StockCoverageService>();
             services.AddTransient<ValidityRiskIndexVM>();
             services.AddTransient<PendingCollectionsTransportVM>();
             services.AddTransient<ProductionRequirementsConsultVM>();
@@ -205,22 +196,8 @@ namespace Backoffice.Infrastructure
             services.AddTransient<TerminalWindow>();
 
             // Terminal View Models
-            services.AddTransient<TerminalViewModel>();
-            services.AddTransient<InternalMovementViewModel>();
             services.AddTransient<QuickMovementViewModel>();
-            services.AddTransient<EggTransportViewModel>();
-            services.AddTransient<TransportReceiptViewModel>();
-            services.AddTransient<StockEntryViewModel>();
-            services.AddTransient<SupplierReceiptViewModel>();
             services.AddTransient<ProductionRunViewModel>();
-            services.AddTransient<ProductionRunPreviewViewModel>();
-            services.AddTransient<ProductionConfirmationViewModel>();
-            services.AddTransient<ShippingViewModel>();
-            services.AddTransient<EggReceiptViewModel>();
-            services.AddTransient<ProductionReplenishmentsViewModel>();
-            services.AddTransient<ProductionByproductsViewModel>();
-            services.AddTransient<LogisticAdjustmentsViewModel>();
-            services.AddTransient<PackagingConversionViewModel>();
 
             // Terminal Dialogs & ViewModels
             services.AddTransient<Func<ReprintDocumentViewModel, IReprintDocumentDialog>>(provider
@@ -232,7 +209,6 @@ namespace Backoffice.Infrastructure
             services.AddTransient<Func<SearchOpenShippingsDialogViewModel, ISearchOpenShippingsDialog>>(provider
                 => viewModel => new SearchOpenShippingsDialog(viewModel));
             
-            services.AddSingleton<IDocumentSynchronizer, DummyDocumentSynchronizer>();
 
             // ------------------------------
             // USER
@@ -413,7 +389,6 @@ namespace Backoffice.Infrastructure
             // ------------------------------
             // EGG ORIGIN
             // ------------------------------
-            services.AddTransient<IEggOriginService, EggOriginService>();
 
             // ------------------------------
             // EMPLOYEE
@@ -429,7 +404,6 @@ namespace Backoffice.Infrastructure
             // ------------------------------
             // HANDLING UNITS
             // ------------------------------
-            services.AddSingleton<IGS1Encoder, WinGs1Enconder>();
 
             services.AddSingleton<IHandlingUnitService, ApiHandlingUnitService>();
 

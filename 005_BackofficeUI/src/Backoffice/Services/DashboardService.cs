@@ -203,10 +203,10 @@ namespace Backoffice.Services
 		{
 			var includes = new[] { "DocumentStatus", "DestinationLocation" };
 			var page = await _documentService.GetPaginatedAsync(
-				page: 1,
+				pageNumber: 1,
 				pageSize: 8,
 				filter: null,
-				orderBy: new List<OrderCriterion<Document>>
+				orderCriteria: new List<OrderCriterion<Document>>
 				{
 					new(d => d.CreatedAt, SortDirection.Descending)
 				},
@@ -226,10 +226,10 @@ namespace Backoffice.Services
 
 			var includes = new[] { "DocumentStatus", "Product", "BOM" };
 			var page = await _documentService.GetPaginatedAsync(
-				page: 1,
+				pageNumber: 1,
 				pageSize: 8,
 				filter: filter,
-				orderBy: new List<OrderCriterion<Document>>
+				orderCriteria: new List<OrderCriterion<Document>>
 				{
 					new(d => d.CreatedAt, SortDirection.Descending)
 				},

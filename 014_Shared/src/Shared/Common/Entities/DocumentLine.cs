@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using Shared.Common.Enums;
 
 namespace Shared.Common.Entities;
@@ -34,4 +35,11 @@ public class DocumentLine : BaseDbEntity
     public DocumentLine? OriginDocumentLine { get; set; }
 
     public List<DocumentLineAllocation>? DocumentLineAllocations { get; set; }
+
+    /// <summary>
+    /// The line number the line had in the document it was copied from (kept while building the new
+    /// document; not stored).
+    /// </summary>
+    [NotMapped]
+    public int? OriginDocumentLineNumber { get; set; }
 }

@@ -33,4 +33,13 @@ public class DocumentType : BaseDbEntity
 
     [NotMapped]
     public OperationType OperationType => OperationType.FromCode(OperationTypeCode);
+
+    /// <summary>
+    /// Whether print rules for the type can be set on a fixed (touch) terminal. No column or seed tells the
+    /// terminal kinds apart, so every type is offered to both.
+    /// </summary>
+    public bool IsAvailableInFixedTerminal => true;
+
+    /// <summary>Whether print rules for the type can be set on a mobile terminal (see IsAvailableInFixedTerminal).</summary>
+    public bool IsAvailableInMobileTerminal => true;
 }

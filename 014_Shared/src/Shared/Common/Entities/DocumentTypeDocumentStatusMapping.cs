@@ -18,4 +18,10 @@ public class DocumentTypeDocumentStatusMapping : BaseDbEntity
     public bool MovesOutgoing { get; set; }
 
     public DocumentStatus? DocumentStatus { get; set; }
+
+    /// <summary>
+    /// The status a new document of the type starts in: the first of the type's statuses (SortOrder 1 in
+    /// the seeded mappings of every type). Computed, not stored.
+    /// </summary>
+    public bool IsInitial => SortOrder == 1;
 }

@@ -12,4 +12,9 @@ public class ReportFile
     public DateTime LastModified { get; set; }
     public long Size { get; set; }
     public byte[]? Content { get; set; }
+
+    /// <summary>
+    /// Internal reports are the ones whose name starts with '_' (see ReportFileDisplay): shipped, not edited.
+    /// </summary>
+    public bool IsInternal => Name.StartsWith('_');
 }

@@ -13,4 +13,6 @@ namespace Shared.Common.Interfaces;
 public interface IDiagnosticsService
 {
     Task LogPerfTraceAsync(PerfTraceResult perfTrace);
+
+    Task LogAsync(Microsoft.Extensions.Logging.LogLevel logLevel, Exception exception, string message);
 }

@@ -15,7 +15,7 @@ public class BOMModel : BaseEntityModel<BOM, BOMModel>, IFactory<BOM, BOMModel>
         SyncCollection(bom.Lines, Lines);
     }
 
-    public ObservableCollection<BOMLine> Lines { get; } = [];
+    public ObservableCollection<BOMLineModel> Lines { get; } = [];
 
     public static BOMModel New(BOM e) => new(e);
 
@@ -62,4 +62,7 @@ public class BOMModel : BaseEntityModel<BOM, BOMModel>, IFactory<BOM, BOMModel>
         get => _entity.JalmeRelUseAltPackingCenterCode;
         set => SetProperty(_entity.JalmeRelUseAltPackingCenterCode, value, _entity, (u, n) => u.JalmeRelUseAltPackingCenterCode = n);
     }
+
+    /// <summary>The product the BOM belongs to, as the screen that lists BOMs of several products shows it.</summary>
+    public ProductModel? Product { get; set; }
 }

@@ -313,4 +313,20 @@ public partial class DocumentLineModel : BaseEntityModel<DocumentLine, DocumentL
             OnPropertyChanged(nameof(SalesUomOptions));
         }
     }
+
+    private bool _isSelected;
+    /// <summary>Ticked in a selection list (not stored).</summary>
+    public bool IsSelected
+    {
+        get => _isSelected;
+        set => SetProperty(ref _isSelected, value);
+    }
+
+    public string Description
+    {
+        get => _entity.Description;
+        set => SetProperty(_entity.Description, value, _entity, (u, n) => u.Description = n);
+    }
+
+    public bool HasProductReference => !string.IsNullOrWhiteSpace(ProductReference);
 }

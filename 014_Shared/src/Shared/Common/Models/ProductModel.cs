@@ -314,4 +314,12 @@ public class ProductModel : BaseEntityModel<Product, ProductModel>, IFactory<Pro
             PackagingMaterialTypeId = value?.Id;
         }
     }
+
+    public bool HasLayDate => _entity.HasLayDate;
+
+    public bool HasEggProducerCode => _entity.HasEggProducerCode;
+
+    public bool HasBestBeforeDate => _entity.HasBestBeforeDate;
+
+    public bool HasEggProductionSystem => _entity.HasEggProductionSystem;
 }

@@ -31,6 +31,10 @@ public class ProductionBatchModel : BaseEntityModel<ProductionBatch>
     public bool HasAnyProductionRunProductBatchWithOutput =>
         ProductionRunProductBatches.Any(l => l.Quantity > 0 || l.ReportedQuantity > 0);
 
+    /// <summary>The trade lot code can change until a box of the batch has been labelled or confirmed.</summary>
+    public bool CanChangeTradeLotCode =>
+        !ProductionRunProductBatches.SelectMany(b => b.ProductionRunBoxes).Any(box => box.IsLabeled || box.IsConfirmed);
+
     public bool HasAnyProductionRunSupplyBatchWithOutput =>
         ProductionRunSupplyBatches.Any(l => l.DirtyQuantity > 0 || l.CrackedQuantity > 0);
 

@@ -71,4 +71,19 @@ public class TerminalDocumentTemplateRuleModel : BaseEntityModel<TerminalDocumen
         get => _entity.NumCopies;
         set => SetProperty(_entity.NumCopies, value, _entity, (u, n) => u.NumCopies = n);
     }
+
+    private TerminalPrinter? _terminalPrinter;
+    /// <summary>The printer of another terminal the rule prints on; choosing one sets PrinterTerminalId and Printer.</summary>
+    public TerminalPrinter? TerminalPrinter
+    {
+        get => _terminalPrinter;
+        set
+        {
+            if (!SetProperty(ref _terminalPrinter, value))
+                return;
+
+            PrinterTerminalId = value?.TerminalId;
+            Printer = value?.Name ?? string.Empty;
+        }
+    }
 }

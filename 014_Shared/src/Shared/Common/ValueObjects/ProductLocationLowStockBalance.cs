@@ -22,4 +22,6 @@ public class ProductLocationLowStockBalance
         : IsBelowMinimum ? LowStockStatusCode.Low : LowStockStatusCode.Normal;
 
     public LowStockStatus Status => LowStockStatus.FromCode(StatusCode);
+
+    public bool IsOutOfStock => QuantityOnHand <= 0;
 }

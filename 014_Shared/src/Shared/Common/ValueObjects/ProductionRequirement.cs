@@ -15,4 +15,6 @@ public class ProductionRequirement
     public decimal QuantityToProduce { get; set; }
     public List<CustomerDemand> CustomerBreakdown { get; set; } = [];
     public List<Guid> ProductPackagingIds { get; set; } = [];
+
+    public string ProductName => Product?.Name ?? string.Empty;
 }

@@ -1,0 +1,5 @@
+namespace Backoffice.Factories;
+
+public class WindowFactory : IWindowFactory
+{
+}

@@ -1,0 +1,175 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Shared.Common.Entities;
+using Shared.Common.Filters;
+using Shared.Common.Interfaces;
+using Shared.DI.Infrastructure;
+using Shared.Events.Events;
+using Shared.Events.Interfaces;
+using Shared.Ui.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using Backoffice.UI.Views;
+using Shared.Common;
+
+namespace Backoffice.UI.ViewModels;
+
+public partial class LocationMultiselectVM : ObservableObject
+{
+    private readonly ILocationService _locationService;
+    private readonly IEntityEventStore _entityEventStore;
+    private readonly IUIThreadHelper _uiThreadHelper;
+    private readonly LocationFilter? _filter;
+    private readonly string[]? _includes;
+
+    public ObservableCollection<SelectableItem<Location>> Items { get; } = new();
+    public Window? Window { get; set; }
+
+    public event Action<bool, List<Location>?>? RequestClose;
+
+    [ObservableProperty] private string _searchQuery = string.Empty;
+
+    public bool HasAnySelectedItems => Items.Any(i => i.IsSelected);
+    
+    public LocationMultiselectVM(LocationFilter? filter = null, string[]? includes = null)
+    {
+        _locationService = ServiceLocator.GetRequiredService<ILocationService>();
+        _entityEventStore = ServiceLocator.GetRequiredService<IEntityEventStore>();
+        _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
+        _filter = filter;
+        _includes = includes;
+
+        Items.CollectionChanged += Items_CollectionChanged;
+        PropertyChanged += LocationMultiselectVM_PropertyChanged;
+
+        _entityEventStore.RegisterHandler<EntityChangedEvent<Location, Guid>>(evt =>
+        {
+            RefreshItemsAsync();
+        });
+        
+        InitializeAsync();
+    }
+
+    private async Task InitializeAsync()
+    {
+        try
+        {
+            await RefreshItemsAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK,
+                    MessageBoxImage.Error));
+            Cancel();
+        }
+    }
+
+    private void LocationMultiselectVM_PropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName == nameof(HasAnySelectedItems))
+        {
+            ConfirmCommand.NotifyCanExecuteChanged();
+        }
+    }
+
+    private void Items_CollectionChanged(object? sender,
+        System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        if (e.OldItems != null)
+        {
+            foreach (SelectableItem<Location> item in e.OldItems)
+            {
+                item.PropertyChanged -= OnSelectableItemPropertyChanged;
+            }
+        }
+
+        if (e.NewItems != null)
+        {
+            foreach (SelectableItem<Location> item in e.NewItems)
+            {
+                item.PropertyChanged += OnSelectableItemPropertyChanged;
+            }
+        }
+
+        OnPropertyChanged(nameof(HasAnySelectedItems));
+    }
+
+    private void OnSelectableItemPropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        if (sender == null) return;
+        if (e.PropertyName == nameof(SelectableItem<Location>.IsSelected))
+        {
+            OnPropertyChanged(nameof(HasAnySelectedItems));
+        }
+    }
+
+    private List<Location> GetSelectedItems()
+    {
+        return Items
+            .Where(i => i.IsSelected)
+            .Select(i => i.Item)
+            .ToList();
+    }
+
+    private async Task RefreshItemsAsync()
+    {
+        var selectedIds = GetSelectedItems().Select(i => i.Id).ToList();
+
+        var itemsList = await _locationService.GetAllAsync(SearchQuery, _filter, _includes);
+
+        await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+        {
+            Items.Clear();
+
+            foreach (var item in itemsList)
+            {
+                var selectableItem = new SelectableItem<Location>(item, selectedIds.Contains(item.Id));
+                Items.Add(selectableItem);
+            }
+        });
+    }
+
+    [RelayCommand]
+    private async Task Add()
+    {
+        var view = new LocationDetailWindow { Owner = Window };
+        view.ShowDialog();
+        await RefreshItemsAsync();
+    }
+
+    [RelayCommand]
+    public void Cancel()
+    {
+        RequestClose?.Invoke(false, null);
+    }
+
+    [RelayCommand(CanExecute = nameof(CanConfirm))]
+    public void Confirm()
+    {
+        var selectedItems = GetSelectedItems();
+        if (selectedItems.Count == 0)
+            return;
+        RequestClose?.Invoke(true, selectedItems);
+    }
+
+    public bool CanConfirm() => HasAnySelectedItems;
+
+    [RelayCommand]
+    public async Task Refresh() => await RefreshItemsAsync();
+
+    [RelayCommand]
+    public async Task Search() => await RefreshItemsAsync();
+
+    [RelayCommand]
+    public async Task ClearSearch()
+    {
+        SearchQuery = string.Empty;
+        await RefreshItemsAsync();
+    }
+}

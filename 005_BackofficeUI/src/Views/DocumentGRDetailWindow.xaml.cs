@@ -1,0 +1,21 @@
+using Backoffice.UI.ViewModels;
+using Shared.DI.Infrastructure;
+using Shared.Wpf.Components;
+using System.Windows;
+
+namespace Backoffice.UI.Views;
+
+public partial class DocumentGRDetailWindow : BackofficeWindow
+{
+    private readonly DocumentGRDetailVM _viewModel;
+
+    public DocumentGRDetailWindow(Guid? id = null)
+    {
+        InitializeComponent();
+
+        _viewModel = new DocumentGRDetailVM(id);
+        _viewModel.Window = this;
+        DataContext = _viewModel;
+        _viewModel.RequestClose += Close;
+    }
+}
