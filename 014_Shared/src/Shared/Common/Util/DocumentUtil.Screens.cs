@@ -38,7 +38,13 @@ public static partial class DocumentUtil
         $"{LineAllocations}.{nameof(DocumentLineAllocation.OriginLocation)}",
         $"{LineAllocations}.{nameof(DocumentLineAllocation.DestinationLocation)}",
         $"{LineAllocations}.{nameof(DocumentLineAllocation.OriginHandlingUnit)}",
-        $"{LineAllocations}.{nameof(DocumentLineAllocation.DestinationHandlingUnit)}"
+        $"{LineAllocations}.{nameof(DocumentLineAllocation.DestinationHandlingUnit)}",
+        // the line and allocation models build their unit options from the product's units, and the screens read the
+        // product's type and stock tracking
+        .. ProductUtil.MinimalIncludes.Select(i => $"{Lines}.{nameof(DocumentLine.Product)}.{i}"),
+        $"{LineAllocations}.{nameof(DocumentLineAllocation.Product)}",
+        .. ProductUtil.MinimalIncludes.Select(i => $"{LineAllocations}.{nameof(DocumentLineAllocation.Product)}.{i}"),
+        $"{LineAllocations}.{nameof(DocumentLineAllocation.UOM)}"
     ];
 
     public static string[] DocumentGRIncludes => DocumentIncludes;
