@@ -117,7 +117,7 @@ public partial class MainLayout
 
     private async Task LoadTerminalAsync(Guid? terminalId)
     {
-        CurrentTerminal = null;
+        TerminalModel? currentTerminal = null;
 
         if (terminalId.HasValue)
         {
@@ -125,9 +125,11 @@ public partial class MainLayout
 
             if (terminal != null)
             {
-                CurrentTerminal = new TerminalModel(terminal);
+                currentTerminal = new TerminalModel(terminal);
             }
         }
+
+        CurrentTerminal = currentTerminal;
 
         isConnected = true;
         isReady = true;
