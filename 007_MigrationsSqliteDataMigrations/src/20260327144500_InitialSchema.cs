@@ -3180,6 +3180,11 @@ namespace Migrations.Sqlite.Data.Migrations
                 });
 
             migrationBuilder.InsertData(
+                table: "Countries",
+                columns: new[] { "Id", "CreatedAt", "CreatedByUserId", "IsDeleted", "Iso", "Iso2", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[] { new Guid("b432ce5c-4332-5965-174f-e1fcb05dded3"), new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "PRT", "PT", "Portugal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
+
+            migrationBuilder.InsertData(
                 table: "DocumentStatuses",
                 columns: new[] { "Id", "Code", "Color", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[,]
@@ -3249,7 +3254,7 @@ namespace Migrations.Sqlite.Data.Migrations
                 columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "HasStock", "IsDeleted", "IsRoot", "Name", "ProducesEggs", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[,]
                 {
-                    { new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"), "packingcentre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, false, false, "Centro de Embalagem", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"), "packingcentre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, false, true, "Centro de Embalagem", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("c9ecdf4b-60fc-47fb-91c5-e5ebff24abf0"), "warehouse", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Armazém", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("f7b220d9-96e7-4b57-ba40-6a7d0796218b"), "eggproductionsite", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Pavilhão / Local de Produção", true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
                 });

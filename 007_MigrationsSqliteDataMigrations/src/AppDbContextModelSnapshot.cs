@@ -408,6 +408,18 @@ namespace Migrations.Sqlite.Data.Migrations
                         .HasFilter("IsDeleted = 0");
 
                     b.ToTable("Countries");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("b432ce5c-4332-5965-174f-e1fcb05dded3"),
+                            CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            IsDeleted = false,
+                            Iso = "PRT",
+                            Iso2 = "PT",
+                            Name = "Portugal",
+                            UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified)
+                        });
                 });
 
             modelBuilder.Entity("Shared.Common.Entities.Customer", b =>
@@ -4041,7 +4053,7 @@ namespace Migrations.Sqlite.Data.Migrations
                             CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             HasStock = false,
                             IsDeleted = false,
-                            IsRoot = false,
+                            IsRoot = true,
                             Name = "Centro de Embalagem",
                             ProducesEggs = false,
                             UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified)

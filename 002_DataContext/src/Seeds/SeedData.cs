@@ -28,6 +28,7 @@ internal static class SeedData
         modelBuilder.Entity<LotType>().HasData(LotTypes());
         modelBuilder.Entity<LocationType>().HasData(LocationTypes());
         modelBuilder.Entity<ProductType>().HasData(ProductTypes());
+        modelBuilder.Entity<Country>().HasData(new Country { Id = IdOf("country:PT"), Name = "Portugal", Iso = "PRT", Iso2 = "PT", CreatedAt = SeedDate, UpdatedAt = SeedDate });
         modelBuilder.Entity<StockTrackingType>().HasData(StockTrackingTypes());
         modelBuilder.Entity<EggProductionSystem>().HasData(EggProductionSystems());
         modelBuilder.Entity<EggGrade>().HasData(EggGrades());
@@ -185,7 +186,7 @@ internal static class SeedData
     public static LocationType[] LocationTypes() =>
     [
         new() { Id = LocationType.EggProductionSiteId, Code = "eggproductionsite", Name = "Pavilhão / Local de Produção", HasStock = true, ProducesEggs = true, CreatedAt = SeedDate, UpdatedAt = SeedDate },
-        new() { Id = LocationType.PackingCentreId, Code = "packingcentre", Name = "Centro de Embalagem", HasStock = false, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
+        new() { Id = LocationType.PackingCentreId, Code = "packingcentre", Name = "Centro de Embalagem", IsRoot = true, HasStock = false, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
         new() { Id = LocationType.WarehouseId, Code = "warehouse", Name = "Armazém", HasStock = true, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
     ];
 
