@@ -39,6 +39,7 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
     private readonly ILotService _lotService;
     private readonly ISequenceCounterService _sequenceCounterService;
     private readonly ISeriesRepository _seriesRepository;
+    private readonly IProductRepository _productRepository;
 
     public DBDocumentService(
         AppDbContext dbContext,
@@ -55,6 +56,7 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
         ILotService lotService,
         ISequenceCounterService sequenceCounterService,
         ISeriesRepository seriesRepository,
+        IProductRepository productRepository,
         IEntityEventStore entityEventStore)
         : base(dbContext, documentRepository, entityEventStore)
     {
@@ -71,6 +73,7 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
         _lotService = lotService;
         _sequenceCounterService = sequenceCounterService;
         _seriesRepository = seriesRepository;
+        _productRepository = productRepository;
     }
 
     #region Lookups
@@ -336,6 +339,12 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
             if (line.OriginDocumentLine != null) line.OriginDocumentLineId = line.OriginDocumentLine.Id;
             if (line.LineNumber <= 0) line.LineNumber = lineNumber;
             line.DocumentId = documentId;
+            // As the offline shipments do: the main unit is the product's, and the main quantity follows the line's unit ratio.
+            if (line.MainUOMId == null && line.ProductId != null)
+            {
+                line.MainUOMId = (await _productRepository.FindByIdAsync(line.ProductId.Value))?.UOMId;
+                line.MainUOMQuantity = ToMainQuantity(line.Quantity, line.UOMToMainNumerator, line.UOMToMainDenominator);
+            }
 
             var savedLine = await _documentLineRepository.AddOrUpdateAsync(line);
             var lineId = savedLine.Id!.Value;
@@ -376,6 +385,8 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
                 allocation.ProductId ??= savedLine.ProductId;
                 allocation.ProductPackagingId ??= savedLine.ProductPackagingId;
                 allocation.MainUOMId ??= savedLine.MainUOMId;
+                if (allocation.MainUOMQuantity == 0)
+                    allocation.MainUOMQuantity = ToMainQuantity(allocation.Quantity, allocation.UOMToMainNumerator, allocation.UOMToMainDenominator);
                 allocation.DocumentId = documentId;
                 allocation.DocumentLineId = lineId;
 
@@ -754,4 +765,7 @@ public class DBDocumentService : DBBaseEntityService<Document, DocumentFilter>, 
     }
 
     #endregion
+
+    private static decimal ToMainQuantity(decimal quantity, long numerator, long denominator) =>
+        denominator == 0 ? quantity : quantity * numerator / denominator;
 }

@@ -7,7 +7,7 @@ public class DocumentLine : BaseDbEntity
 {
     public Guid? DocumentId { get; set; }
     public int LineNumber { get; set; }
-    public DocumentLineType DocumentLineType { get; set; }
+    public DocumentLineType DocumentLineType { get; set; } = DocumentLineType.Item;
     public string Description { get; set; } = string.Empty;
     public Guid? ProductId { get; set; }
     public string ProductReference { get; set; } = string.Empty;
