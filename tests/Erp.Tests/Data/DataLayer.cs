@@ -36,6 +36,9 @@ public sealed class DataLayer : IDisposable
 
     public T Get<T>() where T : notnull => _scope.ServiceProvider.GetRequiredService<T>();
 
+    /// <summary>The scope the services come from (the web client tests resolve the pages' services here).</summary>
+    public IServiceProvider Services => _scope.ServiceProvider;
+
     public void Dispose()
     {
         _scope.Dispose();
