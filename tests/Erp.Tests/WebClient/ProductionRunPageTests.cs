@@ -1,0 +1,42 @@
+using Bunit;
+using Erp.Tests.Data;
+using Server.Client.Pages;
+using Shared.Common.Entities;
+using Shared.Common.Filters;
+using Shared.Common.Interfaces;
+
+namespace Erp.Tests.WebClient;
+
+/// <summary>Job 17: the production run page records a replenishment when a volume is scanned.</summary>
+public class ProductionRunPageTests
+{
+    [Fact]
+    public async Task ScanningAVolumeBringsItsStockOntoTheLine()
+    {
+        await using var web = new WebClientContext();
+        var seed = await web.Layer.SeedAsync();
+        var closed = (await web.Get<IDocumentStatusService>().FindByCodeAsync("closed"))!;
+        var pallet = (await web.Get<IHandlingUnitTypeService>().GetAllAsync()).First(t => t.Code == HandlingUnitType.PalletCode);
+        await web.Get<IDocumentService>().SaveDocumentAsync(DataLayer.StockIn(seed.SeriesId, closed.Id!.Value, seed.W2.Id!.Value, seed.ProductId, seed.Unit, 10,
+            new HandlingUnit { HandlingUnitIdentifier = "PAL0001", HandlingUnitTypeId = pallet.Id }));
+        var graderId = await web.Get<IEggGraderService>().AddAsync(new EggGrader
+        {
+            Code = "G1", Name = "Grader 1", NumTracks = 2, PackingCenterLocationId = seed.Building.Id,
+            EggGraderTypeId = (await web.Get<IEggGraderTypeService>().GetAllAsync()).First().Id, ImportPath = "", ExportPath = "", ZoneLaneMappingStr = ""
+        });
+        var terminal = await web.AddTerminalAsync(seed.SeriesId, seed.Building.Id!.Value, graderId);
+        var runs = web.Get<IProductionRunService>();
+        var runId = await runs.SaveAsync(new ProductionRun { EggGraderId = graderId, OriginLocationId = seed.W1.Id, DestinationLocationId = seed.W2.Id });
+        var (_, snackbars) = web.RenderProviders();
+
+        var page = web.RenderPage<ProductionRunPage>(terminal, p => p.Add(x => x.Id, runId));
+        page.WaitForAssertion(() => Assert.Contains("Grader 1", page.Markup));
+
+        await web.ScanAsync(page, "PAL0001");
+
+        snackbars.WaitForAssertion(() => Assert.Contains("Movimento de entrada realizado com sucesso.", snackbars.Markup), TimeSpan.FromSeconds(10));
+        var onLine = await web.Get<IInventoryService>().GetStockLevelsAsync(new InventoryFilter { LocationIds = [seed.W1.Id!.Value] });
+        Assert.Equal("PAL0001", Assert.Single(onLine).HandlingUnit!.HandlingUnitIdentifier);
+        Assert.Equal(10m, onLine.Sum(l => l.Quantity));
+    }
+}
