@@ -3180,6 +3180,11 @@ namespace Migrations.Sqlite.Data.Migrations
                 });
 
             migrationBuilder.InsertData(
+                table: "Company",
+                columns: new[] { "Id", "Address", "City", "CountryId", "CreatedAt", "CreatedByUserId", "GS1Prefix", "Gln", "IsDeleted", "Name", "PostalCode", "UpdatedAt", "UpdatedByUserId", "VatNumber" },
+                values: new object[] { new Guid("fecb761c-c621-4cf4-1d1e-59d54f3e4420"), "", "", null, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", "", false, "A Minha Empresa", "", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "" });
+
+            migrationBuilder.InsertData(
                 table: "Countries",
                 columns: new[] { "Id", "CreatedAt", "CreatedByUserId", "IsDeleted", "Iso", "Iso2", "Name", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[] { new Guid("b432ce5c-4332-5965-174f-e1fcb05dded3"), new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "PRT", "PT", "Portugal", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
@@ -3220,6 +3225,15 @@ namespace Migrations.Sqlite.Data.Migrations
                 });
 
             migrationBuilder.InsertData(
+                table: "EggDefects",
+                columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
+                values: new object[,]
+                {
+                    { new Guid("06dcc46e-b229-afa2-14c1-e913f9705055"), "cracked", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Partido", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("874fd759-ad21-4d19-c283-abbb4745f7f8"), "dirty", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, "Sujo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
+                });
+
+            migrationBuilder.InsertData(
                 table: "EggGraderTypes",
                 columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "Description", "IsDeleted", "Name", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[] { new Guid("41070634-b4f1-4e30-b654-34ff5cc9a9aa"), "sanovo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", false, "Sanovo", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
@@ -3254,7 +3268,7 @@ namespace Migrations.Sqlite.Data.Migrations
                 columns: new[] { "Id", "Code", "CreatedAt", "CreatedByUserId", "HasStock", "IsDeleted", "IsRoot", "Name", "ProducesEggs", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[,]
                 {
-                    { new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"), "packingcentre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, false, true, "Centro de Embalagem", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"), "packing_centre", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, false, false, true, "Centro de Embalagem", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("c9ecdf4b-60fc-47fb-91c5-e5ebff24abf0"), "warehouse", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Armazém", false, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("f7b220d9-96e7-4b57-ba40-6a7d0796218b"), "eggproductionsite", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, true, false, false, "Pavilhão / Local de Produção", true, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
                 });
@@ -3266,7 +3280,7 @@ namespace Migrations.Sqlite.Data.Migrations
                 {
                     { new Guid("88242cb0-cb1f-4160-879c-67a74d52fe38"), "optional", "custom", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "none", "none", false, "none", "Personalizado", "optional", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("8a42a452-2d61-4bf2-8971-6ff74793dc09"), "optional", "rawegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "required", "required", false, "required", "Ovo Cru", "none", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
-                    { new Guid("c90a0837-ad22-46e5-b42d-cd858c6a3cf8"), "required", "finishedproduct", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "optional", "optional", false, "optional", "Produto Acabado", "required", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
+                    { new Guid("c90a0837-ad22-46e5-b42d-cd858c6a3cf8"), "required", "finishedProduct", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "optional", "optional", false, "optional", "Produto Acabado", "required", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null },
                     { new Guid("e5d5ed93-dc9d-4ce7-bd70-a24cad7f2632"), "optional", "industryegg", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "optional", "optional", false, "optional", "Ovo Indústria", "optional", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null }
                 });
 
@@ -3351,6 +3365,11 @@ namespace Migrations.Sqlite.Data.Migrations
                 table: "UOM",
                 columns: new[] { "Id", "Abbreviation", "BaseUomId", "CategoryId", "CreatedAt", "CreatedByUserId", "Factor", "IsActive", "IsDeleted", "IsReferenceUnit", "IsSystemBaseUnit", "Name", "UomType", "UpdatedAt", "UpdatedByUserId" },
                 values: new object[] { new Guid("4f36f3fe-f2b6-4e92-8e3f-cce7c21c05d1"), "un", null, null, new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, 1m, true, false, true, true, "Unidade", "global", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null });
+
+            migrationBuilder.InsertData(
+                table: "Users",
+                columns: new[] { "Id", "CreatedAt", "CreatedByUserId", "Email", "IsActive", "IsDeleted", "IsSuperAdmin", "Name", "Password", "PinCode", "UpdatedAt", "UpdatedByUserId", "Username" },
+                values: new object[] { new Guid("0b2e8f89-0cbc-6863-54ed-825f11b2a686"), new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "", true, false, true, "Administrador", "$2a$11$PC3jtBMXHr5x3UXjtFq1guMpzEhhkokR9Z2qNNV2AvVEEq/7UH28O", "", new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), null, "sa" });
 
             migrationBuilder.InsertData(
                 table: "DocumentTypeDocumentStatusMappings",

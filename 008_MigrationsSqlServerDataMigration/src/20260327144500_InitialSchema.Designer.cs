@@ -370,6 +370,22 @@ namespace Migrations.SqlServer.Data.Migrations
                         .HasFilter("IsDeleted = 0 AND Gln IS NOT NULL");
 
                     b.ToTable("Company", (string)null);
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("fecb761c-c621-4cf4-1d1e-59d54f3e4420"),
+                            Address = "",
+                            City = "",
+                            CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            GS1Prefix = "",
+                            Gln = "",
+                            IsDeleted = false,
+                            Name = "A Minha Empresa",
+                            PostalCode = "",
+                            UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            VatNumber = ""
+                        });
                 });
 
             modelBuilder.Entity("Shared.Common.Entities.Country", b =>
@@ -2892,6 +2908,26 @@ namespace Migrations.SqlServer.Data.Migrations
                         .HasFilter("IsDeleted = 0");
 
                     b.ToTable("EggDefects");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("874fd759-ad21-4d19-c283-abbb4745f7f8"),
+                            Code = "dirty",
+                            CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            IsDeleted = false,
+                            Name = "Sujo",
+                            UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified)
+                        },
+                        new
+                        {
+                            Id = new Guid("06dcc46e-b229-afa2-14c1-e913f9705055"),
+                            Code = "cracked",
+                            CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            IsDeleted = false,
+                            Name = "Partido",
+                            UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified)
+                        });
                 });
 
             modelBuilder.Entity("Shared.Common.Entities.EggGrade", b =>
@@ -4092,7 +4128,7 @@ namespace Migrations.SqlServer.Data.Migrations
                         new
                         {
                             Id = new Guid("48d1691a-bcb0-4dbb-b02e-c1f3982f89d8"),
-                            Code = "packingcentre",
+                            Code = "packing_centre",
                             CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             HasStock = false,
                             IsDeleted = false,
@@ -4366,7 +4402,7 @@ namespace Migrations.SqlServer.Data.Migrations
                         {
                             Id = new Guid("c90a0837-ad22-46e5-b42d-cd858c6a3cf8"),
                             BestBeforeDateRequirement = "required",
-                            Code = "finishedproduct",
+                            Code = "finishedProduct",
                             CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             EggProducerCodeRequirement = "optional",
                             EggProductionSystemRequirement = "optional",
@@ -8164,6 +8200,23 @@ namespace Migrations.SqlServer.Data.Migrations
                         .HasFilter("IsDeleted = 0");
 
                     b.ToTable("Users");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("0b2e8f89-0cbc-6863-54ed-825f11b2a686"),
+                            CreatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            Email = "",
+                            IsActive = true,
+                            IsDeleted = false,
+                            IsSuperAdmin = true,
+                            IsSystemUser = false,
+                            Name = "Administrador",
+                            Password = "$2a$11$PC3jtBMXHr5x3UXjtFq1guMpzEhhkokR9Z2qNNV2AvVEEq/7UH28O",
+                            PinCode = "",
+                            UpdatedAt = new DateTime(2026, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            Username = "sa"
+                        });
                 });
 
             modelBuilder.Entity("Shared.Common.Entities.UserRole", b =>

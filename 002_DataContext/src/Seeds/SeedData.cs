@@ -9,7 +9,8 @@ namespace Data.Context.Seeds;
 /// <summary>
 /// Rows with well-known ids that the program looks up by id or code (document types and their
 /// statuses, lot/location/product types, stock tracking types, production systems, grades,
-/// terminal types and screens, the base unit, the pallet handling unit type, production states).
+/// terminal types and screens, the base unit, the pallet handling unit type, production states, egg defects),
+/// the company row and the first user "sa".
 /// They ship with the model, so the schema migration inserts them.
 /// Ids that callers use come from the entities' static members; the other rows get ids derived
 /// from a fixed key, so they are the same in every database.
@@ -33,6 +34,7 @@ internal static class SeedData
         modelBuilder.Entity<EggProductionSystem>().HasData(EggProductionSystems());
         modelBuilder.Entity<EggGrade>().HasData(EggGrades());
         modelBuilder.Entity<EggGraderType>().HasData(EggGraderTypes());
+        modelBuilder.Entity<EggDefect>().HasData(EggDefects());
         modelBuilder.Entity<TerminalType>().HasData(TerminalTypes());
         modelBuilder.Entity<TerminalScreen>().HasData(TerminalScreens());
         modelBuilder.Entity<UOM>().HasData(UOMs());
@@ -40,6 +42,8 @@ internal static class SeedData
         modelBuilder.Entity<ProductionState>().HasData(ProductionStates());
         modelBuilder.Entity<ProductionRunStatus>().HasData(ProductionRunStatuses());
         modelBuilder.Entity<ProductionRunSupplyStatus>().HasData(ProductionRunSupplyStatuses());
+        modelBuilder.Entity<Company>().HasData(new Company { Id = IdOf("Company"), Name = "A Minha Empresa", CreatedAt = SeedDate, UpdatedAt = SeedDate });
+        modelBuilder.Entity<User>().HasData(Users());
     }
 
     #region Documents
@@ -163,7 +167,7 @@ internal static class SeedData
     [
         NewLotType(LotType.RawEggId, "rawegg", "Ovo Cru", PropertyRequirement.Required, PropertyRequirement.Required, PropertyRequirement.Required, PropertyRequirement.Optional, PropertyRequirement.None),
         NewLotType(LotType.IndustryEggId, "industryegg", "Ovo Indústria", PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Optional),
-        NewLotType(LotType.FinishedProductId, "finishedproduct", "Produto Acabado", PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Required, PropertyRequirement.Required),
+        NewLotType(LotType.FinishedProductId, "finishedProduct", "Produto Acabado", PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Optional, PropertyRequirement.Required, PropertyRequirement.Required),
         NewLotType(LotType.CustomId, "custom", "Personalizado", PropertyRequirement.None, PropertyRequirement.None, PropertyRequirement.None, PropertyRequirement.Optional, PropertyRequirement.Optional),
     ];
 
@@ -186,7 +190,7 @@ internal static class SeedData
     public static LocationType[] LocationTypes() =>
     [
         new() { Id = LocationType.EggProductionSiteId, Code = "eggproductionsite", Name = "Pavilhão / Local de Produção", HasStock = true, ProducesEggs = true, CreatedAt = SeedDate, UpdatedAt = SeedDate },
-        new() { Id = LocationType.PackingCentreId, Code = "packingcentre", Name = "Centro de Embalagem", IsRoot = true, HasStock = false, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
+        new() { Id = LocationType.PackingCentreId, Code = "packing_centre", Name = "Centro de Embalagem", IsRoot = true, HasStock = false, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
         new() { Id = LocationType.WarehouseId, Code = "warehouse", Name = "Armazém", HasStock = true, ProducesEggs = false, CreatedAt = SeedDate, UpdatedAt = SeedDate },
     ];
 
@@ -237,6 +241,12 @@ internal static class SeedData
     public static EggGraderType[] EggGraderTypes() =>
     [
         new() { Id = new Guid("41070634-B4F1-4E30-B654-34FF5CC9A9AA"), Code = "sanovo", Name = "Sanovo", Description = string.Empty, CreatedAt = SeedDate, UpdatedAt = SeedDate },
+    ];
+
+    public static EggDefect[] EggDefects() =>
+    [
+        new() { Id = IdOf("EggDefect:dirty"), Code = "dirty", Name = "Sujo", CreatedAt = SeedDate, UpdatedAt = SeedDate },
+        new() { Id = IdOf("EggDefect:cracked"), Code = "cracked", Name = "Partido", CreatedAt = SeedDate, UpdatedAt = SeedDate },
     ];
 
     #endregion
@@ -351,6 +361,26 @@ internal static class SeedData
         new() { Id = IdOf("ProductionRunSupplyStatus:waiting"), Code = "waiting", Name = "Em Espera", Color = "#9E9E9E", CreatedAt = SeedDate, UpdatedAt = SeedDate },
         new() { Id = IdOf("ProductionRunSupplyStatus:active"), Code = "active", Name = "Ativo", Color = "#4CAF50", CreatedAt = SeedDate, UpdatedAt = SeedDate },
         new() { Id = IdOf("ProductionRunSupplyStatus:finished"), Code = "finished", Name = "Terminado", Color = "#607D8B", CreatedAt = SeedDate, UpdatedAt = SeedDate },
+    ];
+
+    #endregion
+
+    #region Users
+
+    // The first user: BCrypt hash of the initial password "admin" (README, "First login"), to be changed after the first login.
+    public static User[] Users() =>
+    [
+        new()
+        {
+            Id = IdOf("User:sa"),
+            Username = "sa",
+            Name = "Administrador",
+            Password = "$2a$11$PC3jtBMXHr5x3UXjtFq1guMpzEhhkokR9Z2qNNV2AvVEEq/7UH28O",
+            IsActive = true,
+            IsSuperAdmin = true,
+            CreatedAt = SeedDate,
+            UpdatedAt = SeedDate,
+        },
     ];
 
     #endregion
