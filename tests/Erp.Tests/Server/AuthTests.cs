@@ -8,6 +8,18 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class AuthTests(ServerFixture server)
 {
+    // job 13: a fresh database lets "sa" log in with the README's password, holds the company row and the codes the clients look up
+    [Fact]
+    public async Task First_login_as_sa_finds_the_company_and_the_seeded_codes()
+    {
+        var login = await server.Hub.Auth_Login("sa", "admin");
+        Assert.True(login!.User.IsSuperAdmin);
+        Assert.NotNull(await server.Hub.Company_GetAsync());
+        Assert.Single(await server.Hub.LotType_GetAllAsync(), lt => lt.Code == "finishedProduct");
+        Assert.Single(await server.Hub.LocationType_GetAllAsync(), lt => lt.Code == "packing_centre");
+        Assert.Equal(["cracked", "dirty"], (await server.Hub.EggDefect_GetAllAsync()).Select(d => d.Code).Order());
+    }
+
     // job 2: log in on the hub (password, PIN) and on POST /Auth/login; a wrong password is refused on both
     [Fact]
     public async Task Login_by_password_pin_and_http_token_and_a_wrong_password_is_refused()
