@@ -25,6 +25,7 @@ public class DBSyncManager
     private readonly IDocumentService _apiDocumentService;
     private readonly IDocumentService _dbDocumentService;
     private readonly IDriverRepository _driverRepository;
+    private readonly IEggGraderRepository _eggGraderRepository;
     private readonly IEggProducerSiteRepository _eggProducerSiteRepository;
     private readonly IEggSizeRepository _eggSizeRepository;
     private readonly IEmployeeRepository _employeeRepository;
@@ -45,6 +46,7 @@ public class DBSyncManager
     private readonly ISeriesRepository _seriesRepository;
     private readonly SettingsManager _settingsManager;
     private readonly ITerminalRepository _terminalRepository;
+    private readonly ITerminalQuickLocationRepository _terminalQuickLocationRepository;
     private readonly ITerminalTemplateRepository _terminalTemplateRepository;
     private readonly ITerminalTemplateScreenRepository _terminalTemplateScreenRepository;
     private readonly ITradeLotService _apiTradeLotService;
@@ -71,6 +73,7 @@ public class DBSyncManager
         [FromKeyedServices("Api")] IDocumentService apiDocumentService,
         [FromKeyedServices("DB")] IDocumentService dbDocumentService,
         IDocumentLineRepository documentLineRepository,
+        IEggGraderRepository eggGraderRepository,
         IEggProducerSiteRepository eggProducerSiteRepository,
         IEggSizeRepository eggSizeRepository,
         IEmployeeRepository employeeRepository,
@@ -92,6 +95,7 @@ public class DBSyncManager
         ISeriesRepository seriesRepository,
         SettingsManager settingsManager,
         ITerminalRepository terminalRepository,
+        ITerminalQuickLocationRepository terminalQuickLocationRepository,
         ITerminalTemplateRepository terminalTemplateRepository,
         ITerminalTemplateScreenRepository terminalTemplateScreenRepository,
         [FromKeyedServices("Api")] ITradeLotService apiTradeLotService,
@@ -110,6 +114,7 @@ public class DBSyncManager
         _apiDocumentService = apiDocumentService;
         _dbDocumentService = dbDocumentService;
         _driverRepository = driverRepository;
+        _eggGraderRepository = eggGraderRepository;
         _eggProducerSiteRepository = eggProducerSiteRepository;
         _eggSizeRepository = eggSizeRepository;
         _employeeRepository = employeeRepository;
@@ -130,6 +135,7 @@ public class DBSyncManager
         _seriesRepository = seriesRepository;
         _settingsManager = settingsManager;
         _terminalRepository = terminalRepository;
+        _terminalQuickLocationRepository = terminalQuickLocationRepository;
         _terminalTemplateRepository = terminalTemplateRepository;
         _terminalTemplateScreenRepository = terminalTemplateScreenRepository;
         _apiTradeLotService = apiTradeLotService;
@@ -204,7 +210,10 @@ public class DBSyncManager
         );
         progress?.Report(50);
 
-        await Task.WhenAll(SyncProducts());
+        await Task.WhenAll(
+            SyncEggGraders(),
+            SyncProducts()
+        );
         progress?.Report(60);
 
         await Task.WhenAll(
@@ -242,6 +251,23 @@ public class DBSyncManager
     {
         var company = await _apiHub.Company_GetAsync();
         await _companyRepository.SyncManyAsync(new List<Company> { company });
+    }
+
+
+    // =============================================================================================
+    // EGG GRADER
+    // =============================================================================================
+
+
+    public async Task SyncEggGraders()
+    {
+        var lastSyncTime = await _eggGraderRepository.GetLastUpdatedAtAsync();
+
+        var eggGraders = !lastSyncTime.HasValue
+            ? await _apiHub.EggGrader_GetAllAsync()
+            : await _apiHub.EggGrader_GetUpdatedSinceAsync(lastSyncTime.Value);
+
+        await _eggGraderRepository.SyncManyAsync(eggGraders);
     }
 
 
@@ -565,7 +591,7 @@ public class DBSyncManager
     public async Task SyncTerminals()
     {
         var currentTerminal = await _terminalRepository.FindByIdAsync(_terminalId);
-        var terminals = await _apiHub.Terminal_GetAllAsync();
+        var terminals = await _apiHub.Terminal_GetAllAsync(includes: [nameof(Terminal.TerminalQuickLocations)]);
         var remoteTerminal = terminals.First(t => t.Id == _terminalId);
 
         currentTerminal ??= remoteTerminal;
@@ -611,6 +637,7 @@ public class DBSyncManager
         }
 
         await _terminalRepository.SyncManyAsync(otherTerminals);
+        await _terminalQuickLocationRepository.SyncAllAsync(remoteTerminal.TerminalQuickLocations ?? []);
     }
 
 
@@ -853,7 +880,7 @@ public class DBSyncManager
 
     public async Task SyncReportFiles()
     {
-        var reportFiles = await _apiHub.ReportFile_GetAllAsync();
+        var reportFiles = await _apiHub.ReportFile_GetAllAsync(includeContent: true);
         await _reportFileService.SyncAllAsync(reportFiles);
     }
 }

@@ -249,6 +249,8 @@ namespace Reporting.Services
             string id = NormalizeId(relative);
 
             CreateEmptyFile(filePath);
+            if (reportFile.Content != null)
+                await File.WriteAllBytesAsync(filePath, reportFile.Content);
 
             return await FindByIdAsync(id);
         }

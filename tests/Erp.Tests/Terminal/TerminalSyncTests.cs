@@ -11,6 +11,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.DependencyInjection;
+using Reporting.Interfaces;
 using Shared.Client.Interfaces;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
@@ -82,9 +83,10 @@ public class TerminalSyncTests(ServerFixture server)
         }
     }
 
-    private record Setup(Guid TerminalId, Guid SeriesId, Guid WarehouseId, Guid ProductId, UOM Unit, Guid ClosedId);
+    private record Setup(Guid TerminalId, Guid SeriesId, Guid WarehouseId, Guid ProductId, UOM Unit, Guid ClosedId, Guid CentreId);
 
-    /// <summary>On the server: a packing centre with a warehouse, a series, a product and the terminal that works there.</summary>
+    /// <summary>On the server: a packing centre with a warehouse, a series, a product, an egg grader and the terminal
+    /// that works there, with the warehouse as its quick location.</summary>
     private async Task<Setup> SetUpServerAsync()
     {
         var hub = server.Hub;
@@ -98,32 +100,49 @@ public class TerminalSyncTests(ServerFixture server)
             Reference = $"P{tag}", Name = "Caixa", GTIN = "", Barcode = "", AltReference = "", UOMId = UOM.BaseUnitId,
             ProductTypeId = ProductType.PackingMaterialId, StockTrackingTypeId = StockTrackingType.LotId, IsActive = true
         });
+        var graderId = await hub.EggGrader_AddAsync(new EggGrader
+        {
+            Code = $"G{tag}", Name = "Classificadora", NumTracks = 2, PackingCenterLocationId = centreId,
+            EggGraderTypeId = (await hub.EggGraderType_GetAllAsync()).First().Id, ImportPath = "", ExportPath = "", ZoneLaneMappingStr = ""
+        });
         var terminalId = await hub.Terminal_AddAsync(new Terminal
         {
-            Code = $"B{tag}", Name = "Balança", TerminalTypeId = TerminalType.FixedId, SeriesId = seriesId, LocationId = warehouseId, IsActive = true
+            Code = $"B{tag}", Name = "Balança", TerminalTypeId = TerminalType.FixedId, SeriesId = seriesId, LocationId = warehouseId, IsActive = true,
+            EggGraderId = graderId, TerminalQuickLocations = [new TerminalQuickLocation { LocationId = warehouseId }]
         });
         var unit = (await hub.UOM_FindByIdAsync(UOM.BaseUnitId))!;
         var closedId = (await hub.DocumentStatus_GetAllAsync()).Single(s => s.Code == "closed").Id!.Value;
-        return new Setup(terminalId, seriesId, warehouseId, productId, unit, closedId);
+        return new Setup(terminalId, seriesId, warehouseId, productId, unit, closedId, centreId);
     }
 
     private static Task<Guid> SaveLocalDocumentAsync(TerminalApp terminal, Setup s, decimal quantity) =>
         terminal.Local(sp => sp.GetRequiredKeyedService<IDocumentService>("DB")
             .SaveDocumentAsync(DataLayer.StockIn(s.SeriesId, s.ClosedId, s.WarehouseId, s.ProductId, s.Unit, quantity)));
 
-    // job 22: SyncAll brings the server's master data and its documents into the local file;
-    // a document saved on the terminal goes to the server through IDocumentSynchronizer
+    // job 22: SyncAll brings the server's master data (the terminal with its egg grader and quick locations, the report
+    // layouts with their content) and its documents into the local file; a document saved on the terminal goes to the
+    // server through IDocumentSynchronizer
     [Fact]
     public Task SyncAll_pulls_server_data_and_a_local_document_is_pushed() => OnUiThread(async () =>
     {
         var s = await SetUpServerAsync();
         var remoteId = await server.Hub.Document_SaveDocumentAsync(DataLayer.StockIn(s.SeriesId, s.ClosedId, s.WarehouseId, s.ProductId, s.Unit, 7));
+        byte[] layout = "<Report/>"u8.ToArray();
+        var report = (await server.Hub.ReportFile_AddAsync(new ReportFile { Name = $"Guia {s.TerminalId:N}", ReportTypeId = "documents" }))!;
+        report.Content = layout;
+        await server.Hub.ReportFile_UpdateAsync(report);
         await using var terminal = new TerminalApp(server.Port, s.TerminalId);
 
         Assert.True(await terminal.ConnectAsync());
         await terminal.Get<DBSyncManager>().SyncAll();
 
-        Assert.Equal(s.SeriesId, (await terminal.Local(sp => sp.GetRequiredService<ITerminalRepository>().FindByIdAsync(s.TerminalId)))!.SeriesId);
+        var local = (await terminal.Local(sp => sp.GetRequiredService<ITerminalRepository>().FindByIdAsync(s.TerminalId,
+            ["EggGrader.PackingCenterLocation", "TerminalQuickLocations"])))!;
+        Assert.Equal(s.SeriesId, local.SeriesId);
+        Assert.Equal(s.CentreId, local.EggGrader!.PackingCenterLocation!.Id);
+        Assert.Equal(s.WarehouseId, Assert.Single(local.TerminalQuickLocations!).LocationId);
+        Assert.Equal(layout, (await terminal.Get<IReportFileService>().FindByIdAsync(report.Id, includeContent: true))!.Content);
+        await terminal.Get<DBSyncManager>().SyncAll();
         Assert.NotNull(await terminal.Local(sp => sp.GetRequiredService<IProductRepository>().FindByIdAsync(s.ProductId)));
         var pulled = await terminal.Local(sp => sp.GetRequiredKeyedService<IDocumentService>("DB").FindByIdAsync(remoteId, ["DocumentLines"]));
         Assert.Equal(7, Assert.Single(pulled!.DocumentLines!).Quantity);
