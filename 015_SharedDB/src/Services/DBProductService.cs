@@ -21,6 +21,9 @@ namespace Shared.DB.Services
         private readonly IProductSupplierRepository _productSupplierRepository;
         private readonly IProductUomRepository _productUomRepository;
         private readonly IProductEggSizeMappingRepository _productEggSizeMappingRepository;
+        private readonly IBOMRepository _bomRepository;
+        private readonly IBOMLineRepository _bomLineRepository;
+        private readonly IProductHandlingUnitTypeMappingRepository _productHandlingUnitTypeMappingRepository;
 
         public DBProductService(AppDbContext dbContext,
             IProductRepository productRepository,
@@ -30,6 +33,9 @@ namespace Shared.DB.Services
             IProductSupplierRepository productSupplierRepository,
             IProductUomRepository productUomRepository,
             IProductEggSizeMappingRepository productEggSizeMappingRepository,
+            IBOMRepository bomRepository,
+            IBOMLineRepository bomLineRepository,
+            IProductHandlingUnitTypeMappingRepository productHandlingUnitTypeMappingRepository,
             IEntityEventStore entityEventStore)
             : base(dbContext, productRepository, entityEventStore)
         {
@@ -40,6 +46,9 @@ namespace Shared.DB.Services
             _productSupplierRepository = productSupplierRepository;
             _productUomRepository = productUomRepository;
             _productEggSizeMappingRepository = productEggSizeMappingRepository;
+            _bomRepository = bomRepository;
+            _bomLineRepository = bomLineRepository;
+            _productHandlingUnitTypeMappingRepository = productHandlingUnitTypeMappingRepository;
         }
 
         public async Task<Guid> SaveProductAsync(Product product)
@@ -95,7 +104,8 @@ namespace Shared.DB.Services
 
         /// <summary>
         /// Saves the product and, in the same transaction, its packagings (with their lines),
-        /// supplier references, units, egg sizes and per-location minimum stock.
+        /// supplier references, units, egg sizes, BOMs (with their lines), handling-unit type mappings
+        /// and per-location minimum stock.
         /// </summary>
         private async Task<Guid> InternalSaveAsync(Product product)
         {
@@ -111,6 +121,8 @@ namespace Shared.DB.Services
                 var productUoms = product.ProductUoms ?? [];
                 var productEggSizeMappings = product.ProductEggSizeMappings ?? [];
                 var productLocationStockSettings = product.ProductLocationStockSettings ?? [];
+                var boms = product.BOMs ?? [];
+                var productHandlingUnitTypeMappings = product.ProductHandlingUnitTypeMappings ?? [];
 
                 product = product.Id == null
                     ? await _productRepository.AddAsync(product)
@@ -138,6 +150,23 @@ namespace Shared.DB.Services
                 {
                     mapping.ProductId = productId;
                     await _productEggSizeMappingRepository.AddOrUpdateAsync(mapping);
+                });
+                await SyncChildrenAsync(_bomRepository, x => x.ProductId, productId, boms, async bom =>
+                {
+                    var lines = bom.Lines ?? [];
+                    bom.ProductId = productId;
+                    var saved = await _bomRepository.AddOrUpdateAsync(bom);
+                    await SyncChildrenAsync(_bomLineRepository, x => x.BOMId, saved.Id!.Value, lines, async line =>
+                    {
+                        if (line.Product != null) line.ProductId = line.Product.Id;
+                        line.BOMId = saved.Id;
+                        await _bomLineRepository.AddOrUpdateAsync(line);
+                    });
+                });
+                await SyncChildrenAsync(_productHandlingUnitTypeMappingRepository, x => x.ProductId, productId, productHandlingUnitTypeMappings, async mapping =>
+                {
+                    mapping.ProductId = productId;
+                    await _productHandlingUnitTypeMappingRepository.AddOrUpdateAsync(mapping);
                 });
                 await SaveProductLocationStockSettingsAsync(product, productLocationStockSettings);
 
