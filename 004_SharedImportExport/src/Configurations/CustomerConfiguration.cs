@@ -78,7 +78,7 @@ public class CustomerConfiguration : MappingConfiguration<Customer>
         var mappingItem = this.FindMappingByProperty<string>(x => x.Code) ?? throw new InvalidOperationException("Code mapping not found.");
         if (rowData.TryGetValue(mappingItem.ColumnHeader, out var codeValue) && !string.IsNullOrWhiteSpace(codeValue))
         {
-            return await _customerService.FindByCodeAsync(codeValue, null);
+            return await _customerService.FindByCodeAsync(codeValue, [nameof(Customer.CustomerAddresses)]);
         }
 
         return null;

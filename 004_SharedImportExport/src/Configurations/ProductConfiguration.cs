@@ -1,5 +1,6 @@
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
+using Shared.Common.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +70,7 @@ public class ProductConfiguration : MappingConfiguration<Product>
         var mappingItem = this.FindMappingByProperty<string>(x => x.Reference) ?? throw new InvalidOperationException("Reference mapping not found.");
         if (rowData.TryGetValue(mappingItem.ColumnHeader, out var referenceValue) && !string.IsNullOrWhiteSpace(referenceValue))
         {
-            return await _productService.FindByReferenceAsync(referenceValue, null);
+            return await _productService.FindByReferenceAsync(referenceValue, ProductUtil.EditIncludes);
         }
 
         return null;

@@ -1,5 +1,6 @@
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
+using Shared.Common.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,7 +71,7 @@ public class SupplierConfiguration : MappingConfiguration<Supplier>
         var mappingItem = this.FindMappingByProperty<string>(x => x.Code) ?? throw new InvalidOperationException("Code mapping not found.");
         if (rowData.TryGetValue(mappingItem.ColumnHeader, out var codeValue) && !string.IsNullOrWhiteSpace(codeValue))
         {
-            return await _supplierService.FindByCodeAsync(codeValue, null);
+            return await _supplierService.FindByCodeAsync(codeValue, SupplierUtil.EditIncludes);
         }
 
         return null;
