@@ -1,8 +1,10 @@
 using Data.Context.DbContexts;
 using Microsoft.EntityFrameworkCore;
 using Shared.Common.Entities;
+using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
+using Shared.Common.Registries;
 using Shared.Common.Util;
 using Shared.Common.ValueObjects;
 using Shared.DB.Interfaces;
@@ -33,6 +35,7 @@ public class DBProductionRunService : IProductionRunService
     private const string SupplyFinished = "finished";
     private const string DocumentClosed = "closed";
     private const string DocumentFinished = "finished";
+    private const int BoxSsccExtensionDigit = 0;
 
     private readonly AppDbContext _dbContext;
     private readonly IDocumentService _documentService;
@@ -56,6 +59,7 @@ public class DBProductionRunService : IProductionRunService
     private readonly ITerminalRepository _terminalRepository;
     private readonly ITradeLotRepository _tradeLotRepository;
     private readonly IEntityEventStore _entityEventStore;
+    private readonly TradeLotCodeAlgorithmRegistry _tradeLotCodeAlgorithmRegistry = new();
 
     public DBProductionRunService(
         AppDbContext dbContext,
@@ -459,8 +463,10 @@ public class DBProductionRunService : IProductionRunService
 
     /// <summary>
     /// Every production system fed by the run's supplies has an open batch of today: its code
-    /// comes from the series, date and system, its lot number from the day's lot sequence; each
-    /// supply has its supply batch in the open batch of its system.
+    /// comes from the series, date and system, its lot number from the day's lot sequence, its trade
+    /// lot code from the algorithm of the grader's main production terminal (the batch code when it
+    /// has none or the supply no producer code); each supply has its supply batch in the open batch
+    /// of its system.
     /// </summary>
     private async Task EnsureOpenBatchesAsync(ProductionRun run)
     {
@@ -483,6 +489,8 @@ public class DBProductionRunService : IProductionRunService
             var supply = bySystem.OrderBy(s => s.SortOrder).First();
             var sequence = await _sequenceCounterService.AllocateNextLotNumberAsync(today);
             var batchCode = LotUtil.GenerateProductionCode(series.Code, today, system.Code);
+            var eggProducerCode = supply.EggProducerSite?.Code ?? supply.Lot?.EggProducerCode ?? string.Empty;
+            var algorithm = await FindTradeLotCodeAlgorithmAsync(run);
 
             batches.Add(await _productionBatchRepository.AddAsync(new ProductionBatch
             {
@@ -491,11 +499,13 @@ public class DBProductionRunService : IProductionRunService
                 ProductionDate = today,
                 LotSequenceNumber = sequence,
                 BatchCode = batchCode,
-                TradeLotCode = batchCode,
+                TradeLotCode = algorithm == null || string.IsNullOrWhiteSpace(eggProducerCode)
+                    ? batchCode
+                    : await algorithm.GenerateAsync(new TradeLotContext { ProductionDate = today, EggProducerCode = eggProducerCode }),
                 StartDateTime = DateTime.Now,
                 PackingCenterLocationId = run.PackingCenterLocationId,
                 EggProductionSystemId = bySystem.Key,
-                EggProducerCode = supply.EggProducerSite?.Code ?? supply.Lot?.EggProducerCode ?? string.Empty,
+                EggProducerCode = eggProducerCode,
                 LayDate = supply.LayDate ?? supply.Lot?.LayDate,
                 BestBeforeDate = supply.Lot?.BestBeforeDate
             }));
@@ -518,6 +528,17 @@ public class DBProductionRunService : IProductionRunService
                 });
             }
         }
+    }
+
+    /// <summary>
+    /// The trade lot code algorithm (Terminal.TradeLotCodeAlgorithmKey) of the grader's main
+    /// production terminal; null when it has none.
+    /// </summary>
+    private async Task<ITradeLotCodeAlgorithm?> FindTradeLotCodeAlgorithmAsync(ProductionRun run)
+    {
+        var terminals = await _terminalRepository.GetAllAsync(filter: new TerminalFilter { IsMainProductionTerminal = true });
+        var key = terminals.FirstOrDefault(t => t.EggGraderId == run.EggGraderId && !string.IsNullOrWhiteSpace(t.TradeLotCodeAlgorithmKey))?.TradeLotCodeAlgorithmKey;
+        return key == null ? null : _tradeLotCodeAlgorithmRegistry.GetAll().FirstOrDefault(a => a.Key == key);
     }
 
     /// <summary>
@@ -653,18 +674,32 @@ public class DBProductionRunService : IProductionRunService
     }
 
     /// <summary>
-    /// Prints labels ahead: boxes with manual codes, labeled and not yet confirmed.
+    /// Prints labels ahead: per box a handling unit with a new SSCC of the company's GS1 prefix (no
+    /// stock, no supply consumed) and a manual box of that code, labeled and not yet confirmed.
     /// </summary>
     public async Task<List<string>> PreprintBoxesAsync(Guid productionRunId, Guid productionBatchId, string gtin, int quantity)
     {
         var run = await GetRunAsync(productionRunId);
         var batch = await GetBatchAsync(productionRunId, productionBatchId);
+        var series = await GetRunSeriesAsync(run);
+        var gs1Prefix = (await _dbContext.Companies.AsNoTracking().FirstOrDefaultAsync(c => !c.IsDeleted))?.GS1Prefix ?? string.Empty;
+        if (!Gs1Util.ValidateGs1CompanyPrefix(gs1Prefix)) throw new Exception("Empresa sem prefixo GS1 válido");
+        var palletType = await _dbContext.HandlingUnitTypes.AsNoTracking().FirstOrDefaultAsync(t => !t.IsDeleted && t.Code == HandlingUnitType.PalletCode);
 
         var codes = new List<string>();
         for (int i = 0; i < quantity; i++)
         {
-            var boxCode = await _productionRunBoxRepository.GetNextManualBoxCodeAsync();
+            var number = await _sequenceCounterService.AllocateNextSsccNumberAsync(gs1Prefix, BoxSsccExtensionDigit);
+            var boxCode = Gs1Util.BuildSscc(BoxSsccExtensionDigit, gs1Prefix, number);
             await RecordBoxAsync(run, batch, gtin, boxCode, labeled: true, confirmed: false, isManual: true);
+            var handlingUnit = await _handlingUnitRepository.AddAsync(new HandlingUnit
+            {
+                HandlingUnitIdentifier = boxCode,
+                HandlingUnitIdentifierScheme = HandlingUnitIdentifierScheme.Sscc,
+                HandlingUnitTypeId = palletType?.Id,
+                SeriesId = series.Id
+            });
+            await _entityEventStore.Raise(new EntityCreatedEvent<HandlingUnit, Guid>(handlingUnit.Id!.Value));
             codes.Add(boxCode);
         }
         return codes;

@@ -25,4 +25,20 @@ public static class Gs1Util
         
     }
 
+    /// <summary>
+    /// An SSCC (18 digits): the extension digit, the GS1 company prefix, the serial reference
+    /// left-padded with zeros to 17 digits in all, and the GS1 check digit.
+    /// </summary>
+    public static string BuildSscc(int extensionDigit, string gs1CompanyPrefix, long serialReference)
+    {
+        var prefix = gs1CompanyPrefix.Trim();
+        var body = $"{extensionDigit}{prefix}{serialReference.ToString().PadLeft(16 - prefix.Length, '0')}";
+        if (body.Length != 17)
+        {
+            throw new ArgumentOutOfRangeException(nameof(serialReference), "SSCC esgotado para o prefixo GS1");
+        }
+
+        return body + GtinUtil.ComputeCheckDigit(body);
+    }
+
 }

@@ -26,7 +26,7 @@ public static class GtinUtil
     /// GS1 check digit: from the right, the digits are weighted 3, 1, 3, 1, ...; the check digit
     /// brings the sum up to a multiple of 10. "629104150021" gives 3.
     /// </summary>
-    private static int ComputeCheckDigit(string digitsWithoutCheckDigit)
+    internal static int ComputeCheckDigit(string digitsWithoutCheckDigit)
     {
         var sum = 0;
         var weight = 3;
