@@ -442,6 +442,12 @@ namespace Backoffice.UI.ViewModels
 
         public bool IsViewMode => UserModel.IsSystemUser;
 
+        // A new password alone is a change to save (Save hashes it into the user).
+        partial void OnPasswordChanged(string value)
+        {
+            if (!string.IsNullOrEmpty(value)) UserModel.IsChanged = true;
+        }
+
         partial void OnUserModelChanged(UserModel? oldValue, UserModel newValue)
         {
             if (oldValue is not null)
