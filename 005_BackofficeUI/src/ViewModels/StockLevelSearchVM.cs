@@ -57,7 +57,6 @@ public partial class StockLevelSearchVM : ObservableObject
 
     private async Task RefreshStockLevels()
     {
-        // Stock being put away counts toward the level, but stock waiting to be picked does not.
         var result = await _inventoryService.GetStockLevelsAsync(_filter);
         // Clearing first keeps repeated refreshes from duplicating rows.
         StockLevels.Clear();
