@@ -17,4 +17,10 @@ public partial class TraceabilityWindow : BackofficeWindow
         _viewModel.Window = this;
         DataContext = _viewModel;
     }
+
+    // The tree's selection is not bindable: hand it to the view model's SelectedRow.
+    private void Items_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+    {
+        _viewModel.SelectedRow = e.NewValue;
+    }
 }
