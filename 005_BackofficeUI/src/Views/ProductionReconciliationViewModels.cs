@@ -101,7 +101,7 @@ public sealed class BooleanToLockTextConverter : IValueConverter
 {
     public object Convert(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)
     {
-        return value is bool isLocked && isLocked ? "Unlock batch" : "Lock batch";
+        return value is bool isLocked && isLocked ? "Desbloquear lote" : "Bloquear lote";
     }
 
     public object ConvertBack(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture)

@@ -70,13 +70,13 @@ public partial class ProductionReconciliationWindow : BackofficeWindow
 
         AllocationMatrixGrid.Columns.Clear();
         // The fixed columns are one-way and read-only; only allocation cells can be edited.
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Batch", nameof(SourceBatchViewModel.BatchCode), 135, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Producer", nameof(SourceBatchViewModel.EggProducerCode), 105, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("System", nameof(SourceBatchViewModel.EggProductionSystemName), 80, isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Lay date", nameof(SourceBatchViewModel.LayDate), 90, "yyyy-MM-dd", isReadOnly: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Input", nameof(SourceBatchViewModel.InputQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Allocated", nameof(SourceBatchViewModel.AllocatedQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
-        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Remaining", nameof(SourceBatchViewModel.RemainingQuantity), 100, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Lote", nameof(SourceBatchViewModel.BatchCode), 135, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Produtor", nameof(SourceBatchViewModel.EggProducerCode), 105, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Sistema", nameof(SourceBatchViewModel.EggProductionSystemName), 80, isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Postura", nameof(SourceBatchViewModel.LayDate), 90, "yyyy-MM-dd", isReadOnly: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Entrada", nameof(SourceBatchViewModel.InputQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Alocado", nameof(SourceBatchViewModel.AllocatedQuantity), 95, "N0", isReadOnly: true, rightAlign: true));
+        AllocationMatrixGrid.Columns.Add(CreateTextColumn("Restante", nameof(SourceBatchViewModel.RemainingQuantity), 100, "N0", isReadOnly: true, rightAlign: true));
 
         foreach (var output in _viewModel.Outputs)
         {
