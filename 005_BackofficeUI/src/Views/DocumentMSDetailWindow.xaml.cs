@@ -18,4 +18,19 @@ public partial class DocumentMSDetailWindow : BackofficeWindow
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
     }
+
+    private void Reference_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+    {
+        _viewModel.ReferenceDoubleClickCommand.Execute(null);
+    }
+
+    private async void Reference_LostFocus(object sender, RoutedEventArgs e)
+    {
+        await _viewModel.OnReferenceLostFocus();
+    }
+
+    private void Quantity_LostFocus(object sender, RoutedEventArgs e)
+    {
+        _viewModel.QuantityLostFocusCommand.Execute(null);
+    }
 }

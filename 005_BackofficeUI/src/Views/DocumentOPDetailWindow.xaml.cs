@@ -18,4 +18,14 @@ public partial class DocumentOPDetailWindow : BackofficeWindow
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
     }
+
+    private async void Reference_LostFocus(object sender, RoutedEventArgs e)
+    {
+        await _viewModel.OnReferenceLostFocus();
+    }
+
+    private async void ByproductReference_LostFocus(object sender, RoutedEventArgs e)
+    {
+        await _viewModel.OnByproductReferenceLostFocus();
+    }
 }
