@@ -24,4 +24,13 @@ public partial class DocumentLineDetailDialog : BackofficeWindow
             DialogResult = ok;
         };
     }
+
+    private async void OriginCell_LostFocus(object sender, RoutedEventArgs e)
+    {
+        // Only documents that take stock out of a location pick the allocation's origin from its stock.
+        if (_viewModel.IsIncoming || _viewModel.IsProduction)
+            return;
+
+        await _viewModel.OnOriginCellLostFocus();
+    }
 }
