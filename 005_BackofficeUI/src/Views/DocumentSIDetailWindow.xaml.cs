@@ -17,6 +17,14 @@ public partial class DocumentSIDetailWindow : BackofficeWindow
         _viewModel.Window = this;
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
+
+        // A DataGrid column is not in the visual tree, so its visibility follows the view model here.
+        ProductPackagingColumn.Visibility = Visibility.Collapsed;
+        _viewModel.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(DocumentSIDetailVM.IsProductPackaginColumnVisible))
+                ProductPackagingColumn.Visibility = _viewModel.IsProductPackaginColumnVisible ? Visibility.Visible : Visibility.Collapsed;
+        };
     }
 
     private void Reference_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
