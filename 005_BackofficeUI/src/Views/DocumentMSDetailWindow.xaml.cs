@@ -31,6 +31,8 @@ public partial class DocumentMSDetailWindow : BackofficeWindow
 
     private void Quantity_LostFocus(object sender, RoutedEventArgs e)
     {
+        // The cell's value reaches the line before the view model reads it.
+        ((System.Windows.Controls.TextBox)sender).GetBindingExpression(System.Windows.Controls.TextBox.TextProperty)?.UpdateSource();
         _viewModel.QuantityLostFocusCommand.Execute(null);
     }
 }
