@@ -18,4 +18,21 @@ public partial class DocumentGTDetailWindow : BackofficeWindow
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
     }
+
+    private void Reference_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+    {
+        _viewModel.ReferenceDoubleClickCommand.Execute(null);
+    }
+
+    private async void Reference_LostFocus(object sender, RoutedEventArgs e)
+    {
+        await _viewModel.OnReferenceLostFocus();
+    }
+
+    private void Quantity_LostFocus(object sender, RoutedEventArgs e)
+    {
+        // The cell's value reaches the line before the view model reads it.
+        ((System.Windows.Controls.TextBox)sender).GetBindingExpression(System.Windows.Controls.TextBox.TextProperty)?.UpdateSource();
+        _viewModel.QuantityLostFocusCommand.Execute(null);
+    }
 }
