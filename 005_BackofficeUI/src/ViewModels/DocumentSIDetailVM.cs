@@ -474,6 +474,26 @@ public partial class DocumentSIDetailVM : ObservableObject
         }
     }
 
+    // The supplier that AttachDocument needs, picked as the RF document does.
+    [RelayCommand]
+    protected void SupplierSearch()
+    {
+        SupplierSearchWindow supplierSearchWindow = new(new SupplierFilter { IsActive = true }, ["SupplierProductTypes"], true)
+        {
+            Owner = Window
+        };
+        if (supplierSearchWindow.ShowDialog() is not true || supplierSearchWindow.Result == null)
+            return;
+
+        DocumentModel.Supplier = supplierSearchWindow.Result;
+    }
+
+    [RelayCommand]
+    protected void SupplierClear()
+    {
+        DocumentModel.Supplier = null;
+    }
+
     [RelayCommand]
     private async Task ReferenceDoubleClick()
     {
