@@ -32,10 +32,7 @@ public partial class DocumentECDetailWindow : BackofficeWindow
     // Enter on the last line ends it: the view model adds the next line.
     private void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
     {
-        var grid = (System.Windows.Controls.DataGrid)sender;
-        if (e.Key != System.Windows.Input.Key.Enter || grid.IsReadOnly || grid.Items.Count == 0 || grid.CurrentItem != grid.Items[grid.Items.Count - 1])
-            return;
-        grid.CommitEdit(System.Windows.Controls.DataGridEditingUnit.Row, true);
-        e.Handled = _viewModel.OnEndOfLine();
+        if (DocumentLinesGrid.IsEndOfLine(sender, e))
+            e.Handled = _viewModel.OnEndOfLine();
     }
 }

@@ -31,8 +31,7 @@ public partial class DocumentEXDetailWindow : BackofficeWindow
 
     private void Quantity_LostFocus(object sender, RoutedEventArgs e)
     {
-        // The cell's value reaches the line before the view model reads it.
-        ((System.Windows.Controls.TextBox)sender).GetBindingExpression(System.Windows.Controls.TextBox.TextProperty)?.UpdateSource();
+        DocumentLinesGrid.CommitCell(sender);
         _viewModel.QuantityLostFocusCommand.Execute(null);
     }
 }

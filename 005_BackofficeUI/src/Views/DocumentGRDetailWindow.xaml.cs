@@ -31,18 +31,15 @@ public partial class DocumentGRDetailWindow : BackofficeWindow
 
     private void Quantity_LostFocus(object sender, RoutedEventArgs e)
     {
-        // The cell's value reaches the line before the view model reads it.
-        ((System.Windows.Controls.TextBox)sender).GetBindingExpression(System.Windows.Controls.TextBox.TextProperty)?.UpdateSource();
+        DocumentLinesGrid.CommitCell(sender);
         _viewModel.QuantityLostFocusCommand.Execute(null);
     }
 
     // Enter on the last line ends it: the view model adds the next line.
     private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
     {
-        var grid = (System.Windows.Controls.DataGrid)sender;
-        if (e.Key != System.Windows.Input.Key.Enter || grid.IsReadOnly || grid.Items.Count == 0 || grid.CurrentItem != grid.Items[grid.Items.Count - 1])
+        if (!DocumentLinesGrid.IsEndOfLine(sender, e))
             return;
-        grid.CommitEdit(System.Windows.Controls.DataGridEditingUnit.Row, true);
         e.Handled = true;
         await _viewModel.OnEndOfLine();
     }
