@@ -426,7 +426,6 @@ namespace Backoffice.Infrastructure
             services.AddTransient<LocationIndexWindow>();
             services.AddTransient<LocationDetailVM>();
             services.AddTransient<LocationDetailWindow>();
-            services.AddTransient<LocationMultiselectVM>();
 
             // ------------------------------
             // LOCATION TYPE
