@@ -16,5 +16,6 @@ public partial class ReportIndexWindow : BackofficeWindow
         _viewModel = ServiceLocator.GetRequiredService<ReportIndexVM>();
         _viewModel.Window = this;
         DataContext = _viewModel;
+        _viewModel.RequestClose += Close;
     }
 }
