@@ -8,6 +8,7 @@ namespace Backoffice.UI.Views;
 public partial class DocumentCEDetailWindow : BackofficeWindow
 {
     private readonly DocumentCEDetailVM _viewModel;
+    private Task _referenceLookup = Task.CompletedTask;
 
     public DocumentCEDetailWindow(Guid? id = null)
     {
@@ -26,13 +27,20 @@ public partial class DocumentCEDetailWindow : BackofficeWindow
 
     private async void Reference_LostFocus(object sender, RoutedEventArgs e)
     {
-        await _viewModel.OnReferenceLostFocus();
+        await (_referenceLookup = _viewModel.OnReferenceLostFocus());
     }
 
-    // Enter on the last line ends it: the view model adds the next line.
-    private void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    // A double-click on a line hands the view model that line's entity, the argument its command takes.
+    private void Lines_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
-        if (DocumentLinesGrid.IsEndOfLine(sender, e))
-            e.Handled = _viewModel.OnEndOfLine();
+        if (DocumentLinesGrid.DoubleClickedLine(sender, e) is { } line)
+            _viewModel.GridDoubleClickCommand.Execute(line.GetEntity());
+    }
+
+    // Enter on the last line ends it: the view model adds the next line once the reference typed on this one is looked up.
+    private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        if (await DocumentLinesGrid.IsEndOfLineAsync(sender, e, () => _referenceLookup))
+            _viewModel.OnEndOfLine();
     }
 }

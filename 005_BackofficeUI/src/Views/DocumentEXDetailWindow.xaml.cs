@@ -8,6 +8,7 @@ namespace Backoffice.UI.Views;
 public partial class DocumentEXDetailWindow : BackofficeWindow
 {
     private readonly DocumentEXDetailVM _viewModel;
+    private Task _referenceLookup = Task.CompletedTask;
 
     public DocumentEXDetailWindow(Guid? id = null)
     {
@@ -26,12 +27,19 @@ public partial class DocumentEXDetailWindow : BackofficeWindow
 
     private async void Reference_LostFocus(object sender, RoutedEventArgs e)
     {
-        await _viewModel.OnReferenceLostFocus();
+        await (_referenceLookup = _viewModel.OnReferenceLostFocus());
     }
 
     private void Quantity_LostFocus(object sender, RoutedEventArgs e)
     {
         DocumentLinesGrid.CommitCell(sender);
         _viewModel.QuantityLostFocusCommand.Execute(null);
+    }
+
+    // Enter on the last line ends it: the view model adds the next line once the reference typed on this one is looked up.
+    private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        if (await DocumentLinesGrid.IsEndOfLineAsync(sender, e, () => _referenceLookup))
+            await _viewModel.OnEndOfLine();
     }
 }

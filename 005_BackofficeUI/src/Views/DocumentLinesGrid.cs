@@ -1,3 +1,5 @@
+using Shared.Common.Models;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -18,6 +20,28 @@ internal static class DocumentLinesGrid
             return false;
         grid.CommitEdit(DataGridEditingUnit.Row, true);
         return true;
+    }
+
+    /// <summary>
+    /// Enter on the last line ends it once the reference typed on it is looked up (committing the row starts that
+    /// lookup from the reference cell's LostFocus), so the product lands on this line and not on the one added next.
+    /// </summary>
+    public static async Task<bool> IsEndOfLineAsync(object sender, KeyEventArgs e, Func<Task> referenceLookup)
+    {
+        if (!IsEndOfLine(sender, e))
+            return false;
+        e.Handled = true;
+        await referenceLookup();
+        return true;
+    }
+
+    /// <summary>
+    /// The line a double-click landed on; none on the headers or below the last line.
+    /// </summary>
+    public static DocumentLineModel? DoubleClickedLine(object sender, MouseButtonEventArgs e)
+    {
+        var row = e.OriginalSource is DependencyObject source ? ((DataGrid)sender).ContainerFromElement(source) as DataGridRow : null;
+        return row?.Item as DocumentLineModel;
     }
 
     /// <summary>

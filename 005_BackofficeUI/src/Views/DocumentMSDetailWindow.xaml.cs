@@ -8,6 +8,7 @@ namespace Backoffice.UI.Views;
 public partial class DocumentMSDetailWindow : BackofficeWindow
 {
     private readonly DocumentMSDetailVM _viewModel;
+    private Task _referenceLookup = Task.CompletedTask;
 
     public DocumentMSDetailWindow(Guid? id = null)
     {
@@ -26,7 +27,7 @@ public partial class DocumentMSDetailWindow : BackofficeWindow
 
     private async void Reference_LostFocus(object sender, RoutedEventArgs e)
     {
-        await _viewModel.OnReferenceLostFocus();
+        await (_referenceLookup = _viewModel.OnReferenceLostFocus());
     }
 
     private void Quantity_LostFocus(object sender, RoutedEventArgs e)
@@ -35,12 +36,10 @@ public partial class DocumentMSDetailWindow : BackofficeWindow
         _viewModel.QuantityLostFocusCommand.Execute(null);
     }
 
-    // Enter on the last line ends it: the view model adds the next line.
+    // Enter on the last line ends it: the view model adds the next line once the reference typed on this one is looked up.
     private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
     {
-        if (!DocumentLinesGrid.IsEndOfLine(sender, e))
-            return;
-        e.Handled = true;
-        await _viewModel.OnEndOfLine();
+        if (await DocumentLinesGrid.IsEndOfLineAsync(sender, e, () => _referenceLookup))
+            await _viewModel.OnEndOfLine();
     }
 }

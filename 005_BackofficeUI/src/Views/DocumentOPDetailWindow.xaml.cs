@@ -8,6 +8,7 @@ namespace Backoffice.UI.Views;
 public partial class DocumentOPDetailWindow : BackofficeWindow
 {
     private readonly DocumentOPDetailVM _viewModel;
+    private Task _referenceLookup = Task.CompletedTask;
 
     public DocumentOPDetailWindow(Guid? id = null)
     {
@@ -21,7 +22,14 @@ public partial class DocumentOPDetailWindow : BackofficeWindow
 
     private async void Reference_LostFocus(object sender, RoutedEventArgs e)
     {
-        await _viewModel.OnReferenceLostFocus();
+        await (_referenceLookup = _viewModel.OnReferenceLostFocus());
+    }
+
+    // Enter on the last component line ends it: the view model adds the next one once the reference typed on this one is looked up.
+    private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        if (await DocumentLinesGrid.IsEndOfLineAsync(sender, e, () => _referenceLookup))
+            await _viewModel.OnEndOfLine();
     }
 
     private async void ByproductReference_LostFocus(object sender, RoutedEventArgs e)

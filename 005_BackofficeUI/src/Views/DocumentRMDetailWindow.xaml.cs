@@ -8,6 +8,7 @@ namespace Backoffice.UI.Views;
 public partial class DocumentRMDetailWindow : BackofficeWindow
 {
     private readonly DocumentRMDetailVM _viewModel;
+    private Task _referenceLookup = Task.CompletedTask;
 
     public DocumentRMDetailWindow(Guid? id = null)
     {
@@ -26,6 +27,13 @@ public partial class DocumentRMDetailWindow : BackofficeWindow
 
     private async void Reference_LostFocus(object sender, RoutedEventArgs e)
     {
-        await _viewModel.OnReferenceLostFocus();
+        await (_referenceLookup = _viewModel.OnReferenceLostFocus());
+    }
+
+    // Enter on the last line ends it: the view model adds the next line once the reference typed on this one is looked up.
+    private async void Lines_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        if (await DocumentLinesGrid.IsEndOfLineAsync(sender, e, () => _referenceLookup))
+            await _viewModel.OnEndOfLine();
     }
 }
