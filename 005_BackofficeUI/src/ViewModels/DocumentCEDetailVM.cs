@@ -176,9 +176,9 @@ public partial class DocumentCEDetailVM : ObservableValidator
     protected async Task RefreshData()
     {
         var documentTypes = await _documentTypeService.GetAllAsync();
-        // First throws if no document type has code "EC". InitializeAsync turns that into an error
+        // First throws if no document type has code "CE". InitializeAsync turns that into an error
         // dialog and a close request.
-        _ecDocumentType = documentTypes.First(t => t.Code == "EC");
+        _ecDocumentType = documentTypes.First(t => t.Code == "CE");
 
         _documentTypeDocumentStatusMappings = await _documentTypeDocumentStatusMappingService.GetAllAsync();
 
