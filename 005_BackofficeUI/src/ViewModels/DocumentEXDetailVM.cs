@@ -452,12 +452,17 @@ namespace Backoffice.UI.ViewModels
                 m.DocumentStatusId == document.DocumentStatusId);
             IsClosed = documentDocumentStatusMapping.IsFinal;
 
+            DocumentModel.IsChanged = false;
             DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
             RefreshVisibilities();
         }
 
         private void DocumentModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
+            if (e.PropertyName == nameof(DocumentModel.IsChanged))
+            {
+                SaveCommand.NotifyCanExecuteChanged();
+            }
             if (e.PropertyName == nameof(DocumentModel.Customer))
             {
                 OriginDocumentSearchCommand.NotifyCanExecuteChanged();
