@@ -398,8 +398,10 @@ namespace Backoffice.UI.ViewModels
             DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
             DocumentModel.DocumentStatus = DocumentStatuses.FirstOrDefault(ds => ds.Id == DocumentModel.DocumentStatusId);
             DocumentModel.Series = Series.FirstOrDefault(s => s.Id == DocumentModel.SeriesId);
+            var destinationLocationId = DocumentModel.DestinationLocationId;
             DocumentModel.OriginLocation = OriginLocations.FirstOrDefault(l => l.Id == DocumentModel.OriginLocationId);
-            DocumentModel.DestinationLocation = DestinationLocations.FirstOrDefault(l => l.Id == DocumentModel.DestinationLocationId);
+            await RefreshDestinationLocations();
+            DocumentModel.DestinationLocation = DestinationLocations.FirstOrDefault(l => l.Id == destinationLocationId);
 
             var handlingUnitIds = document.DocumentLines.SelectMany(dl => dl.DocumentLineAllocations ?? []).Where(dla => dla.DestinationHandlingUnitId != null).Select(dla => dla.DestinationHandlingUnitId.Value).ToList();
             var handlingUnits = await _handlingUnitService.GetByIdsAsync(handlingUnitIds);
