@@ -899,6 +899,7 @@ public partial class DocumentMSDetailVM : ObservableObject
         var documentTypeMapping = _documentTypeDocumentStatusMappings
             .First(m => m.DocumentTypeId == _msDocumentType?.Id && m.DocumentStatusId == DocumentModel.DocumentStatusId);
         IsClosed = documentTypeMapping.IsFinal;
+        AllowEdit = documentTypeMapping.AllowEdit;
 
         DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
 
