@@ -479,6 +479,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
         if (product2 == null)
             return false;
 
+        await LoadProduct(SelectedComponentLine, (Guid) product2.Id);
+
         return true;
     }
 
@@ -592,7 +594,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task AddComponentLine()
     {
-        var newLine = new DocumentLineModel();
+        var newLine = new DocumentLineModel {DocumentLineType = DocumentLineType.SecondaryComponent};
 
         if (SelectedComponentLine == null)
         {

@@ -506,6 +506,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
         {
             return false;
         }
+
+        await LoadProduct(SelectedComponentLine, product.Id!.Value);
         return true;
     }
 
@@ -624,7 +626,10 @@ public partial class DocumentOPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task AddComponentLine()
     {
-        var newLine = new DocumentLineModel();
+        var newLine = new DocumentLineModel()
+        {
+            DocumentLineType = DocumentLineType.ProductionPackaging
+        };
         if (SelectedComponentLine == null)
         {
             ComponentLines.Add(newLine);
