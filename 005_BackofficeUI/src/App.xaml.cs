@@ -320,7 +320,7 @@ namespace Backoffice.UI
 
         private void ShowLogin()
         {
-            var dialog = new LoginWindow(new LoginWindowViewModel([ApplicationMode.Backoffice, ApplicationMode.Touch], ApplicationMode.Backoffice));
+            var dialog = new LoginWindow(new LoginWindowViewModel([ApplicationMode.Backoffice], ApplicationMode.Backoffice));
             IsLoginWindowOpen = true;
             var showDialog = dialog.ShowDialog();
             IsLoginWindowOpen = false;
