@@ -159,7 +159,9 @@ namespace Backoffice.UI
 
                 InitReportManager();
 
-                await Connect(settings.ApiHost, settings.ApiPort);
+                // Until the first connection, wait with the lost-connection dialog, where the address can be changed.
+                if (!await Connect(settings.ApiHost, settings.ApiPort))
+                    await OnDisconnected();
             }
             catch (Exception ex)
             {
@@ -220,6 +222,10 @@ namespace Backoffice.UI
                 await _uiThreadHelper.RunOnUIThreadAsync(async () =>
                 {
                     _logger.LogInformation("OnConnected");
+
+                    // Close the waiting dialog before the login opens, not after it.
+                    if (_connectionLostDialog is not null)
+                        _connectionLostDialog.DialogResult = true;
 
                     if (_updateChecked)
                         return;
@@ -298,8 +304,8 @@ namespace Backoffice.UI
         {
             await _uiThreadHelper.RunOnUIThreadAsync(() =>
             {
-                // Only a session in progress waits for the connection; the login window shows its own errors.
-                if (!_sessionManager.IsLoggedIn() || _connectionLostDialog is not null)
+                // Only a session in progress, or the first connection, waits for the server; the login window shows its own errors.
+                if ((_updateChecked && !_sessionManager.IsLoggedIn()) || _connectionLostDialog is not null)
                     return Task.CompletedTask;
 
                 _connectionLostDialog = ServiceLocator.GetRequiredService<ConnectionLostDialog>();
