@@ -153,6 +153,7 @@ namespace Backoffice.UI
 
                     settings.ApiHost = dialog.Result.ApiHost;
                     settings.ApiPort = dialog.Result.ApiPort;
+                    settings.TerminalId = dialog.Result.TerminalId;
 
                     settingsManager.SaveSettings(settings);
                 }
@@ -336,7 +337,9 @@ namespace Backoffice.UI
                 return;
             }
 
-            _sessionManager.StartSession(dialog.Result.UserId, null, dialog.Result.ApplicationMode, false);
+            // The document screens take their series and location from the terminal named in the settings.
+            var terminalId = Guid.TryParse(ServiceLocator.GetRequiredService<SettingsManager>().LoadSettings().TerminalId, out var id) ? id : (Guid?)null;
+            _sessionManager.StartSession(dialog.Result.UserId, terminalId, dialog.Result.ApplicationMode, false);
 
             if (dialog.Result.ApplicationMode == ApplicationMode.Backoffice)
             {

@@ -5,7 +5,7 @@ using CommunityToolkit.Mvvm.Input;
 namespace Backoffice.UI.Dialogs;
 
 /// <summary>
-/// The back office's connection settings: server host and port.
+/// The back office's connection settings: server host and port, and the terminal id the document screens use.
 /// RequestClose hands back the settings entered (null when cancelled).
 /// </summary>
 public partial class ConfigurationViewModel : ObservableObject
@@ -19,12 +19,16 @@ public partial class ConfigurationViewModel : ObservableObject
     public partial string ApiPort { get; set; }
 
     [ObservableProperty]
+    public partial string TerminalId { get; set; }
+
+    [ObservableProperty]
     public partial string? ErrorMessage { get; set; }
 
     public ConfigurationViewModel(AppSettings settings)
     {
         ApiHost = settings.ApiHost;
         ApiPort = settings.ApiPort == 0 ? string.Empty : settings.ApiPort.ToString();
+        TerminalId = settings.TerminalId;
     }
 
     [RelayCommand]
@@ -42,10 +46,18 @@ public partial class ConfigurationViewModel : ObservableObject
             return;
         }
 
+        // The terminal may be left empty (none exists before the Terminals screen creates one).
+        if (!string.IsNullOrWhiteSpace(TerminalId) && !Guid.TryParse(TerminalId, out _))
+        {
+            ErrorMessage = "Identificador do terminal inválido";
+            return;
+        }
+
         RequestClose?.Invoke(true, new AppSettings
         {
             ApiHost = ApiHost.Trim(),
-            ApiPort = port
+            ApiPort = port,
+            TerminalId = TerminalId?.Trim() ?? string.Empty
         });
     }
 

@@ -40,6 +40,7 @@ public partial class ConnectionLostDialog : Window
 
         settings.ApiHost = dialog.Result.ApiHost;
         settings.ApiPort = dialog.Result.ApiPort;
+        settings.TerminalId = dialog.Result.TerminalId;
         _settingsManager.SaveSettings(settings);
 
         try
