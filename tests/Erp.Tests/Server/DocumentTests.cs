@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.SignalR;
 using Microsoft.Extensions.DependencyInjection;
 using Shared.DB.Interfaces;
 using Shared.Common.Entities;
+using Shared.Common.Util;
 
 namespace Erp.Tests.Server;
 
@@ -39,5 +40,29 @@ public class DocumentTests(ServerFixture server)
 
         var missing = await Assert.ThrowsAsync<HubException>(() => hub.Document_SetDocumentStatusAsync(Guid.NewGuid(), "closed"));
         Assert.Contains("Documento não encontrado", missing.Message);
+    }
+
+    // job 8: an RF reopened with its screen's includes brings the supplier's product types, which the screen's
+    // product search filters by (without them, editing a saved RF ended the back office)
+    [Fact]
+    public async Task RF_document_reopened_with_its_screen_includes_has_the_supplier_product_types()
+    {
+        var hub = server.Hub;
+        var seriesId = await hub.Series_AddAsync(new Series { Code = "RFS", Name = "Série RF", IsActive = true });
+        var supplierId = await hub.Supplier_SaveAsync(new Supplier
+        {
+            Code = "F-RF", Name = "Fornecedor", VatNumber = "5" + Guid.NewGuid().ToString("N")[..8], IsActive = true,
+            SupplierProductTypes = [new SupplierProductType { ProductTypeId = ProductType.PackingMaterialId }]
+        });
+        var draft = (await hub.DocumentStatus_GetAllAsync()).Single(s => s.Code == "draft");
+
+        var id = await hub.Document_SaveDocumentAsync(new Document
+        {
+            DocumentTypeId = DocumentType.RFId, SeriesId = seriesId, DocumentStatusId = draft.Id, Date = DateTime.Today,
+            SupplierId = supplierId, DocumentLines = []
+        });
+
+        var document = await hub.Document_FindByIdAsync(id, DocumentUtil.DocumentRFIncludes);
+        Assert.Equal(ProductType.PackingMaterialId, Assert.Single(document!.Supplier!.SupplierProductTypes!).ProductTypeId);
     }
 }

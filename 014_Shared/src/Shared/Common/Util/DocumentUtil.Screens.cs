@@ -50,8 +50,9 @@ public static partial class DocumentUtil
     public static string[] DocumentGRIncludes => DocumentIncludes;
     public static string[] DocumentGTIncludes => DocumentIncludes;
     public static string[] DocumentMSIncludes => DocumentIncludes;
-    public static string[] DocumentRMIncludes => DocumentIncludes;
-    public static string[] DocumentRFIncludes => DocumentIncludes;
+    // RM and RF search products by the supplier's product types.
+    public static string[] DocumentRMIncludes => [.. DocumentIncludes, $"{nameof(Document.Supplier)}.{nameof(Supplier.SupplierProductTypes)}"];
+    public static string[] DocumentRFIncludes => [.. DocumentIncludes, $"{nameof(Document.Supplier)}.{nameof(Supplier.SupplierProductTypes)}"];
     public static string[] DocumentECIncludes => DocumentIncludes;
     public static string[] DocumentEXIncludes => DocumentIncludes;
 
