@@ -20,4 +20,18 @@ public sealed class SqliteWalInterceptor : DbConnectionInterceptor
 
         await cmd.ExecuteNonQueryAsync(cancellationToken);
     }
+
+    public override void ConnectionOpened(
+        DbConnection connection,
+        ConnectionEndEventData eventData)
+    {
+        if (connection is not SqliteConnection)
+            return;
+
+        using var cmd = connection.CreateCommand();
+
+        cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=60000;";
+
+        cmd.ExecuteNonQuery();
+    }
 }
