@@ -32,8 +32,12 @@ public class ApiController(IAppHelperService appHelperService, ILogger<ApiContro
         
         var featureRelease = veloUpdate.Assets
                                  .Where(r => r.Type == VelopackAssetType.Full)
-                                 .MaxBy(x => x.Version)
-                             ?? throw new InvalidOperationException("No valid updates found.");
+                                 .MaxBy(x => x.Version);
+
+        if (featureRelease == null)
+        {
+            return NotFound("Update file for " + applicationType + " was not found.");
+        }
 
         var updatePackageFilePath = Path.Join(appUpdateDirectory, featureRelease.FileName);
 
