@@ -28,7 +28,7 @@ public class ImportService(
         var headerDictionary = worksheet.Row(1)
             .CellsUsed()
             .ToList()
-            .Select((c, index) => (Header: c.GetString().Trim(), Index: index + 1))
+            .Select(c => (Header: c.GetString().Trim(), Index: c.Address.ColumnNumber))
             .ToDictionary(h => h.Header, h => h.Index, StringComparer.OrdinalIgnoreCase); // Ignore case sensitivity
 
         // Verify required columns exist with correct names
