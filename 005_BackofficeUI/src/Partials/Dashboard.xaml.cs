@@ -44,23 +44,29 @@ namespace Backoffice.UI.Partials
         [ObservableProperty]
         private int lowStockProductsCount;
 
-        public int ReceiptsToValidateCount { get; set; }
+        [ObservableProperty]
+        private int receiptsToValidateCount;
 
-        public int ReceiptDivergenceCount { get; set; }
+        [ObservableProperty]
+        private int receiptDivergenceCount;
 
         [ObservableProperty]
         private int pendingCollectionHandlingUnitCount;
 
-        public int UrgentHandlingUnitCount { get; set; }
+        [ObservableProperty]
+        private int urgentHandlingUnitCount;
 
-        public int StockRuptureProductCount { get; set; }
+        [ObservableProperty]
+        private int stockRuptureProductCount;
 
         [ObservableProperty]
         private int expiredProductsCount;
 
-        public int CriticalValidityCount { get; set; }
+        [ObservableProperty]
+        private int criticalValidityCount;
 
-        public int WarningValidityCount { get; set; }
+        [ObservableProperty]
+        private int warningValidityCount;
 
         [ObservableProperty]
         private int productionLotCount;
@@ -110,7 +116,7 @@ namespace Backoffice.UI.Partials
             Loaded += Dashboard_Loaded;
         }
 
-        private void Dashboard_Loaded(object sender, RoutedEventArgs e)
+        private async void Dashboard_Loaded(object sender, RoutedEventArgs e)
         {
             var window = Window.GetWindow(this);
             if (window == null)
@@ -140,7 +146,7 @@ namespace Backoffice.UI.Partials
             // starts right away instead of waiting for that event.
             if (_ownerWindow.IsLoaded)
             {
-                _ = InitializeViewModelOnceAsync();
+                await InitializeViewModelOnceAsync();
             }
             else
             {
@@ -199,6 +205,10 @@ namespace Backoffice.UI.Partials
             try
             {
                 await RefreshData();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
