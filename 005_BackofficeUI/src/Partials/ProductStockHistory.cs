@@ -122,7 +122,7 @@ public partial class ProductStockHistory : UserControl
 	{
 		await _uiThreadHelper.RunOnUIThreadAsync(async () =>
 		{
-			Warehouses.Clear();
+			var newWarehouses = new List<Location>();
 			var allWarehouses = await _locationService.GetAllAsync(filter: new LocationFilter { HasStock = true });
 
 			//remember previously selected warehouse
@@ -130,11 +130,12 @@ public partial class ProductStockHistory : UserControl
 			//clear it, so that all locations are displayed in the ui
 			SelectedWarehouse = null;
 
-			Warehouses.Add(new Location { Id = null, Name = "[Todos os armazens]" });
+			newWarehouses.Add(new Location { Id = null, Name = "[Todos os armazens]" });
 			foreach (var location in allWarehouses)
 			{
-				Warehouses.Add(location);
+				newWarehouses.Add(location);
 			}
+			Warehouses = newWarehouses;
 
 			//restore warehouse selection
 			if (selectedWarehouseId.HasValue)
