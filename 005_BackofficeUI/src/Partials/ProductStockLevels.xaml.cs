@@ -20,6 +20,7 @@ public partial class ProductStockLevels : UserControl
 	private readonly IInventoryService _inventoryService;
 	private readonly IMessageDialogService _messageDialogService;
 	private readonly IProductService _productService;
+	private int _listRefreshVersion;
 
 	[ObservableProperty]
 	public partial StockBalance? StockBalance { get; set; } = new StockBalance();
@@ -91,6 +92,7 @@ public partial class ProductStockLevels : UserControl
 	private async Task RefreshList()
 	{
 		// Cleared before the null check, so a null ProductId shows an empty list.
+		var version = ++_listRefreshVersion;
 		StockLevels.Clear();
 		if (ProductId == null)
 			return;
@@ -125,6 +127,7 @@ public partial class ProductStockLevels : UserControl
 
 								 }).ToList())
 			{
+				if (version != _listRefreshVersion) return;
 				StockLevels.Add(gsl);
 			}
 		}
