@@ -48,7 +48,14 @@ namespace Backoffice.UI.ViewModels
         #region Initialization
         private async Task InitializeAsync(BOMLine bomLine)
         {
-            await this.RefreshDataAsync();
+            try
+            {
+                await this.RefreshDataAsync();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro");
+            }
 
             if (bomLine == null)
             {
