@@ -105,11 +105,12 @@ public partial class CompanyDetailVM : ObservableObject
 		List<Country> countries = await _countryService.GetAllAsync();
 		_uiThreadHelper.RunOnUIThread(() =>
 		{
-			Countries.Clear();
+			List<Country> loaded = [];
 			foreach (Country country in countries)
 			{
-				Countries.Add(country);
+				loaded.Add(country);
 			}
+			Countries = loaded;
 		});
 	}
 
