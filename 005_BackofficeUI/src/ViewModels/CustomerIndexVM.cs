@@ -228,14 +228,14 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
-            await LoadDataAsync();
+            await LoadDataAsync(1);
         }
 
         [RelayCommand]
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
-            await LoadDataAsync();
+            await LoadDataAsync(1);
         }
     }
 }
