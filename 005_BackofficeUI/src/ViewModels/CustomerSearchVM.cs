@@ -70,7 +70,20 @@ namespace Backoffice.UI.ViewModels
             });
 
             // Carrega de forma assíncrona SEM await no construtor (evita deadlock)
-            _ = LoadDataAsync();
+            _ = LoadInitialDataAsync();
+        }
+
+        private async Task LoadInitialDataAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                Application.Current.Dispatcher.Invoke(() =>
+                    MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+            }
         }
 
         private async Task LoadDataAsync()
