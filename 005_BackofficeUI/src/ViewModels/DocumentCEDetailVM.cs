@@ -63,6 +63,7 @@ public partial class DocumentCEDetailVM : ObservableValidator
     [NotifyCanExecuteChangedFor(nameof(CancelDocumentCommand))]
     [NotifyCanExecuteChangedFor(nameof(PrintDocumentCommand))]
     [NotifyPropertyChangedFor(nameof(IsEditMode))]
+    [NotifyPropertyChangedFor(nameof(IsPromisedDeliveryDateEnabled))]
     [NotifyPropertyChangedFor(nameof(DocumentTitle))] 
     DocumentModel _documentModel = new();
 
@@ -144,8 +145,15 @@ public partial class DocumentCEDetailVM : ObservableValidator
         _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
         // Any Document change event triggers a refresh, not only events for this document. The
         // refresh returns early while the document is unsaved.
-        _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => {
-            RefreshFulfilledQuantitiesAsync();
+        _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt => {
+            try
+            {
+                await RefreshFulfilledQuantitiesAsync();
+            }
+            catch (Exception ex)
+            {
+                _uiThreadHelper.RunOnUIThread(() => _toastManager.ShowError("Erro: " + ex.Message, "Erro", "WindowArea"));
+            }
         });
 
         InitializeAsync(documentId);
@@ -218,13 +226,18 @@ public partial class DocumentCEDetailVM : ObservableValidator
     protected async Task RefreshFulfilledQuantitiesAsync()
     {
         // An unsaved document has no Id to query, so its lines keep their current values.
-        if (DocumentModel?.Id is null) return;
+        var documentModel = DocumentModel;
+        if (documentModel?.Id is null) return;
 
-        var quantities = await _documentService.GetFulfilledQuantitiesAsync([DocumentModel.Id.Value]);
+        var quantities = await _documentService.GetFulfilledQuantitiesAsync([documentModel.Id.Value]);
 
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
-            foreach (var line in DocumentModel.DocumentLines)
+            // A result for a model that has since been replaced is dropped.
+            if (!ReferenceEquals(documentModel, DocumentModel))
+                return;
+
+            foreach (var line in documentModel.DocumentLines)
             {
                 // Unsaved lines have no server quantity, so they show 0. Saved lines missing from
                 // the result also get 0.
