@@ -200,6 +200,18 @@ public partial class DocumentECIndexVM : BaseEntityPaginatedIndexVM<Document>
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
-        _ = RefreshDataAsync();
+        _ = RefreshDataWithErrorAsync();
+    }
+
+    private async Task RefreshDataWithErrorAsync()
+    {
+        try
+        {
+            await RefreshDataAsync();
+        }
+        catch (Exception e)
+        {
+            _messageDialogService.ShowError($"Erro: {e.Message}", "Erro");
+        }
     }
 }
