@@ -939,7 +939,7 @@ namespace Backoffice.UI.ViewModels
 
             if (document.DocumentStatus.Code == "finished")
             {
-                if (document.DocumentLines.Any(dl => dl.OrderedQuantity < (dl.DocumentLineAllocations ?? []).Sum(dla => dla.Quantity)))
+                if (document.DocumentLines.Any(dl => dl.OrderedQuantity > (dl.DocumentLineAllocations ?? []).Sum(dla => dla.Quantity)))
                 {
                     if (_messageDialogService.Show("Existem linha não satisfeitas\n Tem a certeza que quer fechar o documento?", "Confirmação", MessageDialogButton.YesNo, MessageDialogIcon.Warning) == MessageDialogResult.No)
                     {
