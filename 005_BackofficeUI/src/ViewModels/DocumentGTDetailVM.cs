@@ -616,7 +616,9 @@ namespace Backoffice.UI.ViewModels
 
                 case nameof(DocumentModel.OriginLocation):
 
-                    RefreshDestinationLocations();
+                    _ = RefreshDestinationLocations().ContinueWith(
+                        t => _logger.LogError(t.Exception, $"{nameof(DocumentGTDetailVM)}.{nameof(RefreshDestinationLocations)}"),
+                        TaskContinuationOptions.OnlyOnFaulted);
                     break;
             }
 
@@ -825,7 +827,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand(CanExecute = nameof(CanSave))]
         public async Task<bool> Save(DocumentStatus? newDocumentStatus = null)
         {
-            if (!CanSave()) return false;
+            if (newDocumentStatus is null && !CanSave()) return false;
 
             foreach (var line in DocumentModel.DocumentLines)
             {
@@ -836,9 +838,9 @@ namespace Backoffice.UI.ViewModels
                 }
             }
 
-            if (DocumentModel.DocumentStatus!.Code == "finished")
+            if ((newDocumentStatus ?? DocumentModel.DocumentStatus)!.Code == "finished")
             {
-                if (DocumentModel.DocumentLines.Any(dl => dl.OrderedQuantity > 0 && dl.OrderedQuantity < dl.GetAllocatedQuantity()))
+                if (DocumentModel.DocumentLines.Any(dl => dl.OrderedQuantity > 0 && dl.GetAllocatedQuantity() < dl.OrderedQuantity))
                 {
                     if (_messageDialogService.Show(
                         "Existem linha não satisfeitas\n Tem a certeza que quer fechar o documento?",
@@ -980,8 +982,8 @@ namespace Backoffice.UI.ViewModels
             catch (Exception ex)
             {
                 _messageDialogService.Show(
-                    "Cancelar Documento",
                     "Erro ao cancelar documento: " + ex.Message,
+                    "Cancelar Documento",
                     MessageDialogButton.Ok,
                     MessageDialogIcon.Error
                     );
