@@ -45,6 +45,7 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(EditCommand))]
     [NotifyCanExecuteChangedFor(nameof(DeleteCommand))]
+    [NotifyCanExecuteChangedFor(nameof(PrintLabelsCommand))]
     private Document? selectedItem;
 
     public DocumentGTIndexVM(
@@ -105,15 +106,31 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt =>
         {
-            RefreshSeriesOptionsAsync();
+            _ = RunAndReportAsync(RefreshSeriesOptionsAsync());
         });
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
         {
-            RefreshDataAsync();
+            _ = RunAndReportAsync(RefreshDataAsync());
         });
 
-        LoadDataAsync();
+        _ = RunAndReportAsync(LoadDataAsync());
+    }
+
+    private async Task RunAndReportAsync(Task task)
+    {
+        try
+        {
+            await task;
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+                await Task.CompletedTask;
+            });
+        }
     }
 
     private async Task LoadDataAsync()
@@ -290,6 +307,6 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
-        RefreshDataAsync();
+        _ = RunAndReportAsync(RefreshDataAsync());
     }
 }
