@@ -102,7 +102,23 @@ public partial class DocumentLPIndexVM : BaseEntityPaginatedIndexVM<Document>
         _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => RefreshDataAsync());
         _entityEventStore.RegisterHandler<EntityChangedEvent<ProductionRun, Guid>>(evt => RefreshDataAsync());
 
-        _ = LoadDataAsync();
+        _ = LoadDataWithErrorReportAsync();
+    }
+
+    private async Task LoadDataWithErrorReportAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                System.Windows.MessageBox.Show(ex.Message, "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                await Task.CompletedTask;
+            });
+        }
     }
 
     private async Task LoadDataAsync()
