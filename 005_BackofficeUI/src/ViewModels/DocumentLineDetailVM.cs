@@ -282,6 +282,8 @@ namespace Backoffice.UI.ViewModels
 
       HandlingUnits.Add(handlingUnit);
       SelectedDocumentLineAllocation.DestinationHandlingUnit = handlingUnit;
+      PackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
+      UnpackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
     }
 
     public bool CanPackDocumentLineAllocation()
@@ -305,6 +307,8 @@ namespace Backoffice.UI.ViewModels
         return;
 
       SelectedDocumentLineAllocation.DestinationHandlingUnit = null;
+      PackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
+      UnpackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
     }
 
     public bool CanUnpackDocumentLineAllocation()
