@@ -406,7 +406,7 @@ public partial class DocumentMSDetailVM : ObservableObject
             }
         }
 
-        if (DocumentModel.DocumentStatus.Code == "finished")
+        if ((newDocumentStatus ?? DocumentModel.DocumentStatus)?.Code == "finished")
         {
             var isdocumentLinePartFilled = DocumentModel.DocumentLines
                 .Any(dl => dl.OrderedQuantity > 0 && dl.GetAllocatedQuantity() < dl.OrderedQuantity);
