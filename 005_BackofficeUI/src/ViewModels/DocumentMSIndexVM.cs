@@ -88,7 +88,22 @@ public partial class DocumentMSIndexVM : BaseEntityPaginatedIndexVM<Document>
         _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt => RefreshSeriesOptionsAsync());
         _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => RefreshDataAsync());
 
-        LoadDataAsync();
+        _ = LoadInitialDataAsync();
+    }
+
+    private async Task LoadInitialDataAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                System.Windows.MessageBox.Show(ex.Message, "Erro ao carregar dados", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            });
+        }
     }
 
     private async Task LoadDataAsync()
