@@ -64,15 +64,28 @@ namespace Backoffice.UI.ViewModels
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
             {
-                RefreshDataAsync();
+                RunAndReport(RefreshDataAsync);
             });
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<ProductionRun, Guid>>(evt =>
             {
-                RefreshDataAsync();
+                RunAndReport(RefreshDataAsync);
             });
 
-            LoadDataAsync();
+            RunAndReport(LoadDataAsync);
+        }
+
+        private async void RunAndReport(Func<Task> action)
+        {
+            try
+            {
+                await action();
+            }
+            catch (Exception ex)
+            {
+                _uiThreadHelper.RunOnUIThread(() =>
+                    MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+            }
         }
 
         private async Task LoadDataAsync()
