@@ -209,9 +209,7 @@ public partial class DocumentRFDetailVM : ObservableValidator
         //
         _uiThreadHelper.RunOnUIThread(() =>
         {
-            Uoms.Clear();
-            foreach (var uom in uoms)
-                Uoms.Add(uom);
+            Uoms = uoms;
         });
     }
 
@@ -227,9 +225,7 @@ public partial class DocumentRFDetailVM : ObservableValidator
         //
         _uiThreadHelper.RunOnUIThread(() =>
         {
-            Series.Clear();
-            foreach (var series in seriess)
-                Series.Add(series);
+            Series = seriess;
         });
     }
 
@@ -436,7 +432,14 @@ public partial class DocumentRFDetailVM : ObservableValidator
             if (product == null)
                 return;
 
-            await LoadProduct(SelectedLine, product.Id!.Value);
+            try
+            {
+                await LoadProduct(SelectedLine, product.Id!.Value);
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro");
+            }
         }
     }
 
@@ -448,21 +451,29 @@ public partial class DocumentRFDetailVM : ObservableValidator
         if (SelectedLine == null)
             return false;
 
-        if (string.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+        try
         {
-            Product? product = SearchProduct();
-            if (product == null)
-                return false;
+            if (string.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+            {
+                Product? product = SearchProduct();
+                if (product == null)
+                    return false;
 
-            await LoadProduct(SelectedLine, product.Id!.Value);
+                await LoadProduct(SelectedLine, product.Id!.Value);
+            }
+            else if (SelectedLine.ProductReference != (SelectedLine.Product?.Reference ?? ""))
+            {
+                Product? product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
+                if (product == null)
+                    return false;
+
+                await LoadProduct(SelectedLine, product.Id!.Value);
+            }
         }
-        else if (SelectedLine.ProductReference != (SelectedLine.Product?.Reference ?? ""))
+        catch (Exception ex)
         {
-            Product? product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
-            if (product == null)
-                return false;
-
-            await LoadProduct(SelectedLine, product.Id!.Value);
+            _messageDialogService.ShowError(ex.Message, "Erro");
+            return false;
         }
 
         return true;
