@@ -107,7 +107,7 @@ namespace Backoffice.UI.ViewModels
             _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt => RefreshSeriesOptionsAsync());
             _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => RefreshDataAsync());
             
-            LoadDataAsync();
+            RunAndReportAsync(LoadDataAsync());
         }
         
         #endregion
@@ -264,7 +264,22 @@ namespace Backoffice.UI.ViewModels
         /// </summary>
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
-            RefreshDataAsync();
+            RunAndReportAsync(RefreshDataAsync());
+        }
+
+        /// <summary>
+        /// Aguarda a tarefa e apresenta qualquer erro ao utilizador
+        /// </summary>
+        private async void RunAndReportAsync(Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            }
         }
     }
 }
