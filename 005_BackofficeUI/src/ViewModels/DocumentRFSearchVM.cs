@@ -120,8 +120,8 @@ public partial class DocumentRFSearchVM : ObservableObject
 		await RefreshSuppliers();
 		await RefreshSeries();
 
-		SelectedSupplier = Suppliers.FirstOrDefault(s => s.Id == _supplierId);
 		SelectedSeries = Series.FirstOrDefault(s => s.Id == _seriesId);
+		SelectedSupplier = Suppliers.FirstOrDefault(s => s.Id == _supplierId);
 
 		await RefreshDocuments();
 	}
@@ -256,12 +256,19 @@ public partial class DocumentRFSearchVM : ObservableObject
 		return true;
 	}
 
-	partial void OnSelectedSeriesChanged(Series? oldValue, Series? newValue)
+	async partial void OnSelectedSeriesChanged(Series? oldValue, Series? newValue)
 	{
 		if (oldValue == newValue)
 			return;
 
-		RefreshDocuments();
+		try
+		{
+			await RefreshDocuments();
+		}
+		catch (Exception ex)
+		{
+			_messageDialogService.Show(ex.Message, "");
+		}
 	}
 
 	async partial void OnSelectedDocumentChanged(Document? value)
