@@ -116,8 +116,18 @@ namespace Backoffice.UI.ViewModels
 
         private async Task InitializeAsync()
         {
-            await RefreshDataAsync();
-            await RefreshItemsAsync();
+            try
+            {
+                await RefreshDataAsync();
+                await RefreshItemsAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+                {
+                    System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                });
+            }
         }
 
         private async Task RefreshDataAsync()
