@@ -66,6 +66,7 @@ public partial class DocumentSIDetailVM : ObservableObject
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(DuplicateCommand))]
     [NotifyCanExecuteChangedFor(nameof(DeleteCommand))]
+    [NotifyCanExecuteChangedFor(nameof(AttachDocumentCommand))]
     [NotifyPropertyChangedFor(nameof(IsEditMode))]
     [NotifyPropertyChangedFor(nameof(DocumentTitle))]
     public partial DocumentModel DocumentModel { get; set; } = new();
@@ -342,6 +343,8 @@ public partial class DocumentSIDetailVM : ObservableObject
             DocumentStatus = GetInitialDocumentStatus(),
             Series = Series.FirstOrDefault(s => s.Id == _terminalSeries!.Id),
         };
+        SourceDocuments.Clear();
+        HandlingUnits.Clear();
         IsClosed = false;
         DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
         RefreshVisibilities();
@@ -791,7 +794,7 @@ public partial class DocumentSIDetailVM : ObservableObject
 
 
         // it was the last line
-        if (DocumentModel.DocumentLines.Count == 0)
+        if (DocumentModel.DocumentLines.Count == 0 && originDocumentId is null)
         {
             return;
         }
