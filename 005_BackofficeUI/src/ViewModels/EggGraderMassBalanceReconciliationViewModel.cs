@@ -446,7 +446,7 @@ public sealed class EggGraderMassBalanceReconciliationViewModel : ObservableObje
                     ? 0m
                     : remainingEggs / outputLine.UnitsPerPackage;
 
-                var quantity = RoundQuantity(Math.Min(remainingQuantity, maxQuantityByBatch));
+                var quantity = RoundQuantity(Math.Min(remainingQuantity, Math.Round(maxQuantityByBatch, 3, MidpointRounding.ToZero)));
 
                 var allocation = FindAllocation(batch, outputLine);
                 allocation.SetQuantityFromCalculation(quantity);
