@@ -42,6 +42,8 @@ public partial class EggProducerSiteDetailVM : ObservableObject
   /// </summary>
   private readonly bool _fast;
 
+  private readonly EggProducerTypeCode? _eggProducerTypeCode;
+
   public Window Window { get; set; }
 
   /// <summary>
@@ -81,6 +83,7 @@ public partial class EggProducerSiteDetailVM : ObservableObject
     this._toastManager = ServiceLocator.GetRequiredService<IToastManager>();
 
     this._fast = fast;
+    this._eggProducerTypeCode = eggProducerTypeCode;
 
     // Inicialização Assincrona
     this.InitializeAsync(eggProducerSiteId, eggProducerTypeCode);
@@ -182,6 +185,8 @@ public partial class EggProducerSiteDetailVM : ObservableObject
       IsActive = true,
     };
     this.LoadModelFromEntity(eggProducerSite);
+    if (!this.CanChangeEggProducerType && this._eggProducerTypeCode != null)
+      this.EggProducerSiteModel.EggProducerTypeCode = this._eggProducerTypeCode.Value;
   }
 
   /// <summary>
