@@ -54,7 +54,7 @@ public partial class EggProducerSiteSearchVM : ObservableObject
         _entityEventStore.RegisterHandler<EntityChangedEvent<EggProducerSite, Guid>>(_ =>
         {
             // Any change to any EggProducerSite reloads the current page with the current search.
-            RefreshItemsAsync();
+            RefreshOnChangeAsync();
         });
 
         // Not awaited, so the dialog can open before data arrives. Load errors are shown, then the
@@ -75,6 +75,20 @@ public partial class EggProducerSiteSearchVM : ObservableObject
             );
 
             Cancel();
+        }
+    }
+
+    private async Task RefreshOnChangeAsync()
+    {
+        try
+        {
+            await RefreshItemsAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error)
+            );
         }
     }
 
