@@ -578,6 +578,8 @@ public sealed class AllocationRowModel : ObservableObject
 
     public void RefreshCalculatedValues()
     {
+        OnPropertyChanged(nameof(OutputQuantity));
+
         var allocated = Cells.Sum(x => x.Quantity);
         var remaining = OutputQuantity - allocated;
 
