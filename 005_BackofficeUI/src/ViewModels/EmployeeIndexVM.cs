@@ -139,7 +139,11 @@ namespace Backoffice.UI.ViewModels {
             var result = _messageDialogService.Show("Tem a certeza que quer apagar este funcionário?", "Confirmação", MessageDialogButton.YesNo, MessageDialogIcon.Question);
             if(result != MessageDialogResult.Yes) return;
 
-            await _employeeService.DeleteAsync(SelectedItem);
+            try {
+                await _employeeService.DeleteAsync(SelectedItem);
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
 			await LoadDataAsync();
         }
         protected bool CanDelete() => SelectedItem is not null;
