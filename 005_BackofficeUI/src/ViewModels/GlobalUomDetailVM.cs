@@ -48,15 +48,22 @@ public partial class GlobalUomDetailVM : ObservableObject
 
     private async Task InitializeAsync(Nullable<Guid> uomId)
     {
-        await RefreshUomCategories();
-        
-        if (uomId == null)
+        try
         {
-            PrepareNewUom();
+            await RefreshUomCategories();
+
+            if (uomId == null)
+            {
+                PrepareNewUom();
+            }
+            else
+            {
+                await LoadUomAsync(uomId.Value);
+            }
         }
-        else
+        catch (Exception ex)
         {
-            await LoadUomAsync(uomId.Value);
+            _messageDialogService.ShowError("Erro: " + ex.Message, "Erro");
         }
     }
 
