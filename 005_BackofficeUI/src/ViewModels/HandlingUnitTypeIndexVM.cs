@@ -73,10 +73,26 @@ public partial class HandlingUnitTypeIndexVM : BaseEntityPaginatedIndexVM<Handli
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<HandlingUnitType, Guid>>(evt =>
         {
-            LoadDataAsync();
+            _ = LoadDataWithErrorDialogAsync();
         });
 
-        LoadDataAsync();
+        _ = LoadDataWithErrorDialogAsync();
+    }
+
+    private async Task LoadDataWithErrorDialogAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+            {
+                _messageDialogService.Show(ex.Message, "Erro", MessageDialogButton.OK, MessageDialogIcon.Error);
+                return Task.CompletedTask;
+            });
+        }
     }
 
     private async Task LoadDataAsync()
