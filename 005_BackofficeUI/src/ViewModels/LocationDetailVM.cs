@@ -72,15 +72,22 @@ public partial class LocationDetailVM : ObservableObject
 
     private async Task InitializeAsync(Guid? locationId)
     {
-        await RefreshDataAsync();
+        try
+        {
+            await RefreshDataAsync();
 
-        if (locationId == null)
-        {
-            PrepareNewLocation();
+            if (locationId == null)
+            {
+                PrepareNewLocation();
+            }
+            else
+            {
+                await LoadLocationAsync((Guid)locationId);
+            }
         }
-        else
+        catch (Exception ex)
         {
-            await LoadLocationAsync((Guid)locationId);
+            _messageDialogService.ShowError($"Erro: {ex.Message}", "Erro");
         }
     }
 
