@@ -49,8 +49,20 @@ public partial class LocationIndexVM : ObservableObject
         _messageDialogService = messageDialogService;
         _uiThreadHelper = uiThreadHelper;
 
-        _entityEventStore.RegisterHandler<EntityChangedEvent<Location, Guid>>(_ => { RefreshLocations(); });
-        LoadDataAsync();
+        _entityEventStore.RegisterHandler<EntityChangedEvent<Location, Guid>>(_ => { RunAndReport(RefreshLocations); });
+        RunAndReport(LoadDataAsync);
+    }
+
+    private async void RunAndReport(Func<Task> action)
+    {
+        try
+        {
+            await action();
+        }
+        catch (Exception ex)
+        {
+            _uiThreadHelper.RunOnUIThread(() => MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+        }
     }
 
     private async Task LoadDataAsync()
