@@ -16,6 +16,7 @@ public partial class LotIndexVM : ObservableObject
 {
     public Window? Window { get; set; }
     private readonly ILotService _lotService;
+    private int _refreshVersion;
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(ViewCommand))]
     private Lot? _selectedItem;
@@ -40,11 +41,14 @@ public partial class LotIndexVM : ObservableObject
 
     private async Task RefreshLots()
     {
+        var version = ++_refreshVersion;
         var lots = await _lotService.GetAllAsync(null, new LotFilter
         {
             ProductId = SelectedProduct?.Id,
             CodeSearch = LotCode
         }, [nameof(Lot.Product)]);
+
+        if (version != _refreshVersion) return;
 
         Lots.Clear();
 
