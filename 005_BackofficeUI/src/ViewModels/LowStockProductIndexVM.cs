@@ -141,12 +141,13 @@ namespace Backoffice.UI.ViewModels
             catch (OperationCanceledException)
             {
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 await Application.Current.Dispatcher.InvokeAsync(() =>
                 {
                     Items.Clear();
                     SelectedItem = null;
+                    MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
                 });
             }
             finally
