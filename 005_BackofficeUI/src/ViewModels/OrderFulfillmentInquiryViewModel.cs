@@ -25,14 +25,27 @@ namespace Backoffice.UI.ViewModels
         private FulfillmentStateCode? selectedFulfillmentStateCode;
         partial void OnSelectedFulfillmentStateCodeChanged(FulfillmentStateCode? oldValue, FulfillmentStateCode? newValue)
         {
-            RefreshItemsAsync();
+            RefreshItemsWithErrorHandling();
         }
 
         [ObservableProperty]
         private DateTime? selectedDueDate;
         partial void OnSelectedDueDateChanged(DateTime? oldValue, DateTime? newValue)
         {
-            RefreshItemsAsync();
+            RefreshItemsWithErrorHandling();
+        }
+
+        private async void RefreshItemsWithErrorHandling()
+        {
+            try
+            {
+                await RefreshItemsAsync();
+            }
+            catch (Exception ex)
+            {
+                // _messageDialogService is never assigned (the class has no constructor).
+                System.Windows.MessageBox.Show($"Erro: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            }
         }
 
         public ObservableCollection<DocumentModel> Items { get; }
