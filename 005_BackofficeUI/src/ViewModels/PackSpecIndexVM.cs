@@ -51,9 +51,21 @@ public partial class PackSpecIndexVM : BaseEntityPaginatedIndexVM<PackSpec>, IEn
             new BoolSymbolDataGridColumnModel { Header = "Ativo", Width = "Auto", Binding = "IsActive", HorizontalAlignment = ColumnHorizontalAlignment.Center }
         };
 
-        _entityEventStore.RegisterHandler<EntityChangedEvent<PackSpec, Guid>>(evt => { _ = LoadDataAsync(); });
+        _entityEventStore.RegisterHandler<EntityChangedEvent<PackSpec, Guid>>(evt => { _ = LoadDataSafeAsync(); });
 
-        _ = LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
     }
 
     private async Task LoadDataAsync()
