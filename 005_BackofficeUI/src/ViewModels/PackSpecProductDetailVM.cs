@@ -59,7 +59,14 @@ public partial class PackSpecProductDetailVM : CommunityToolkit.Mvvm.ComponentMo
 
     private async Task InitializeAsync()
     {
-        await RefreshDataAsync();
+        try
+        {
+            await RefreshDataAsync();
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError(ex.Message, "Erro");
+        }
 
         if (PackSpecProductModel.Id.HasValue)
         {
