@@ -80,7 +80,19 @@ namespace Backoffice.UI.ViewModels
             var destinationView = CollectionViewSource.GetDefaultView(DestinationLocations);
             destinationView.GroupDescriptions.Add(new EntityByIdGroupDescription<Location, Location>(l => l.Parent!));
 
-            _ = InitializeAsync();
+            _ = RunAndReportAsync(InitializeAsync);
+        }
+
+        private async Task RunAndReportAsync(Func<Task> action)
+        {
+            try
+            {
+                await action();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() => { MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error); });
+            }
         }
 
         private async Task InitializeAsync()
@@ -181,17 +193,17 @@ namespace Backoffice.UI.ViewModels
 
         partial void OnSelectedOriginLocationChanged(Location? value)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync);
         }
 
         partial void OnSelectedDestinationLocationChanged(Location? value)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync);
         }
 
         partial void OnSelectedCollectionHandlingUnitStateCodeChanged(CollectionHandlingUnitStateCode? value)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync);
         }
     }
 }
