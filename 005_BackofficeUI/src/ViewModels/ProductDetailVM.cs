@@ -416,6 +416,7 @@ namespace Backoffice.UI.ViewModels
 
         protected void PrepareNewProduct()
         {
+            SelectedEggSizes.Clear();
             ProductModel = new ProductModel
             {
                 IsActive = true,
@@ -1177,7 +1178,7 @@ namespace Backoffice.UI.ViewModels
 
             var product = ProductModel.GetEntity();
 
-            if (product.ProductType.Code == "packagedegg")
+            if (product.ProductType.Code == "packagedegg" || product.ProductType.Code == "gradedegg")
             {
                 product.ProductEggSizeMappings = SelectedEggSizes.Select(es => new ProductEggSizeMapping
                 {
