@@ -48,7 +48,14 @@ namespace Backoffice.UI.ViewModels
 
         private async Task InitializeAsync()
         {
-            await RefreshDataAsync();
+            try
+            {
+                await RefreshDataAsync();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.Show("Erro ao carregar dados: " + ex.Message, "Erro", MessageDialogButton.OK, MessageDialogIcon.Warning);
+            }
             
 
             if (ProductHandlingUnitTypeMappingModel.Id.HasValue)
