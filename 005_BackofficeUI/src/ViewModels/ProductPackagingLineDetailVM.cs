@@ -69,7 +69,14 @@ namespace Backoffice.UI.ViewModels
 
         private async Task InitializeAsync(ProductPackagingLine productPackagingLine)
         {
-            await RefreshDataAsync();
+            try
+            {
+                await RefreshDataAsync();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.Show(ex.Message, "Erro", MessageDialogButton.OK, MessageDialogIcon.Error);
+            }
 
             if (productPackagingLine == null)
             {
