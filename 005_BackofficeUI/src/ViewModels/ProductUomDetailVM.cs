@@ -84,11 +84,18 @@ namespace Backoffice.UI.ViewModels
 
         private async Task InitializeAsync(Guid? uomId)
         {
-            await RefreshBaseUoms();
-            if (uomId == null)
-                PrepareNewUom();
-            else
-                await LoadUomAsync(uomId.Value);
+            try
+            {
+                await RefreshBaseUoms();
+                if (uomId == null)
+                    PrepareNewUom();
+                else
+                    await LoadUomAsync(uomId.Value);
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError("Erro: " + ex.Message, "Erro");
+            }
         }
 
         #endregion Constructors
