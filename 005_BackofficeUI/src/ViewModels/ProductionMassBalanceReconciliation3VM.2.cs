@@ -106,8 +106,13 @@ namespace Backoffice.UI.ViewModels
             }
 
             var manualRows = Allocations
-                .Where(x => x.IsManual || x.Batch.IsLocked || !x.Batch.IncludeInAutoAllocation)
+                .Where(x => x.IsManual || x.Batch.IsLocked)
                 .ToList();
+
+            foreach (var row in Allocations.Where(x => !x.IsManual && !x.Batch.IsLocked && !x.Batch.IncludeInAutoAllocation))
+            {
+                row.SetQuantityFromAuto(0m);
+            }
 
             var autoRows = Allocations
                 .Where(x => !x.IsManual && !x.Batch.IsLocked && x.Batch.IncludeInAutoAllocation)
