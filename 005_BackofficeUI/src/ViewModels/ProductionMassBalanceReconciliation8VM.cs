@@ -97,12 +97,24 @@ public partial class ProductionMassBalanceReconciliation8VM : ObservableObject
     
     partial void OnReconciliationDateChanged(DateTime value)
     {
-        RefreshTabsAsync();
+        RefreshTabsObserved();
     }
 
     partial void OnSelectedEggGraderChanged(EggGrader? value)
     {
-        RefreshTabsAsync();
+        RefreshTabsObserved();
+    }
+
+    private async void RefreshTabsObserved()
+    {
+        try
+        {
+            await RefreshTabsAsync();
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError($"Erro ao carregar os dados: {ex.Message}", "Erro");
+        }
     }
 
     private async Task RefreshTabsAsync() 
