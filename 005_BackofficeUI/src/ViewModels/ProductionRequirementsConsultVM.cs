@@ -29,6 +29,7 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 	private readonly List<ProductionRequirement> _allItems = new();
 
 	private bool _suspendRefresh;
+	private int _refreshVersion;
 
 	public ObservableCollection<OptionWithCount<EggProductionSystem>> EggProductionSystemOptions { get; } = new();
 	public ObservableCollection<string> CustomerOptions { get; } = new();
@@ -56,7 +57,19 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 		_productPackagingService = ServiceLocator.GetRequiredService<IProductPackagingService>();
 		_uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
 
-		InititalizeAsync();
+		_ = ObserveAsync(InititalizeAsync());
+	}
+
+	private static async Task ObserveAsync(Task task)
+	{
+		try
+		{
+			await task;
+		}
+		catch (Exception ex)
+		{
+			System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+		}
 	}
 
 	private async Task InititalizeAsync()
@@ -88,6 +101,7 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 
 	private async Task RefreshItemsAsync()
 	{
+		var version = ++_refreshVersion;
 		var productionRequiremens = await InventoryUtil.GetProductionRequirementsAsync(null, SelectedDate,
 			SelectedEggProductionSystemOption?.Item?.Id,
 			_documentService, _inventoryService, _productPackagingService);
@@ -95,6 +109,10 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 		//Update UI
 		await _uiThreadHelper.RunOnUIThreadAsync(() =>
 		{
+			if (version != _refreshVersion)
+			{
+				return;
+			}
 			Items.Clear();
 			foreach (var item in productionRequiremens)
 			{
@@ -130,7 +148,7 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 	{
 		if (!_suspendRefresh && oldValue != newValue)
 		{
-			RefreshItemsAsync();
+			_ = ObserveAsync(RefreshItemsAsync());
 		}
 	}
 
@@ -138,7 +156,7 @@ public partial class ProductionRequirementsConsultVM : ObservableObject
 	{
 		if (!_suspendRefresh && oldValue.Date != newValue.Date)
 		{
-			RefreshItemsAsync();
+			_ = ObserveAsync(RefreshItemsAsync());
 		}
 	}
 }
