@@ -69,9 +69,16 @@ public partial class ReportIndexVM : ObservableObject
 
         private async Task InititalizeAsync()
         {
-            await RefreshDataAsync();
+            try
+            {
+                await RefreshDataAsync();
 
-            if(ReportTypes.Any()) SelectedReportType = ReportTypes.First();
+                if(ReportTypes.Any()) SelectedReportType = ReportTypes.First();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.Show("Erro ao carregar relatórios: " + ex.Message);
+            }
         }
 
         private async Task RefreshDataAsync()
