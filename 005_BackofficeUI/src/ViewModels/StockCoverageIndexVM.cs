@@ -155,7 +155,16 @@ public partial class StockCoverageIndexVM : ObservableObject
 
     private async Task InitializeAsync()
     {
-        await RefreshOptionsAsync(CancellationToken.None);
+        try
+        {
+            await RefreshOptionsAsync(CancellationToken.None);
+        }
+        catch (Exception ex)
+        {
+            ErrorMessage = $"Erro ao carregar filtros: {ex.Message}";
+            return;
+        }
+
         QueueCoverageRefresh(false);
     }
 
@@ -300,18 +309,27 @@ public partial class StockCoverageIndexVM : ObservableObject
 
         await Application.Current.Dispatcher.InvokeAsync(() =>
         {
-            Warehouses.Clear();
-            foreach (var warehouse in options.Warehouses.OrderBy(x => x.Name, StringComparer.CurrentCultureIgnoreCase))
-                Warehouses.Add(warehouse);
+            var previousSuspend = _suspendAutoRefresh;
+            _suspendAutoRefresh = true;
+            try
+            {
+                Warehouses.Clear();
+                foreach (var warehouse in options.Warehouses.OrderBy(x => x.Name, StringComparer.CurrentCultureIgnoreCase))
+                    Warehouses.Add(warehouse);
 
-            ReplaceOptions(CategoryOptions, options.Categories);
-            ReplaceOptions(SourceOptions, options.Sources);
+                ReplaceOptions(CategoryOptions, options.Categories);
+                ReplaceOptions(SourceOptions, options.Sources);
 
-            EnsureSelectedOptionExists(CategoryOptions, SelectedCategory);
-            EnsureSelectedOptionExists(SourceOptions, SelectedSource);
+                EnsureSelectedOptionExists(CategoryOptions, SelectedCategory);
+                EnsureSelectedOptionExists(SourceOptions, SelectedSource);
 
-            if (_options.WarehouseId is { } warehouseId)
-                SelectedWarehouse = Warehouses.FirstOrDefault(x => x.Id == warehouseId);
+                if (_options.WarehouseId is { } warehouseId)
+                    SelectedWarehouse = Warehouses.FirstOrDefault(x => x.Id == warehouseId);
+            }
+            finally
+            {
+                _suspendAutoRefresh = previousSuspend;
+            }
         });
     }
 
