@@ -52,7 +52,14 @@ public partial class StockLevelSearchVM : ObservableObject
 
     private async Task LoadDataAsync()
     {
-        await RefreshStockLevels();
+        try
+        {
+            await RefreshStockLevels();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
     }
 
     private async Task RefreshStockLevels()
