@@ -190,6 +190,8 @@ public partial class SupplierDetailVM : ObservableObject
         {
             item.IsSelected = selectedTypeIds.Contains(item.Item.Id!.Value);
         }
+
+        SupplierModel.IsChanged = false;
     }
 
     partial void OnSupplierModelChanged(SupplierModel? oldValue, SupplierModel newValue)
