@@ -66,7 +66,7 @@ public partial class SupplyReconciliationModel : ObservableObject
     public bool HasPaperValues => PaperTotalEggs > 0;
     public bool HasBlockingIssue => HasPaperValues && (PaperAllocationDifferenceEggs != 0 || OriginDifferenceEggs != 0 || FinishedProductDifferenceEggs != 0);
     public bool CanConfirm => HasPaperValues && !IsConfirmed && !HasBlockingIssue;
-    public string HeaderText => $"{SupplyNumber} · {SupplierName} · {ProducerCode}";
+    public string HeaderText => $"{SupplyNumber} · {PaperReference} · {SupplierName} · {ProducerCode}";
     public string PeriodText => $"{StartTime:HH:mm}-{StopTime:HH:mm}";
     public string ContextText => $"{ProductionSystem} · postura {LayDate:dd/MM/yyyy} · {TracksText} · {InfeedText}";
 
