@@ -10,6 +10,9 @@ public partial class PaperCategoryLineModel : ObservableObject
     private SupplyReconciliationModel? owner;
     private int allocatedEggs;
     [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(DifferenceEggs))]
+    [NotifyPropertyChangedFor(nameof(StatusBackground))]
+    [NotifyPropertyChangedFor(nameof(StatusForeground))]
     private int paperEggs;
 
     public EggReconciliationCategory Category => category;
