@@ -475,6 +475,8 @@ public partial class TerminalDetailVM : ViewModelBase
                 Series.Add(serie);
             }
 
+            Series = [.. Series];
+
             TerminalModel.Series = selectedSeriesId is null
                 ? null
                 : Series.FirstOrDefault(u => u.Id == selectedSeriesId);
@@ -532,6 +534,8 @@ public partial class TerminalDetailVM : ViewModelBase
                 TerminalTemplates.Add(terminalTemplate);
             }
 
+            TerminalTemplates = [.. TerminalTemplates];
+
             TerminalModel.TerminalTemplate = selectedTerminalTemplateId is null
                 ? null
                 : TerminalTemplates.FirstOrDefault(u => u.Id == selectedTerminalTemplateId);
@@ -552,6 +556,8 @@ public partial class TerminalDetailVM : ViewModelBase
             {
                 TerminalTypes.Add(terminalType);
             }
+
+            TerminalTypes = [.. TerminalTypes];
 
             TerminalModel.TerminalType = selectedTerminalTypeId is null
                 ? null
@@ -685,6 +691,7 @@ public partial class TerminalDetailVM : ViewModelBase
             });
         }
 
+        ChosenQuickLocations.Clear();
         TerminalModel = terminalModel;
         SelectedDocumentTerminalPrinter = null!;
         SelectedPalletLabelTerminalPrinter = null!;
@@ -1142,7 +1149,7 @@ public partial class TerminalDetailVM : ViewModelBase
         }
         catch (Exception ex)
         {
-            _messageDialogService.Show("Apagar Terminal", $"Erro ao apagar terminal: {ex.Message}", MessageDialogButton.OK,
+            _messageDialogService.Show($"Erro ao apagar terminal: {ex.Message}", "Apagar Terminal", MessageDialogButton.OK,
                 MessageDialogIcon.Error);
         }
     }
@@ -1156,6 +1163,7 @@ public partial class TerminalDetailVM : ViewModelBase
             return;
 
         await LoadTerminalAsync(terminal.Id!.Value);
+        await RefreshQuickLocations();
     }
 
     [RelayCommand]
@@ -1170,6 +1178,7 @@ public partial class TerminalDetailVM : ViewModelBase
             return;
 
         await LoadTerminalAsync(terminal.Id!.Value);
+        await RefreshQuickLocations();
     }
 
     [RelayCommand]
@@ -1184,6 +1193,7 @@ public partial class TerminalDetailVM : ViewModelBase
             return;
 
         await LoadTerminalAsync(terminal.Id!.Value);
+        await RefreshQuickLocations();
     }
 
     [RelayCommand]
@@ -1195,6 +1205,7 @@ public partial class TerminalDetailVM : ViewModelBase
             return;
 
         await LoadTerminalAsync(terminal.Id!.Value);
+        await RefreshQuickLocations();
     }
 
     #endregion
