@@ -115,7 +115,7 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
 
         _entityEventStore.RegisterHandler<EntitiesChangedEvent<Terminal, Guid>>(evt =>
         {
-            _ = LoadDataAsync();
+            _ = LoadDataWithErrorHandlingAsync();
         });
 
         _entityEventStore.RegisterHandler<TerminalConnectedEvent>(evt =>
@@ -145,7 +145,7 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
         });
 
         // Inicia o carregamento sem bloquear a inicializacao da view.
-        _ = LoadDataAsync();
+        _ = LoadDataWithErrorHandlingAsync();
     }
 
     /// <summary>
@@ -186,6 +186,29 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
                 });
             }
         });
+    }
+
+    /// <summary>
+    /// Carrega os dados da listagem e informa o utilizador em caso de erro.
+    /// </summary>
+    private async Task LoadDataWithErrorHandlingAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+            {
+                _messageDialogService.Show(
+                    $"Erro ao carregar os terminais: {ex.Message}",
+                    "Erro",
+                    MessageDialogButton.OK,
+                    MessageDialogIcon.Error);
+                return Task.CompletedTask;
+            });
+        }
     }
 
     /// <summary>
