@@ -161,16 +161,24 @@ namespace Backoffice.UI.ViewModels
                 return;
             }
 
+            var sourceIndex = sourceCollection.IndexOf(sourceItem);
             sourceCollection.Remove(sourceItem);
+
+            var insertIndex = dropInfo.InsertIndex;
+            if (sourceCollection == targetCollection && sourceIndex >= 0 && sourceIndex < insertIndex)
+            {
+                insertIndex--;
+            }
 
             // Add to collection AFTER removal
             if (dropInfo.DropTargetAdorner == null)
             {
                 targetCollection.Add(sourceItem);
             }
-            else if (dropInfo.InsertPosition == GongSolutions.Wpf.DragDrop.RelativeInsertPosition.BeforeTargetItem)
+            else if (dropInfo.InsertPosition.HasFlag(GongSolutions.Wpf.DragDrop.RelativeInsertPosition.BeforeTargetItem)
+                || dropInfo.InsertPosition.HasFlag(GongSolutions.Wpf.DragDrop.RelativeInsertPosition.AfterTargetItem))
             {
-                targetCollection.Insert(dropInfo.InsertIndex, sourceItem);
+                targetCollection.Insert(insertIndex, sourceItem);
             }
             else
             {
@@ -386,7 +394,7 @@ namespace Backoffice.UI.ViewModels
             }
             catch (Exception ex)
             {
-                _messageDialogService.Show("Apagar Modelo de Terminal", $"Erro ao apagar modelo: {ex.Message}", MessageDialogButton.OK, MessageDialogIcon.Error);
+                _messageDialogService.Show($"Erro ao apagar modelo: {ex.Message}", "Apagar Modelo de Terminal", MessageDialogButton.OK, MessageDialogIcon.Error);
             }
         }
 
