@@ -89,7 +89,7 @@ public partial class TraceabilityLot
                 return string.Empty;
 
             // Format d'affichage basé sur la valeur
-            string displayText = Quantity.ToString("0.######"); // Permet jusqu'à 6 décimales
+            string displayText = Math.Abs(Quantity).ToString("0.######"); // Permet jusqu'à 6 décimales
 
             // Ajoute les parenthèses si la quantité est négative
             if (Quantity < 0)
