@@ -160,7 +160,7 @@ public partial class TraceabilityVM : ObservableObject, IDisposable
 
     #region Methods
 
-    private static string FormatQty(decimal v) => v.ToString("#.#0;(0);0");
+    private static string FormatQty(decimal v) => v.ToString("#.#0;(#.#0);0");
 
     private void Items_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
@@ -274,6 +274,9 @@ public partial class TraceabilityVM : ObservableObject, IDisposable
 
     private async Task RefreshLotsCoreAsync()
     {
+        if (_disposed)
+            return;
+
         var seq = Interlocked.Increment(ref _refreshSeq);
 
         CancellationToken ct;
@@ -1182,8 +1185,11 @@ public partial class TraceabilityVM : ObservableObject, IDisposable
 
     private bool _suppressProductChanged;
 
+    private volatile bool _disposed;
+
     public void Dispose()
     {
+        _disposed = true;
         // Desliga eventos para evitar callbacks durante shutdown/troca de scope.
         Items.CollectionChanged -= Items_CollectionChanged;
 
