@@ -44,9 +44,25 @@ public partial class TradeLotSearchVM : ObservableObject
         _entityEventStore.RegisterHandler<EntityChangedEvent<TradeLot, Guid>>(evt =>
         {
             // Recharger la liste
-            _ = LoadDataAsync();
+            _ = SafeLoadDataAsync();
         });
-        _ = LoadDataAsync();
+        _ = SafeLoadDataAsync();
+    }
+
+    private async Task SafeLoadDataAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+                await Task.CompletedTask;
+            });
+        }
     }
 
 
