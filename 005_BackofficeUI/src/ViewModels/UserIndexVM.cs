@@ -60,10 +60,26 @@ public partial class UserIndexVM : BaseEntityPaginatedIndexVM<User>, IEntityInde
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<User, Guid>>(evt =>
         {
-            LoadDataAsync();
+            _ = LoadDataSafeAsync();
         });
 
-        LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error);
+                await Task.CompletedTask;
+            });
+        }
     }
 
     private async Task LoadDataAsync()
