@@ -130,8 +130,14 @@ namespace Backoffice.UI.ViewModels
             }
             catch (Exception ex)
             {
-                _ = ex;
-                await _uiThreadHelper.RunOnUIThreadAsync(() => Rows.Clear());
+                await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                {
+                    Rows.Clear();
+                    ExpiredCount = 0;
+                    CriticalCount = 0;
+                    WarningCount = 0;
+                    MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
             }
         }
 
