@@ -49,7 +49,7 @@ public partial class PalletLabelsPrintDialog : BackofficeWindow
         _documentId = documentId;
         PropertyChanged += PalletLabelsPrintDialog_PropertyChanged;
         HandlingUnits.CollectionChanged += HandlingUnits_CollectionChanged;
-        LoadDataAsync();
+        LoadDataAsync().ContinueWith(t => _uiThreadHelper.RunOnUIThread(() => MessageBox.Show($"Erro ao carregar os dados: {t.Exception!.GetBaseException().Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error)), TaskContinuationOptions.OnlyOnFaulted);
     }
 
     private void PalletLabelsPrintDialog_PropertyChanged(object? sender, PropertyChangedEventArgs e)
@@ -203,6 +203,7 @@ public partial class PalletLabelsPrintDialog : BackofficeWindow
 
         var palletCodes = selectedItems.Select(i => i.HandlingUnitIdentifier).Distinct().ToList();
         await _documentPrintingService.PrintPalletLabels(_documentId, SelectedPrinter, SelectedReport.Id, 1, palletCodes);
+        DialogResult = true;
     }
 
     private bool CanConfirm()
