@@ -53,7 +53,7 @@ namespace Migrations.Sqlite.Data.Migrations
                 .Annotation("Sqlite:Include", new[] { "EntryDataId", "DarveInfoId" });
 
             migrationBuilder.CreateIndex(
-                name: "IX_Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_Id",
+                name: "IX_Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_backup_Id",
                 table: "Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_backup",
                 column: "Id")
                 .Annotation("Sqlite:Include", new[] { "EntryDataId", "DarveInfoId" });
@@ -70,7 +70,7 @@ namespace Migrations.Sqlite.Data.Migrations
                 table: "Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden");
 
             migrationBuilder.DropIndex(
-                name: "IX_Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_Id",
+                name: "IX_Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_backup_Id",
                 table: "Files_EntryDarveInfo_ZustandsklassenFahrbahnschaeden_backup");
         }
     }
