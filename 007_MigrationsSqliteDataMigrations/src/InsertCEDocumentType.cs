@@ -39,6 +39,12 @@ namespace Migrations.Sqlite.Data.Migrations
                 keyColumn: "Id",
                 keyValue: 2036)
                 ;
+
+            migrationBuilder.DeleteData(
+                table: "SetSet",
+                keyColumn: "Name",
+                keyValue: "Order.CE.Status")
+                ;
         }
     }
 }
