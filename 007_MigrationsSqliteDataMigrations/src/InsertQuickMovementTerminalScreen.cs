@@ -10,8 +10,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace Migrations.Sqlite.Data.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(AppDbContext))]
-    [Migration("20260612161732_InsertQuickMovementTerminalScreen")]
     public partial class InsertQuickMovementTerminalScreen : Migration
     {
         /// <inheritdoc />
