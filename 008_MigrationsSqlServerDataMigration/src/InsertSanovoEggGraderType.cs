@@ -10,7 +10,7 @@ namespace Migrations.SqlServer.Data.Migrations
 {
     [DbContext(typeof(AppDbContext))]
     [Migration("20260406114746_InsertSanovoEggGraderType")]
-    public class InsertSanovoEggGraderType : Migration
+    public partial class InsertSanovoEggGraderType : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
