@@ -1,6 +1,6 @@
 namespace Migrations.SqlServer.Data.Migrations;
 
-using Data.Context.DbContexts;
+using global::Data.Context.DbContexts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
