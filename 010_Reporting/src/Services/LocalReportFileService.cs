@@ -162,6 +162,7 @@ namespace Reporting.Services
             {
                 _logger.LogError(ex, "LocalReportFileService.IncludeContent");
                 Console.WriteLine($"Error reading file '{fullPath}': {ex.Message}");
+                throw;
             }
         }
 
@@ -218,6 +219,7 @@ namespace Reporting.Services
             {
                 _logger.LogError(ex, "LocalReportFileService.GetByTypeIdAsync");
                 Console.WriteLine($"LocalReportFileService.GetByTypeIdAsync: {ex.Message}");
+                throw;
             }
 
             if (includeContent)
@@ -268,13 +270,14 @@ namespace Reporting.Services
                     Console.WriteLine("CreateEmptyFile - directory doesnt exist");
                     Directory.CreateDirectory(directoryPath);
                 }
-                using (FileStream fs = File.Create(filePath))
+                using (FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate))
                 {
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("Error creating file: " + ex.Message);
+                throw;
             }
         }
 
@@ -402,7 +405,7 @@ namespace Reporting.Services
             }
 
             await File.WriteAllBytesAsync(filePath, reportFile.Content);
-            File.SetLastWriteTime(filePath, reportFile.LastModified);
+            File.SetLastWriteTimeUtc(filePath, reportFile.LastModified);
 
             if (File.GetCreationTimeUtc(filePath) > reportFile.LastModified)
             {
