@@ -535,6 +535,13 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
         await LoadDocumentAsync(Barcode);
 
+        if (documentModel.Id == null)
+        {
+            isLoading = false;
+            ChangeLoaderVisibility.Invoke(false);
+            return;
+        }
+
         var lease = await DocumentLeaseStore.FindByDocumentIdAsync(documentModel.Id.Value);
 
         if (lease != null)
@@ -974,9 +981,10 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
                 }
             }
         }
-        catch
+        catch (Exception ex)
         {
-
+            Snackbar.Add("Ocorreu um erro: " + ex.Message, Severity.Error, options => { options.SnackbarVariant = MudBlazor.Variant.Filled; });
+            await DiagnosticsService.LogAsync(LogLevel.Error, ex, ex.Message);
         }
     }
 
@@ -1062,7 +1070,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
             Product = product,
             EggProductionSystem = product.EggProductionSystem,
             SupplierLotCode = supplierLotCode ?? string.Empty,
-            EggProductionSystemRequirement = lotType.Code == "custom" ? product.EggProducerCodeRequirement : lotType.EggProductionSystemRequirement,
+            EggProductionSystemRequirement = lotType.Code == "custom" ? product.EggProductionSystemRequirement : lotType.EggProductionSystemRequirement,
             EggProducerCodeRequirement = lotType.Code == "custom" ? product.EggProducerCodeRequirement : lotType.EggProducerCodeRequirement,
             LayDateRequirement = lotType.Code == "custom" ? product.LayDateRequirement : lotType.LayDateRequirement,
             ProductionDateRequirement = lotType.Code == "custom" ? product.ProductionDateRequirement : lotType.ProductionDateRequirement,
@@ -1286,6 +1294,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
                         clonedDocumentLineAllocation.Lot = lot;
                         clonedDocumentLineAllocation.Quantity = scaledAmount;
+                        selectedLine.RecalculateQuantity();
                         StateHasChanged();
                         return true;
                     }
@@ -1319,6 +1328,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
                         clonedDocumentLineAllocation.Lot = lot;
                         clonedDocumentLineAllocation.Quantity = lineQuantity;
+                        selectedLine.RecalculateQuantity();
 
                         StateHasChanged();
                         return true;
@@ -1387,7 +1397,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
                             {
                                 if (_offlineMode)
                                 {
-                                    await CreateOfflineProductionLot(parseResult.ProductId.Value, parseResult.DraralixBoxQrData.BestBeforeDate);
+                                    lots.Add(await CreateOfflineProductionLot(parseResult.ProductId.Value, parseResult.DraralixBoxQrData.BestBeforeDate));
                                 }
                                 else
                                 {
@@ -1649,7 +1659,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
             return;
         }
 
-        documentLine.DocumentLineAllocations.Add(documentLineAllocationModel);
+        documentLine.DocumentLineAllocations.Add(new DocumentLineAllocationModel(newDocumentLineAllocation));
 
         documentLine.RecalculateQuantity();
 
