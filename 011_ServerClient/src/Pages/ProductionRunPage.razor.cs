@@ -209,14 +209,34 @@ public class ProductionRunPage : ComponentBase, IDisposable
             evt =>
             {
                 Console.WriteLine("EntityCreatedEvent<Document, Guid>");
-                RefreshReplenishments();
+                _ = InvokeAsync(async () =>
+                {
+                    try
+                    {
+                        await RefreshReplenishments();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex);
+                    }
+                });
             });
 
         EntityEventStore.RegisterHandler<EntityUpdatedEvent<Document, Guid>>(
             evt =>
             {
                 Console.WriteLine("EntityUpdatedEvent<Document, Guid>");
-                RefreshReplenishments();
+                _ = InvokeAsync(async () =>
+                {
+                    try
+                    {
+                        await RefreshReplenishments();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex);
+                    }
+                });
             });
 
         isLoading = false;
@@ -226,7 +246,16 @@ public class ProductionRunPage : ComponentBase, IDisposable
 
     private async void HandleTextInputAction(string text)
     {
-        await ProcessBarcode(text);
+        try
+        {
+            await ProcessBarcode(text);
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex);
+            Snackbar.Add("Erro: " + ex.Message,
+                        Severity.Error, c => c.SnackbarVariant = Variant.Filled);
+        }
     }
 
     protected async Task LoadProductionRunAsync(Guid id)
@@ -449,6 +478,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
 
         if (handlingUnit == null)
         {
+            await ShowCodeNotFound();
             return false;
         }
 
@@ -476,7 +506,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
         var stockLevel = availableStockLevels.First();
 
         await ProductionRunService.AddReplenishmentAsync(
-            productionRunModel.Id!.Value, StockLevelReference.FromStockLevel(stockLevel), stockLevel.Quantity);
+            productionRunModel.Id!.Value, StockLevelReference.FromStockLevel(stockLevel), stockLevel.Available);
 
         await LoadProductionRunAsync(productionRunModel.Id!.Value);
 
