@@ -103,6 +103,8 @@ namespace Shared.Client.Services
                 }
             }
 
+            await fileStream.DisposeAsync();
+
             // Move o arquivo temporário para o nome final resolvido
             finalFilePath = Path.Join(packagesDirectory, finalFileName);
 
