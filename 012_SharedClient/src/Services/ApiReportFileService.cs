@@ -119,7 +119,7 @@ namespace Shared.Client.Services
         public async Task<bool> DeleteAsync(ReportFile reportFile)
         {
             var result = await _apiClient.Hub.ReportFile_DeleteAsync(reportFile);
-            _entityEventStore.Raise(new EntityDeletedEvent<ReportFile, string>(reportFile.Id));
+            await _entityEventStore.Raise(new EntityDeletedEvent<ReportFile, string>(reportFile.Id));
             return result;
         }
     }
