@@ -51,7 +51,7 @@ public class ApiUOMService : IUOMService
 
     public async Task<UOM?> GetSystemBaseUnitAsync(string[]? includes = null)
   {
-    var items = await GetAllAsync();
+    var items = await GetAllAsync(includes: includes);
     return items.First(u => u.IsSystemBaseUnit);
   }
   #endregion
