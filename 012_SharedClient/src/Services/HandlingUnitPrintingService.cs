@@ -217,7 +217,9 @@ public class HandlingUnitPrintingService
         var report = await _reportFileService.FindByIdAsync(reportId, true) ?? throw new Exception("Relatório " + reportId + " não encontrado");
 
         //Criar Dtos de impressão
-        var dtos = stockLevelsByHandlingUnit.Select(kvp => this.MakeHandlingUnitPrintDto(kvp.Key, kvp.Value, originDocumentMap[kvp.Key.Id!.Value])!).ToList();
+        var dtos = stockLevelsByHandlingUnit
+            .Where(kvp => originDocumentMap.ContainsKey(kvp.Key.Id!.Value))
+            .Select(kvp => this.MakeHandlingUnitPrintDto(kvp.Key, kvp.Value, originDocumentMap[kvp.Key.Id!.Value])!).ToList();
 
         if (dtos.Count == 0)
             return;
