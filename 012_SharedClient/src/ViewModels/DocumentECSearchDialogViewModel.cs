@@ -121,11 +121,12 @@ public partial class DocumentECSearchDialogViewModel : CommunityToolkit.Mvvm.Com
         _ecDocumentType = documentTypes.First(t => t.Code == "EC");
 
         await this.RefreshDataAsync();
-        // Customer is set before series because setting SelectedSeries starts a document refresh
-        // that needs both. A Guid with no match leaves that selection null and the document list
-        // empty.
+        // The series is set through its field so the change hook does not start a second document
+        // refresh beside the awaited one below. A Guid with no match leaves that selection null and
+        // the document list empty.
         this.SelectedCustomer = this.Customers.FirstOrDefault(s => s.Id == _customerId);
-        this.SelectedSeries = this.Series.FirstOrDefault(s => s.Id == _seriesId);
+        _selectedSeries = this.Series.FirstOrDefault(s => s.Id == _seriesId);
+        this.OnPropertyChanged(nameof(SelectedSeries));
         await this.RefreshDocuments();
     }
 
