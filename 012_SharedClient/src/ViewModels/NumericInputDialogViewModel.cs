@@ -19,18 +19,26 @@ public partial class NumericInputDialogViewModel : ObservableObject
     // Parametri: (Confermato, Valore)
     public event Action<bool, decimal?>? RequestClose;
 
+    private readonly decimal minValue;
+    private readonly decimal? maxValue;
+
     public NumericInputDialogViewModel(string title = "", string label = "", decimal initialValue = 1, decimal min = 1, decimal? max = null)
     {
         WindowTitle = title;
         Label = label;
         Value = initialValue;
+        minValue = min;
+        maxValue = max;
     }
 
     [RelayCommand]
     private void Confirm()
     {
         // With no RequestClose subscriber, confirming does nothing and the window stays open.
-        RequestClose?.Invoke(true, Value);
+        var result = Math.Max(minValue, Value);
+        if (maxValue.HasValue)
+            result = Math.Min(maxValue.Value, result);
+        RequestClose?.Invoke(true, result);
     }
 
     [RelayCommand]
