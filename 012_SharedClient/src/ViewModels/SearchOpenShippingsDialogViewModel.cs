@@ -4,6 +4,8 @@ using Shared.Common.Entities;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
 using Shared.DI.Infrastructure;
+using Shared.Ui.Enums;
+using Shared.Ui.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -60,7 +62,20 @@ namespace Shared.Client.ViewModels
             
             // Loading starts here without being awaited, so the collections are still empty when
             // the constructor returns and fill in later.
-            InitializeAsync();
+            StartInitialize();
+        }
+
+        // A failed load is reported to the user instead of being lost with the discarded task.
+        private async void StartInitialize()
+        {
+            try
+            {
+                await InitializeAsync();
+            }
+            catch (Exception ex)
+            {
+                ServiceLocator.GetRequiredService<IMessageDialogService>().Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error);
+            }
         }
 
         private async Task InitializeAsync()
