@@ -48,7 +48,7 @@ public partial class ProductionRequirementsOverviewViewModel : ViewModelBase
 
         // Ids are compared rather than instances, since rebuilding the options creates new objects
         // for the same system; re-selecting the same system does not reload.
-        if (oldValue?.Item?.Id != newValue?.Item?.Id) RefreshDocumentsAsync();
+        if (oldValue?.Item?.Id != newValue?.Item?.Id) _ = RefreshDocumentsReportingErrorsAsync();
     }
 
     [ObservableProperty]
@@ -133,8 +133,23 @@ public partial class ProductionRequirementsOverviewViewModel : ViewModelBase
             _productPackagingService)).Select(x => new ProductionRequirementModel(x)).ToList();
     }
 
+    int _refreshVersion;
+
+    async Task RefreshDocumentsReportingErrorsAsync()
+    {
+        try
+        {
+            await RefreshDocumentsAsync();
+        }
+        catch (Exception ex)
+        {
+            _uiThreadHelper.RunOnUIThread(() => _messageDialogService.ShowError($"Erro: {ex.Message}", "Erro Interno"));
+        }
+    }
+
     async Task RefreshDocumentsAsync()
     {
+        var version = System.Threading.Interlocked.Increment(ref _refreshVersion);
         var productionRequirementModels = await GetItems();
 
         var items = productionRequirementModels;
@@ -153,6 +168,8 @@ public partial class ProductionRequirementsOverviewViewModel : ViewModelBase
         // awaited query.
         _uiThreadHelper.RunOnUIThread(() =>
         {
+            if (version != System.Threading.Volatile.Read(ref _refreshVersion)) return;
+
             foreach (var eggProductionSystemOption in EggProductionSystemOptions)
             {
                 eggProductionSystemOption.Count = eggProductionSystemOption.Item == null
