@@ -309,11 +309,21 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
         await RefreshConsumables();
 
         // subscrever evento entidade terminal for atualizada para refrescar freedot
-        _disposables.Add(_entityEventStore.RegisterHandler<EntityUpdatedEvent<Terminal, Guid>>(evt =>
+        _disposables.Add(_entityEventStore.RegisterHandler<EntityUpdatedEvent<Terminal, Guid>>(async evt =>
         {
             if (_terminal == null) return;
             // Only updates to this terminal's entity rewrite the print files.
             if (evt.EntityId != _terminal.Id) return;
+
+            try
+            {
+                await RefreshTerminal();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, "Erro ao atualizar terminal");
+                return;
+            }
 
             TryRefreshFreedot();
         }));
@@ -1477,6 +1487,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
                 var eggProducerCode = eggProducerCodes.First();
                 var minLayDate = relevantSupplies.Min(s => s.LayDate);
 
+                inventoryFilter.EggProducerCode = eggProducerCode;
                 inventoryFilter.MinLayingDate = minLayDate;
             }
 
