@@ -26,7 +26,7 @@ namespace PolyType.SourceGenerator
                     ParameterType = this.String,
                     Kind = PolyType.Abstractions.ParameterKind.MemberInitializer,
                     IsRequired = true,
-                    IsNonNullable = true,
+                    IsNonNullable = false,
                     IsPublic = true,
                     DefaultValue = null,
                     Getter = static (ref arg) => arg.Arguments.JalmeRelPackagingTemplateCode,
