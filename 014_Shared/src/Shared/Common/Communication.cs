@@ -47,7 +47,7 @@ namespace Shared.Common
                         public String? FormerLastName { get; set; }
                         public String? BirthName { get; set; }
 
-                        public String FullName => BirthName ?? $"{FirstName} {FormerLastName ?? LastName}";
+                        public String FullName => $"{FirstName} {LastName}";
                     }
 
                     public class AccessRequest
