@@ -27,7 +27,7 @@ public partial class DocumentTypeDocumentStatusMapping : BaseEntity
         builder.HasIndex(x => x.IsFinal);
 
         // Unique constraint in combination with the type
-        builder.HasIndex(x => new { x.DucumentTypeId, x.IsDeleted }).IsUnique();
+        builder.HasIndex(x => new { x.DucumentTypeId, x.DocumentStatusId, x.IsDeleted }).IsUnique();
 
         // Restrict: a document status cannot be deleted while any mapping still points at it.
         builder
@@ -115,7 +115,7 @@ public partial class DocumentTypeDocumentStatusMapping : BaseEntity
         dest.CreatedByUserId = createdByUserId ?? dest.CreatedByUserId;
         dest.UpdatedByUserId = updatedByUserId ?? dest.UpdatedByUserId;
 
-        dest.CreatedAt = dest.IsDeleted ? dest.CreatedAt : DateTime.UtcNow;
+        dest.CreatedAt = dest.IsDeleted || dest.CreatedAt != default ? dest.CreatedAt : DateTime.UtcNow;
         dest.UpdatedAt = DateTime.UtcNow;
 
         // Any update also clears the soft-delete flag and so restores a deleted row. This line
