@@ -13,7 +13,7 @@ namespace Shared.Common.Entities;
 
 using Shared.Common.API.v1.CRUD.Query;
 
-public class PackagingMaterialAllocation
+public partial class PackagingMaterialAllocation
 {
     public PackagingMaterialAllocation() { }
 
