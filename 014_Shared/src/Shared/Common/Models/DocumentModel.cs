@@ -37,7 +37,8 @@ public partial class DocumentModel : BaseEntityModel<Document, DocumentModel>, I
                                        .Publish().RefCount();
 
         _disposables.Add(
-            sharedLines.Count()
+            sharedLines.Filter(l => l.OriginDocumentId != null)
+                       .Count()
                        .Select(count => count > 0)
                        .DistinctUntilChanged()
                        .Subscribe(value => HasOriginDocument = value));
