@@ -14,6 +14,19 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
             _entity.EggGraderProducts = new List<EggGraderProduct>();
         }
 
+        if (e.Action == NotifyCollectionChangedAction.Reset)
+        {
+            _entity.EggGraderProducts.Clear();
+            if (sender is IEnumerable<EggGraderProduct> currentItems)
+            {
+                foreach (EggGraderProduct item in currentItems)
+                {
+                    _entity.EggGraderProducts.Add(item);
+                }
+            }
+            return;
+        }
+
         if (e.NewItems != null)
         {
             foreach (EggGraderProduct newItem in e.NewItems)
