@@ -7,6 +7,8 @@ using Shared.Common.ValueObjects;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using System.Reactive;
+using System.Reactive.Linq;
 
 namespace Shared.Common.Models;
 
@@ -64,16 +66,18 @@ public partial class
         // re-run it.
         Lanes.CollectionChanged += Lanes_CollectionChanged;
 
-        // Re-raises the current-batch properties whenever the run's active products change, a
-        // product's IsActive flips, or any of their batch lists or batch ProductionRunProductId
-        // values change. Both properties are computed from run-wide state, so this model's own
+        // Re-raises the current-batch properties whenever the run's active batches or active
+        // products change, a product's IsActive flips, or any of their batch lists or batch
+        // ProductionRunProductId values change. Both properties are computed from run-wide state, so this model's own
         // setters never raise them. The subscription is added to _disposables so it ends with the
         // model.
         _disposables.Add(
-            ProductionRun.ActiveProductionRunProducts.ToObservableChangeSet()
-                .AutoRefresh( b => b.IsActive )
-                .MergeMany( b => b.ProductionRunProductBatches.ToObservableChangeSet()
+            ProductionRun.ActiveProductionBatches.ToObservableChangeSet().Select( _ => Unit.Default )
+                .Merge( ProductionRun.ActiveProductionRunProducts.ToObservableChangeSet()
+                    .AutoRefresh( b => b.IsActive )
+                    .MergeMany( b => b.ProductionRunProductBatches.ToObservableChangeSet()
                         .AutoRefresh( l => l.ProductionRunProductId ) )
+                    .Select( _ => Unit.Default ) )
                 .Subscribe( _ =>
                 {
                     OnPropertyChanged( nameof(CurrentProductionRunProductBatch) );
