@@ -93,7 +93,7 @@ namespace Shared.Common.Models
 
                             var intList = prsb.Item.Current.ProductionRunSupplyModel.Zone?.FlowRuntimeZones
                                 ?.SelectMany(fmz => fmz.FlowMappedZoneLevels.Select(l => l.ContainerIndex + 1)).OrderBy(x => x)
-                                ?? [];
+                                ?? Enumerable.Empty<int>();
 
                             prsb.Item.Current.ZonesStr = string.Join(',', intList);
                         }
