@@ -177,27 +177,26 @@ public class ProductionReplenishmentService
                     var singleSizeProduct = sizeProductsForManual[0];
                     // Uses the supply with the lowest SortOrder for the producer code.
                     var productionRunSupply = productionRunModel.GetSuppliesForProduct(productionRunProduct).MinBy(x => x.SortOrder);
-                    if (productionRunSupply == null)
+                    if (productionRunSupply != null)
                     {
-                        // This continue skips the whole product, including its BOM, packaging and
-                        // next packaging lines, not just the size product.
-                        continue;
+                        // Without a supply only the size product is skipped; BOM, packaging and
+                        // next packaging lines are still listed.
+                        var availableStockLevelsForProduct = availableStockLevelsByProductId.TryGetValue(singleSizeProduct.Id!.Value, out var tmpStockLevels)
+                            ? tmpStockLevels
+                            : new List<StockLevel>();
+                            
+                        // The producer code is empty when the supply has no site. Stock is not
+                        // filtered by producer here, so all available stock of the size product
+                        // counts.
+                        GetOrCreateProductionReplenishment(
+                            replenishments,
+                            singleSizeProduct,
+                            productionRunSupply.EggProducerSite?.Code ?? string.Empty,
+                            availableStockLevelsForProduct,
+                            isRequired: true,
+                            runningLowQuantity: 0
+                        );
                     }
-                    var availableStockLevelsForProduct = availableStockLevelsByProductId.TryGetValue(singleSizeProduct.Id!.Value, out var tmpStockLevels)
-                        ? tmpStockLevels
-                        : new List<StockLevel>();
-                        
-                    // The producer code is empty when the supply has no site. Stock is not
-                    // filtered by producer here, so all available stock of the size product
-                    // counts.
-                    GetOrCreateProductionReplenishment(
-                        replenishments,
-                        singleSizeProduct,
-                        productionRunSupply.EggProducerSite?.Code ?? string.Empty,
-                        availableStockLevelsForProduct,
-                        isRequired: true,
-                        runningLowQuantity: 0
-                    );
                 }
             }
 
