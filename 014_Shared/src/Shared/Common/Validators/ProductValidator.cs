@@ -85,7 +85,7 @@ public class ProductValidator
 
             foreach (ProductPackaging productPackaging in product.ProductPackagings ?? [])
             {
-                ValidationResult productPackagingValidationResult = ProductPackagingValidator.Validate(product.ProductUoms?.Select(pu => pu.UOM).ToList() ?? [], productPackaging);
+                ValidationResult productPackagingValidationResult = ProductPackagingValidator.Validate(product.ProductUoms?.Where(pu => pu.UOM != null).Select(pu => pu.UOM!).ToList() ?? [], productPackaging);
                 if (!productPackagingValidationResult.IsValid)
                 {
                     return productPackagingValidationResult;
