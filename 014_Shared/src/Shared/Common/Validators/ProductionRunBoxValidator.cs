@@ -7,7 +7,7 @@ public class ProductionRunBoxValidator
 {
     public static ValidationResult Validate(ProductionRunBox productionRunBox)
     {
-        if (productionRunBox.BoxCode.Length != 9)
+        if (productionRunBox.BoxCode?.Length != 9)
         {
             return ValidationResult.Fail("Caixa de Produção: Código único inválido ou vazio: " + productionRunBox.BoxCode);
         }
