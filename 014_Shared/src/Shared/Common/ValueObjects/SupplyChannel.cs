@@ -10,8 +10,11 @@ public sealed record SupplyChannel
     public SupplyChannel(ProductionRunSupplyModel productionRunSupply, IReadOnlySet<int> tracks, IReadOnlySet<int> lanes)
     {
         ProductionRunSupply = productionRunSupply;
+        Tracks = tracks;
         Lanes = lanes;
     }
+
+    public IReadOnlySet<int> Tracks { get; }
 
     public ProductionRunSupplyModel ProductionRunSupply { get; }
 
