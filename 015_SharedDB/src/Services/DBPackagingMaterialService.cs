@@ -49,7 +49,7 @@ public class DBPackagingMaterialService : IPackagingMaterialService
             if (level.LevelNumber == 1) // Najwyższa warstwa
             {
                 decimal providedBaseAmount = levelMaterial.Quantity * levelMaterial.UOM.Factor;
-                requiredQuantity = Math.Floor(quantity * packSpecProduct.TotalQuantityUOM.Factor / providedBaseAmount);
+                requiredQuantity = Math.Ceiling(quantity * packSpecProduct.TotalQuantityUOM.Factor / providedBaseAmount);
             }
             else if (level.LevelNumber == orderedLevels.Count()) // Najniższa warstwa
             {
