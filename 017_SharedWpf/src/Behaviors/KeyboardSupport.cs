@@ -96,6 +96,7 @@ public static class KeyboardSupport
         }
         else
         {
+            textBox.IsReadOnly = false;
             textBox.PreviewMouseDown -= TextBox_MouseDown;
         }
     }
@@ -244,21 +245,31 @@ public static class TabControlHelper
     private static void TabControl_Unloaded(object sender, RoutedEventArgs e)
     {
         var tabControl = (TabControl)sender;
-        tabControl.ItemContainerGenerator.StatusChanged -=
-        (s, ev) => HookContainers(tabControl);
+        if (tabControl.GetValue(GeneratorHandlerProperty) is EventHandler handler)
+            tabControl.ItemContainerGenerator.StatusChanged -= handler;
+        tabControl.ClearValue(GeneratorHandlerProperty);
 
         UnhookContainers(tabControl);
     }
 
+    private static readonly DependencyProperty GeneratorHandlerProperty =
+    DependencyProperty.RegisterAttached(
+    "GeneratorHandler",
+    typeof(EventHandler),
+    typeof(TabControlHelper),
+    new PropertyMetadata(null));
+
     private static void HookGenerator(TabControl tabControl)
     {
-        tabControl.ItemContainerGenerator.StatusChanged += (s, ev) =>
+        EventHandler handler = (s, ev) =>
         {
             if (tabControl.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated)
             {
                 HookContainers(tabControl);
             }
         };
+        tabControl.SetValue(GeneratorHandlerProperty, handler);
+        tabControl.ItemContainerGenerator.StatusChanged += handler;
     }
 
     private static void HookContainers(TabControl tabControl)
@@ -293,7 +304,8 @@ public static class TabControlHelper
         if (ItemsControl.ItemsControlFromItemContainer(changed) is not TabControl tabControl)
             return;
 
-        if (tabControl.SelectedItem is TabItem current &&
+        if (tabControl.SelectedItem != null &&
+            tabControl.ItemContainerGenerator.ContainerFromItem(tabControl.SelectedItem) is TabItem current &&
             current.Visibility == Visibility.Visible)
         {
             return;
@@ -311,7 +323,7 @@ public static class TabControlHelper
             {
                 if (tab.Visibility == Visibility.Visible)
                 {
-                    tabControl.SelectedItem = tab;
+                    tabControl.SelectedItem = item;
                     return;
                 }
             }
