@@ -84,7 +84,7 @@ public partial class FAIconEditBox : TextBox
 	/// </summary>
 	public static readonly DependencyProperty ClearableProperty =
 		DependencyProperty.Register(nameof(Clearable), typeof(bool), typeof(FAIconEditBox),
-			new FrameworkPropertyMetadata(true));
+			new FrameworkPropertyMetadata(true, OnClearableChanged));
 
 	/// <summary>
 	/// Identifies the ClearClick dependency property.
@@ -164,7 +164,11 @@ public partial class FAIconEditBox : TextBox
 	/// <summary>
 	/// Gets or sets the size of the icon in pixels.
 	/// </summary>
-	[ObservableProperty] public partial double IconSize { get; set; }
+	public double IconSize
+	{
+		get => (double) GetValue(IconSizeProperty);
+		set => SetValue(IconSizeProperty, value);
+	}
 
 	/// <summary>
 	/// Gets or sets a value indicating whether the text box can be cleared.
@@ -212,6 +216,11 @@ public partial class FAIconEditBox : TextBox
 	{
 		var dimension = (double) value;
 		return dimension >= 0 && !double.IsInfinity(dimension);
+	}
+
+	private static void OnClearableChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+	{
+		((FAIconEditBox) d).RefreshClearVisibility();
 	}
 
 	/// <summary>
@@ -302,9 +311,7 @@ public partial class FAIconEditBox : TextBox
 		GetTemplateChild("PART_ContentHost");
 		// Sets the clear button's first state from any text already present when the template is
 		// applied.
-		ClearVisibility = string.IsNullOrEmpty(Text)
-			? Visibility.Collapsed
-			: Visibility.Visible;
+		RefreshClearVisibility();
 	}
 
 	private void IconButton_Click(object sender, RoutedEventArgs e)
