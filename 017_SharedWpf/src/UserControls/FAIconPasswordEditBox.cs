@@ -305,6 +305,14 @@ public partial class FAIconPasswordEditBox : UserControl
             e.Handled = true;
             return;
         }
+
+        // Space does not raise PreviewTextInput, so it is inserted here.
+        if (e.Key == Key.Space)
+        {
+            ReplaceSelection(" ");
+            e.Handled = true;
+            return;
+        }
     }
 
     private void EditBox_Pasting(object sender, DataObjectPastingEventArgs e)
