@@ -61,7 +61,7 @@ public partial class EggDefect : BaseEntity
         dest.CreatedByUserId = createdByUserId ?? dest.CreatedByUserId;
         dest.UpdatedByUserId = updatedByUserId ?? dest.UpdatedByUserId;
 
-        dest.CreatedAt = dest.IsDeleted ? dest.CreatedAt : DateTime.UtcNow;
+        dest.CreatedAt = dest.IsDeleted || dest.CreatedAt != default ? dest.CreatedAt : DateTime.UtcNow;
         dest.UpdatedAt = DateTime.UtcNow;
 
         // Updating also revives a soft-deleted defect.
