@@ -70,7 +70,7 @@ public partial class EggGraderEquipment : BaseEntity
         dest.EggGraderTrack = eggGraderTrack ?? dest.EggGraderTrack;
         dest.EggGraderEquipmentConsumables = eggGraderEquipmentConsumables ?? dest.EggGraderEquipmentConsumables;
 
-        dest.CreatedAt = dest.IsDeleted ? dest.CreatedAt : DateTime.UtcNow;
+        dest.CreatedAt = dest.IsDeleted || dest.CreatedAt != default ? dest.CreatedAt : DateTime.UtcNow;
         dest.UpdatedAt = DateTime.UtcNow;
 
         dest.IsDeleted = false;
