@@ -77,7 +77,7 @@ public partial class EggGraderLayingHouse : BaseEntity
         dest.CreatedByUserId = createdByUserId ?? dest.CreatedByUserId;
         dest.UpdatedByUserId = updatedByUserId ?? dest.UpdatedByUserId;
 
-        dest.CreatedAt = dest.IsDeleted ? dest.CreatedAt : DateTime.UtcNow;
+        dest.CreatedAt = dest.IsDeleted || dest.CreatedAt != default ? dest.CreatedAt : DateTime.UtcNow;
         dest.UpdatedAt = DateTime.UtcNow;
 
         dest.IsDeleted = false;
