@@ -6,7 +6,7 @@ namespace Migrations.SqlServer.Data.Migrations
 {
     using Microsoft.EntityFrameworkCore.Migrations;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using Data.Context.DbContexts;
+    using global::Data.Context.DbContexts;
     using Microsoft.EntityFrameworkCore;
 
     /// <inheritdoc />
