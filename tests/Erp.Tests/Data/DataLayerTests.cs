@@ -145,4 +145,21 @@ public class DataLayerTests
         Assert.Equal(0m, (await inventory.GetStockLevelsAsync(new InventoryFilter { LocationIds = [seed.W1.Id!.Value] })).Sum(l => l.Quantity));
         Assert.Equal("finished", (await runs.FindByIdAsync(runId, ["ProductionRunStatus"]))!.ProductionRunStatus!.Code);
     }
+
+    [Fact]
+    public async Task PackagingMaterialsCoverAPartialBox()
+    {
+        using var layer = new DataLayer();
+        var seed = await layer.SeedAsync();
+        var box = new PackSpecMaterial { ProductId = seed.ProductId, Product = new Product { Id = seed.ProductId }, Quantity = 12, UOM = seed.Unit };
+        var packSpecProduct = new PackSpecProduct
+        {
+            TotalQuantityUOM = seed.Unit,
+            PackSpec = new PackSpec { PackSpecLevels = [new PackSpecLevel { LevelNumber = 1, PackSpecMaterials = [box] }] }
+        };
+
+        var materials = await layer.Get<IPackagingMaterialService>().GetPackagingMaterialStockAsync(packSpecProduct, 30, seed.W1.Id!.Value);
+
+        Assert.Equal(3m, Assert.Single(materials).RequiredQuantity);
+    }
 }
