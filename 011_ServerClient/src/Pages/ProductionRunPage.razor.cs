@@ -427,7 +427,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
 
         var destinationLocation = lastMovement.Location!;
 
-        var qty = stockLevel.Quantity;
+        var qty = stockLevel.Available;
 
         if (productionReplenishmentLine == productionReplenishment.FirstLineInQueue)
         {
