@@ -1,4 +1,6 @@
 using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using Server.Client.Pages;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
@@ -69,5 +71,18 @@ public class DocumentEditTests
         snackbars.WaitForAssertion(() => Assert.Contains("Codigo não encontrado", snackbars.Markup));
         Assert.Empty(dialogs.FindAll("button.confirm"));
         Assert.DoesNotContain("Tabuleiro", page.Markup);
+    }
+
+    [Fact]
+    public async Task AnUnknownDocumentBarcodeIsReportedAndThePageGoesBack()
+    {
+        var (web, terminal, _, _, _) = await OpenGoodsReceptionAsync();
+        await using var __ = web;
+        var (_, snackbars) = web.RenderProviders();
+
+        var page = web.RenderPage<DocumentEdit>(terminal, p => p.Add(x => x.DocTypeCode, "RM").Add(x => x.Barcode, "RM0000000000"));
+
+        snackbars.WaitForAssertion(() => Assert.Contains("Documento não encontrado", snackbars.Markup));
+        page.WaitForAssertion(() => Assert.EndsWith("/scan-terminal/Documents/RM", web.Bunit.Services.GetRequiredService<NavigationManager>().Uri));
     }
 }
