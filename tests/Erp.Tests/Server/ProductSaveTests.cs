@@ -1,3 +1,4 @@
+using ClosedXML.Excel;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using Shared.Client.Services;
@@ -83,5 +84,29 @@ public class ProductSaveTests(ServerFixture server)
         Assert.Single((await server.Hub.Product_FindByIdAsync(productId, [nameof(Product.ProductPackagings)]))!.ProductPackagings);
         Assert.Single((await server.Hub.Customer_FindByIdAsync(customerId, [nameof(Customer.CustomerAddresses)]))!.CustomerAddresses!);
         Assert.Single((await server.Hub.Supplier_FindByIdAsync(supplierId, [nameof(Supplier.SupplierProductTypes)]))!.SupplierProductTypes!);
+    }
+
+    // issue 14: a sheet whose header row leaves a column blank is read from each header's own column
+    [Fact]
+    public async Task Import_reads_each_value_from_its_own_column_past_a_blank_header()
+    {
+        var plate = Unique("AA-");
+        using var workbook = new XLWorkbook();
+        var sheet = workbook.AddWorksheet("Viaturas");
+        sheet.Cell(1, 1).Value = "Matricula";
+        sheet.Cell(1, 3).Value = "Modelo";
+        sheet.Cell(2, 1).Value = plate;
+        sheet.Cell(2, 2).Value = "nota";
+        sheet.Cell(2, 3).Value = "Clio";
+        var stream = new MemoryStream();
+        workbook.SaveAs(stream);
+        stream.Position = 0;
+
+        var mappings = new MappingProvider();
+        mappings.RegisterMappingConfiguration(ActivatorUtilities.CreateInstance<VehicleConfiguration>(new ServiceCollection().BuildServiceProvider(),
+            new ApiVehicleService(server.Client, new EntityEventStore())));
+        await new ImportService(mappings).ImportFromXlsxAsync<Vehicle>(stream);
+
+        Assert.Equal("Clio", (await server.Hub.Vehicle_FindByLicensePlateAsync(plate))!.Model);
     }
 }
