@@ -25,4 +25,20 @@ public class ReportFileTests(ServerFixture server)
         Assert.True(await hub.ReportFile_DeleteAsync(renamed));
         Assert.DoesNotContain(await hub.ReportFile_GetAllAsync(), r => r.Id == renamed.Id);
     }
+
+    // job 12: adding a template under a name already in use keeps that template's layout
+    [Fact]
+    public async Task Adding_a_template_under_a_used_name_keeps_its_layout()
+    {
+        var hub = server.Hub;
+        byte[] layout = "<Report/>"u8.ToArray();
+
+        var added = (await hub.ReportFile_AddAsync(new ReportFile { Name = "Etiqueta Palete", ReportTypeId = "documents" }))!;
+        added.Content = layout;
+        await hub.ReportFile_UpdateAsync(added);
+
+        await hub.ReportFile_AddAsync(new ReportFile { Name = "Etiqueta Palete", ReportTypeId = "documents" });
+
+        Assert.Equal(layout, (await hub.ReportFile_FindByIdAsync(added.Id, includeContent: true))!.Content);
+    }
 }
