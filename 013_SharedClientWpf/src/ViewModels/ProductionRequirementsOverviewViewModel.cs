@@ -58,7 +58,7 @@ public partial class ProductionRequirementsOverviewViewModel : ViewModelBase
     {
         if (!IsInitialized) return;
 
-        if (oldValue != newValue) RefreshDocumentsAsync();
+        if (oldValue != newValue) _ = RefreshDocumentsReportingErrorsAsync();
     }
 
     [ObservableProperty]
