@@ -394,7 +394,7 @@ public partial class DocumentMSDetailVM : ObservableObject
     [RelayCommand(CanExecute = nameof(CanSave))]
     public async Task<bool> Save(DocumentStatus? newDocumentStatus = null)
     {
-        if (!CanSave()) return false;
+        if (newDocumentStatus is null && !CanSave()) return false;
 
         // Update allocations before save
         foreach (var documentLine in DocumentModel.DocumentLines)
