@@ -209,6 +209,8 @@ namespace Backoffice.UI.ViewModels
         {
           HandlingUnits.Add(stockLevel.HandlingUnit);
           SelectedDocumentLineAllocation.DestinationHandlingUnit = stockLevel.HandlingUnit;
+          PackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
+          UnpackDocumentLineAllocationCommand.NotifyCanExecuteChanged();
           SelectedDocumentLineAllocation.Quantity = stockLevels[0].Quantity;
         }
       }
