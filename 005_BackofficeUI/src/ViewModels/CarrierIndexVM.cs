@@ -239,13 +239,13 @@ public partial class CarrierIndexVM : BaseEntityPaginatedIndexVM<Carrier>, IEnti
     [RelayCommand]
     public async Task Search()
     {
-        await LoadDataAsync();
+        await LoadDataAsync(1);
     }
     
     [RelayCommand]
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
-        await LoadDataAsync();
+        await LoadDataAsync(1);
     }
 }
