@@ -542,7 +542,14 @@ public partial class DocumentCEDetailVM : ObservableValidator
             if (result is not true || dialog.Result is null)
                 return;
 
-            await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+            try
+            {
+                await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro");
+            }
         }
     }
 
@@ -552,29 +559,37 @@ public partial class DocumentCEDetailVM : ObservableValidator
         if (SelectedLine is null)
             return false;
 
-        if (string.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+        try
         {
-            var dialog = new ProductSearchWindow(null, null,
-                productType: ProductType.PackagedEggId) { Owner = Window };
+            if (string.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+            {
+                var dialog = new ProductSearchWindow(null, null,
+                    productType: ProductType.PackagedEggId) { Owner = Window };
 
-            if (dialog.ShowDialog() != true || dialog.Result is null)
+                if (dialog.ShowDialog() != true || dialog.Result is null)
+                    return false;
+
+                await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+                return true;
+            }
+
+            // Already loaded with the same reference — nothing to do.
+            if (SelectedLine.ProductReference == (SelectedLine.Product?.Reference ?? ""))
+                return true;
+
+            // An unknown reference returns false and leaves the line as it was.
+            var product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
+            if (product is null)
                 return false;
 
-            await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+            await LoadProduct(SelectedLine, product.Id!.Value);
             return true;
         }
-
-        // Already loaded with the same reference — nothing to do.
-        if (SelectedLine.ProductReference == (SelectedLine.Product?.Reference ?? ""))
-            return true;
-
-        // An unknown reference returns false and leaves the line as it was.
-        var product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
-        if (product is null)
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError(ex.Message, "Erro");
             return false;
-
-        await LoadProduct(SelectedLine, product.Id!.Value);
-        return true;
+        }
     }
 
     protected async Task LoadProduct(DocumentLineModel documentLine, Guid productId)
@@ -634,7 +649,14 @@ public partial class DocumentCEDetailVM : ObservableValidator
         DocumentModel.DocumentLines.Add(documentLine);
         SelectedLine = documentLine;
 
-        await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+        try
+        {
+            await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError(ex.Message, "Erro");
+        }
     }
 
     [RelayCommand(CanExecute = nameof(CanRemoveLine))]
