@@ -441,7 +441,14 @@ namespace Backoffice.UI.ViewModels
                 if (result != true || dialog.Result == null)
                     return;
 
-                await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+                try
+                {
+                    await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+                }
+                catch (Exception ex)
+                {
+                    _messageDialogService.ShowError(ex.Message, "Erro");
+                }
             }
 
         }
@@ -451,25 +458,33 @@ namespace Backoffice.UI.ViewModels
             if (SelectedLine == null)
                 return false;
 
-            if (String.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+            try
             {
-                var dialog = new ProductSearchWindow(productPackagingTypeId: ProductType.PackagedEggId) { Owner = Window };
-                if (!dialog.ShowDialog().GetValueOrDefault() || dialog.Result == null)
+                if (String.IsNullOrWhiteSpace(SelectedLine.ProductReference))
+                {
+                    var dialog = new ProductSearchWindow(productPackagingTypeId: ProductType.PackagedEggId) { Owner = Window };
+                    if (!dialog.ShowDialog().GetValueOrDefault() || dialog.Result == null)
+                        return false;
+
+                    await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+                    return true;
+                }
+
+                if (SelectedLine.ProductReference == (SelectedLine.Product?.Reference ?? ""))
+                    return true;
+
+                var product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
+                if (product == null)
                     return false;
 
-                await LoadProduct(SelectedLine, dialog.Result.Id!.Value);
+                await LoadProduct(SelectedLine, product.Id!.Value);
                 return true;
             }
-
-            if (SelectedLine.ProductReference == (SelectedLine.Product?.Reference ?? ""))
-                return true;
-
-            var product = await _productService.FindByReferenceAsync(SelectedLine.ProductReference);
-            if (product == null)
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro");
                 return false;
-
-            await LoadProduct(SelectedLine, product.Id!.Value);
-            return true;
+            }
         }
 
         protected async Task LoadProduct(DocumentLineModel documentLine, Guid productId)
@@ -529,7 +544,14 @@ namespace Backoffice.UI.ViewModels
             DocumentModel.DocumentLines.Add(documentLine);
             SelectedLine = documentLine;
 
-            await LoadProduct(SelectedLine, productSearch.Result.Id!.Value);
+            try
+            {
+                await LoadProduct(SelectedLine, productSearch.Result.Id!.Value);
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro");
+            }
         }
 
         [RelayCommand(CanExecute = nameof(CanRemoveLine))]
