@@ -108,9 +108,16 @@ namespace Backoffice.UI.ViewModels
             _toastManager = ServiceLocator.GetRequiredService<IToastManager>();
             _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
 
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
+            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt =>
             {
-                _ = RefreshFulfilledQuantitiesAsync();
+                try
+                {
+                    await RefreshFulfilledQuantitiesAsync();
+                }
+                catch (Exception ex)
+                {
+                    _uiThreadHelper.RunOnUIThread(() => _toastManager.ShowError("Erro: " + ex.Message, "Erro", "WindowArea"));
+                }
             });
 
             _ = InitializeAsync(documentId);
@@ -171,14 +178,18 @@ namespace Backoffice.UI.ViewModels
 
         protected async Task RefreshFulfilledQuantitiesAsync()
         {
-            if (DocumentModel?.Id is not Guid documentId)
+            var documentModel = DocumentModel;
+            if (documentModel?.Id is not Guid documentId)
                 return;
 
             var fulfilledQuantities = await _documentService.GetFulfilledQuantitiesAsync([documentId]);
 
             await _uiThreadHelper.RunOnUIThreadAsync(async () =>
             {
-                foreach (var documentLine in DocumentModel.DocumentLines)
+                if (!ReferenceEquals(documentModel, DocumentModel))
+                    return;
+
+                foreach (var documentLine in documentModel.DocumentLines)
                 {
                     if (documentLine.Id == null)
                     {
