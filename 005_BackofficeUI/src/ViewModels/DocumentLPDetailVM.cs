@@ -438,7 +438,9 @@ public partial class DocumentLPDetailVM : ObservableValidator
                 break;
 
             case nameof(DocumentModel.OriginLocation):
-                _ = RefreshDestinationLocations();
+                _ = RefreshDestinationLocations().ContinueWith(
+                    t => _logger.LogError(t.Exception, $"{nameof(DocumentLPDetailVM)}.{nameof(RefreshDestinationLocations)}"),
+                    TaskContinuationOptions.OnlyOnFaulted);
                 break;
         }
     }
