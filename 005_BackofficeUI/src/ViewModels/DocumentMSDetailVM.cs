@@ -914,7 +914,9 @@ public partial class DocumentMSDetailVM : ObservableObject
                 SaveCommand.NotifyCanExecuteChanged();
                 break;
             case nameof(DocumentModel.OriginLocation):
-                _ = RefreshDestinationLocations();
+                _ = RefreshDestinationLocations().ContinueWith(
+                    t => _logger.LogError(t.Exception, $"{nameof(DocumentMSDetailVM)}.{nameof(RefreshDestinationLocations)}"),
+                    TaskContinuationOptions.OnlyOnFaulted);
                 break;
         }
     }
