@@ -453,7 +453,9 @@ public partial class DocumentOPDetailVM : ObservableValidator
                 DocumentModel.ProductPackaging = DocumentModel.Product?.ProductPackagings?.FirstOrDefault();
                 break;
             case nameof(DocumentModel.OriginLocation):
-                RefreshDestinationLocations();
+                _ = RefreshDestinationLocations().ContinueWith(
+                    t => _logger.LogError(t.Exception, $"{nameof(DocumentOPDetailVM)}.{nameof(RefreshDestinationLocations)}"),
+                    TaskContinuationOptions.OnlyOnFaulted);
                 break;
         }
     }
