@@ -68,7 +68,20 @@ public partial class DocumentSIIndexVM : BaseEntityPaginatedIndexVM<Document>
         _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt => RefreshSeriesOptionsAsync());
         _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => RefreshDataAsync());
 
-        _ = LoadDataAsync();
+        _ = RunAndReportAsync(LoadDataAsync());
+    }
+
+    private async Task RunAndReportAsync(Task task)
+    {
+        try
+        {
+            await task;
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error));
+        }
     }
 
     private async Task LoadDataAsync()
@@ -219,6 +232,6 @@ public partial class DocumentSIIndexVM : BaseEntityPaginatedIndexVM<Document>
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
-        _ = RefreshDataAsync();
+        _ = RunAndReportAsync(RefreshDataAsync());
     }
 }
