@@ -65,15 +65,28 @@ public partial class DocumentEXIndexVM : BaseEntityPaginatedIndexVM<Document>
 
 		_entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
 		{
-			_ = RefreshDataAsync();
+			_ = RunAndReportAsync(RefreshDataAsync());
 		});
 
 		FilterShipmentDate = shipmentDate;
 
-		_ = LoadDataAsync();
+		_ = RunAndReportAsync(LoadDataAsync());
 	}
 
 	#region Methods
+
+	private async Task RunAndReportAsync(Task task)
+	{
+		try
+		{
+			await task;
+		}
+		catch (Exception ex)
+		{
+			await _uiThreadHelper.RunOnUIThreadAsync(() =>
+				System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error));
+		}
+	}
 
 	private async Task LoadDataAsync()
 	{
@@ -113,7 +126,7 @@ public partial class DocumentEXIndexVM : BaseEntityPaginatedIndexVM<Document>
 
 	partial void OnFilterShipmentDateChanged(DateTime? oldValue, DateTime? newValue)
 	{
-		_ = LoadDataAsync();
+		_ = RunAndReportAsync(LoadDataAsync());
 	}
 	#endregion
 
