@@ -96,10 +96,23 @@ namespace Backoffice.UI.ViewModels
                     Foreground = "White"
                 }
             };
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt => { _ = RefreshSeriesOptionsAsync(); });
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => { _ = RefreshDataAsync(); });
+            _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>(evt => { _ = RunAndReportAsync(RefreshSeriesOptionsAsync()); });
+            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt => { _ = RunAndReportAsync(RefreshDataAsync()); });
 
-            _ = LoadDataAsync();
+            _ = RunAndReportAsync(LoadDataAsync());
+        }
+
+        private async Task RunAndReportAsync(Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                    System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error));
+            }
         }
 
         private async Task LoadDataAsync()
@@ -214,7 +227,7 @@ namespace Backoffice.UI.ViewModels
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
-            _ = RefreshDataAsync();
+            _ = RunAndReportAsync(RefreshDataAsync());
         }
     }
 }
