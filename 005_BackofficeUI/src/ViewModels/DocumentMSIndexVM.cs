@@ -226,7 +226,22 @@ public partial class DocumentMSIndexVM : BaseEntityPaginatedIndexVM<Document>
         await LoadDataAsync();
     }
 
-    partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue) => RefreshDataAsync();
+    partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue) => _ = RefreshDataWithErrorAsync();
+
+    private async Task RefreshDataWithErrorAsync()
+    {
+        try
+        {
+            await RefreshDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+            {
+                System.Windows.MessageBox.Show(ex.Message, "Erro ao carregar dados", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            });
+        }
+    }
 
     public ObservableCollection<Document> Items { get; } = [];
 
