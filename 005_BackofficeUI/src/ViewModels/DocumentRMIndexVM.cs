@@ -102,12 +102,12 @@ namespace Backoffice.UI.ViewModels
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Shared.Common.Entities.Series, Guid>>(evt =>
             {
-                RefreshSeriesAsync();
+                _ = RunAndReportAsync(RefreshSeriesAsync());
             });
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(evt =>
             {
-                RefreshItemsAsync();
+                _ = RunAndReportAsync(RefreshItemsAsync());
             });
 
             SelectedDocumentStatusId = documentStatusId;
@@ -120,6 +120,21 @@ namespace Backoffice.UI.ViewModels
             {
                 await RefreshDataAsync();
                 await RefreshItemsAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(async () =>
+                {
+                    System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                });
+            }
+        }
+
+        private async Task RunAndReportAsync(Task task)
+        {
+            try
+            {
+                await task;
             }
             catch (Exception ex)
             {
@@ -306,12 +321,12 @@ namespace Backoffice.UI.ViewModels
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync());
         }
 
         partial void OnSelectedDocumentStatusIdChanged(Guid? oldValue, Guid? newValue)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync());
         }
     }
 }
