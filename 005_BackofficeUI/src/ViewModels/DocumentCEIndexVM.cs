@@ -72,12 +72,12 @@ namespace Backoffice.UI.ViewModels
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>((evt) =>
             {
-                _ = RefreshSeriesOptionsAsync();
+                _ = RunAndReportAsync(RefreshSeriesOptionsAsync());
             });
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>((evt) =>
             {
-                _ = RefreshItemsAsync();
+                _ = RunAndReportAsync(RefreshItemsAsync());
             });
 
             _ = InitializeAsync();
@@ -95,6 +95,18 @@ namespace Backoffice.UI.ViewModels
             catch (Exception ex)
             {
                 _messageDialogService.ShowError("Erro: " + ex.Message, "Erro");
+            }
+        }
+
+        private async Task RunAndReportAsync(Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.ShowError("Erro: " + ex.Message, "Erro"));
             }
         }
 
@@ -230,7 +242,7 @@ namespace Backoffice.UI.ViewModels
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
-            _ = RefreshItemsAsync();
+            _ = RunAndReportAsync(RefreshItemsAsync());
         }
 
         #endregion
