@@ -66,10 +66,22 @@ public partial class DriverIndexVM : BaseEntityPaginatedIndexVM<Driver>, IEntity
 
         _entityEventStore.RegisterHandler<EntitiesChangedEvent<Driver, Guid>>((evt) =>
         {
-            _ = LoadDataAsync();
+            _ = RunAndReportAsync(LoadDataAsync());
         });
 
-        _ = LoadDataAsync();
+        _ = RunAndReportAsync(LoadDataAsync());
+    }
+
+    private async Task RunAndReportAsync(Task task)
+    {
+        try
+        {
+            await task;
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.ShowError(ex.Message, "Erro ao carregar dados"));
+        }
     }
 
     private async Task LoadDataAsync()
