@@ -79,7 +79,19 @@ namespace Backoffice.UI.ViewModels
             _seriesId = seriesId;
             _customerId = customerId;
 
-            LoadDataAsync();
+            _ = RunAndReportAsync(LoadDataAsync());
+        }
+
+        private async Task RunAndReportAsync(Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.Show(ex.Message, "", MessageDialogButton.OK, MessageDialogIcon.Error);
+            }
         }
 
         private void OnDocumentLinesChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -286,7 +298,7 @@ namespace Backoffice.UI.ViewModels
             if (oldValue == newValue)
                 return;
 
-            _ = RefreshDocuments();
+            _ = RunAndReportAsync(RefreshDocuments());
         }
 
         async partial void OnSelectedDocumentChanged(Document? value)
