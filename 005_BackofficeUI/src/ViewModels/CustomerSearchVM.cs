@@ -65,7 +65,7 @@ namespace Backoffice.UI.ViewModels
             {
                 Application.Current.Dispatcher.BeginInvoke(async () =>
                 {
-                    await LoadDataAsync();
+                    await LoadInitialDataAsync();
                 });
             });
 
