@@ -58,6 +58,7 @@ public partial class DocumentRFDetailVM : ObservableValidator
     [NotifyCanExecuteChangedFor(nameof(SaveCommand))]
     [NotifyCanExecuteChangedFor(nameof(SaveAndConfirmCommand))]
     [NotifyCanExecuteChangedFor(nameof(CancelDocumentCommand))]
+    [NotifyCanExecuteChangedFor(nameof(AddLineCommand))]
     [NotifyPropertyChangedFor(nameof(IsEditMode))]
     [NotifyPropertyChangedFor(nameof(DocumentTitle))]
     [ObservableProperty]
