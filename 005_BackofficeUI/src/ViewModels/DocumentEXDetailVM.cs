@@ -73,6 +73,7 @@ namespace Backoffice.UI.ViewModels
         [NotifyCanExecuteChangedFor(nameof(CancelDocumentCommand))]
         [NotifyCanExecuteChangedFor(nameof(PrintDocumentCommand))]
         [NotifyCanExecuteChangedFor(nameof(PrintPalletLabelsCommand))]
+        [NotifyCanExecuteChangedFor(nameof(OriginDocumentSearchCommand))]
         private DocumentModel documentModel = new DocumentModel();
 
         [ObservableProperty]
