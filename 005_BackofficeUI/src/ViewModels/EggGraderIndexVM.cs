@@ -92,10 +92,22 @@ namespace Backoffice.UI.ViewModels
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<EggGrader, Guid>>(evt =>
             {
-                _uiThreadHelper.RunOnUIThreadAsync(() => LoadDataAsync());
+                _uiThreadHelper.RunOnUIThreadAsync(() => LoadDataSafeAsync());
             });
 
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
+        }
+
+        private async Task LoadDataSafeAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                _messageDialogService.ShowError(ex.Message, "Erro ao carregar dados");
+            }
         }
 
         /// <summary>
