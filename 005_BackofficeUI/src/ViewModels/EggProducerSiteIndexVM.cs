@@ -142,7 +142,14 @@ public partial class EggProducerSiteIndexVM : BaseEntityPaginatedIndexVM<EggProd
 
         if (result != MessageDialogResult.Yes) return;
 
-        await _eggProducerSiteService.DeleteAsync(SelectedItem);
+        try
+        {
+            await _eggProducerSiteService.DeleteAsync(SelectedItem);
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError($"Erro ao apagar estabelecimento de postura: {ex.Message}", "Erro");
+        }
         await LoadDataAsync();
     }
 
