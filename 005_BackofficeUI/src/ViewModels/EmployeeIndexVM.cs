@@ -65,10 +65,10 @@ namespace Backoffice.UI.ViewModels {
 			};
 
 			_entityEventStore.RegisterHandler<EntitiesChangedEvent<Employee, Guid>>(evt => {
-                _ = LoadDataAsync();
+                _ = LoadDataSafeAsync();
             });
 
-			_ = LoadDataAsync();
+			_ = LoadDataSafeAsync();
         }
         #endregion
 
@@ -102,6 +102,14 @@ namespace Backoffice.UI.ViewModels {
                     Items.Add(item);
                 }
             });
+		}
+
+		private async Task LoadDataSafeAsync() {
+			try {
+				await LoadDataAsync();
+			} catch (Exception ex) {
+				_uiThreadHelper.RunOnUIThread(() => MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+			}
 		}
         #endregion
 
