@@ -33,7 +33,21 @@ namespace Backoffice.UI.ViewModels
 
             _entityEventStore.RegisterHandler<EntityChangedEvent<Employee, Guid>>(evt => LoadDataAsync());
 
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
+        }
+
+        private async Task LoadDataSafeAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                    System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error)
+                );
+            }
         }
 
         private async Task LoadDataAsync()
