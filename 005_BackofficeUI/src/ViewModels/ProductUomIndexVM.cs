@@ -61,7 +61,19 @@ public partial class ProductUomIndexVM : BaseEntityPaginatedIndexVM<UOM>
 
         _entityEventStore.RegisterHandler<EntitiesChangedEvent<UOM, Guid>>(_ => RefreshUoms());
 
-        LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError(ex.Message, "Erro ao carregar dados");
+        }
     }
 
     private async Task LoadDataAsync()
@@ -138,7 +150,14 @@ public partial class ProductUomIndexVM : BaseEntityPaginatedIndexVM<UOM>
             return;
         }
 
-        await _uomService.DeleteAsync(SelectedItem);
+        try
+        {
+            await _uomService.DeleteAsync(SelectedItem);
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError($"Erro ao apagar unidade: {ex.Message}", "Erro");
+        }
     }
 
     protected bool CanDelete()
