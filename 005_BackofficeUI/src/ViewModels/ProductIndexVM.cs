@@ -89,7 +89,19 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
         ];
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<Product, Guid>>(evt => RefreshProducts());
-        LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError(ex.Message, "Erro ao carregar dados");
+        }
     }
 
     [ObservableProperty]
@@ -231,7 +243,14 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
             return;
         }
 
-        await _productService.DeleteAsync(SelectedItem.GetEntity());
+        try
+        {
+            await _productService.DeleteAsync(SelectedItem.GetEntity());
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.ShowError($"Erro ao apagar produto: {ex.Message}", "Erro");
+        }
 
         await LoadDataAsync();
     }
