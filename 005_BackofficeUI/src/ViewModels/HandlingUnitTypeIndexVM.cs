@@ -157,7 +157,14 @@ public partial class HandlingUnitTypeIndexVM : BaseEntityPaginatedIndexVM<Handli
             MessageDialogIcon.Question) != MessageDialogResult.Yes)
             return;
 
-        await _handlingUnitTypeService.DeleteAsync(SelectedItem);
+        try
+        {
+            await _handlingUnitTypeService.DeleteAsync(SelectedItem);
+        }
+        catch (Exception ex)
+        {
+            _messageDialogService.Show(ex.Message, "Erro", MessageDialogButton.OK, MessageDialogIcon.Error);
+        }
     }
 
     protected bool CanDelete()
