@@ -128,7 +128,14 @@ public partial class LocationIndexVM : ObservableObject
 
         if (dialogResult != MessageDialogResult.Yes) return;
 
-        await _locationService.DeleteAsync(item);
+        try
+        {
+            await _locationService.DeleteAsync(item);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
         await LoadDataAsync();
     }
     protected bool CanDelete() => SelectedItem != null && SelectedItem.DataItem is Location;
