@@ -116,7 +116,14 @@ public partial class PackSpecIndexVM : BaseEntityPaginatedIndexVM<PackSpec>, IEn
         var confirmed = _messageDialogService.Show("Tem a certeza que quer apagar esta especificação?", "Confirmação", MessageDialogButton.YesNo, MessageDialogIcon.Question) == MessageDialogResult.Yes;
         if (!confirmed) return;
 
-        await _packSpecService.DeleteAsync(SelectedItem);
+        try
+        {
+            await _packSpecService.DeleteAsync(SelectedItem);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message, "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
         await LoadDataAsync();
     }
 
