@@ -68,15 +68,22 @@ namespace Backoffice.UI.ViewModels
 
         private async Task InitializeAsync(ProductSupplier productUom)
         {
-            await RefreshDataAsync();
+            try
+            {
+                await RefreshDataAsync();
 
-            if (productUom is null)
-            {
-                PrepareNewProductUom();
+                if (productUom is null)
+                {
+                    PrepareNewProductUom();
+                }
+                else
+                {
+                    LoadProductSupplier(productUom);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                LoadProductSupplier(productUom);
+                _messageDialogService.ShowError(ex.Message, "Erro");
             }
         }
 
