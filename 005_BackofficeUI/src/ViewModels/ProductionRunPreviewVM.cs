@@ -38,8 +38,15 @@ public partial class ProductionRunPreviewVM : ObservableObject
 
 	private async Task InititalizeAsync()
 	{
-		await RefreshDataAsync();
-		SelectedEggGraderId = EggGraders.FirstOrDefault()?.Id;
+		try
+		{
+			await RefreshDataAsync();
+			SelectedEggGraderId = EggGraders.FirstOrDefault()?.Id;
+		}
+		catch (Exception ex)
+		{
+			_messageDialogService.ShowError($"Erro ao carregar os dados: {ex.Message}", "Erro");
+		}
 	}
 
 	private async Task RefreshDataAsync()
