@@ -84,8 +84,15 @@ public partial class EggCollectionOverviewVM : ObservableObject
 
     private async Task InitializeAsync()
     {
-        await RefreshDataAsync();
-        await RefreshItemsAsync();
+        try
+        {
+            await RefreshDataAsync();
+            await RefreshItemsAsync();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
     }
 
     private async Task RefreshDataAsync()
