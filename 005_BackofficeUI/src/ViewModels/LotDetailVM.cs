@@ -36,7 +36,14 @@ public partial class LotDetailVM : ObservableObject
             ProductIds= [_lot.ProductId!.Value],
             LotCodeSearch = _lot.Code
         };
-        StockLevels = await _inventoryService.GetStockLevelsAsync(inventoryItemFilter);
+        try
+        {
+            StockLevels = await _inventoryService.GetStockLevelsAsync(inventoryItemFilter);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error);
+        }
     }
 
     [RelayCommand]
