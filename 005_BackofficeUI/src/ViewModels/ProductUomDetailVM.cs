@@ -70,9 +70,16 @@ namespace Backoffice.UI.ViewModels
             _uomService = ServiceLocator.GetRequiredService<IUOMService>();
             _fast = fast;
 
-            _entityEventStore.RegisterHandler<EntitiesChangedEvent<UOMCategory, Guid>>((evt) =>
+            _entityEventStore.RegisterHandler<EntitiesChangedEvent<UOMCategory, Guid>>(async (evt) =>
             {
-                RefreshBaseUoms();
+                try
+                {
+                    await RefreshBaseUoms();
+                }
+                catch (Exception ex)
+                {
+                    _messageDialogService.ShowError("Erro: " + ex.Message, "Erro");
+                }
             });
 
             BaseUomsView.GroupDescriptions.Add(new EntityByIdGroupDescription<UOM, UOMCategory>(
