@@ -49,7 +49,7 @@ public partial class ProductUomMultiselectVM : ObservableObject
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<UOM, Guid>>(evt =>
         {
-            RefreshItemsAsync();
+            RefreshOnChangeAsync();
         });
         
         InitializeAsync();
@@ -67,6 +67,20 @@ public partial class ProductUomMultiselectVM : ObservableObject
                 MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK,
                     MessageBoxImage.Error));
             Cancel();
+        }
+    }
+
+    private async Task RefreshOnChangeAsync()
+    {
+        try
+        {
+            await RefreshItemsAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() =>
+                MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK,
+                    MessageBoxImage.Error));
         }
     }
 
