@@ -66,9 +66,9 @@ namespace Backoffice.UI.ViewModels
                 }
             ];
 
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Role, Guid>>(_ => LoadDataAsync());
+            _entityEventStore.RegisterHandler<EntityChangedEvent<Role, Guid>>(_ => LoadDataSafeAsync());
 
-            LoadDataAsync();
+            _ = LoadDataSafeAsync();
         }
 
         #endregion
@@ -90,6 +90,18 @@ namespace Backoffice.UI.ViewModels
         #endregion
 
         #region Methods
+
+        private async Task LoadDataSafeAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error));
+            }
+        }
 
         private async Task LoadDataAsync()
         {
