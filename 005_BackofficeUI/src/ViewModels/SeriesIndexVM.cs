@@ -58,11 +58,11 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<Series, Guid>>((evt) =>
         {
-            LoadDataAsync();
+            _ = LoadDataSafeAsync();
         });
 
         // Load data when the VM is instantiated
-        LoadDataAsync();
+        _ = LoadDataSafeAsync();
     }
 
     public ObservableCollection<Series> Items { get; } = [];
@@ -76,6 +76,18 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
 
     [ObservableProperty]
     public partial string SearchQuery { get; set; } = string.Empty;
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error));
+        }
+    }
 
     private async Task LoadDataAsync()
     {
