@@ -66,10 +66,22 @@ public partial class SupplierIndexVM : BaseEntityPaginatedIndexVM<Supplier>, IEn
 
         _entityEventStore.RegisterHandler<EntitiesChangedEvent<Supplier, Guid>>((evt) =>
         {
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
         });
 
-        _ = LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error));
+        }
     }
 
     private async Task LoadDataAsync()
