@@ -65,12 +65,24 @@ namespace Backoffice.UI.ViewModels
             {
                 Application.Current.Dispatcher.BeginInvoke(async () =>
                 {
-                    await LoadDataAsync();
+                    await LoadDataSafeAsync();
                 });
             });
 
             // Carrega de forma assíncrona SEM await no construtor (evita deadlock)
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
+        }
+
+        private async Task LoadDataSafeAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() => MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+            }
         }
 
         private async Task LoadDataAsync()
