@@ -52,9 +52,21 @@ public partial class TerminalTemplateIndexVM : BaseEntityPaginatedIndexVM<Termin
             },
         };
 
-        _entityEventStore.RegisterHandler<EntityChangedEvent<TerminalTemplate, Guid>>(evt => LoadDataAsync());
+        _entityEventStore.RegisterHandler<EntityChangedEvent<TerminalTemplate, Guid>>(evt => LoadDataSafeAsync());
 
-        _ = LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error));
+        }
     }
 
     private async Task LoadDataAsync()
