@@ -53,15 +53,27 @@ public partial class UserSearchVM : ObservableObject
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<User, Guid>>(evt =>
         {
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
         });
 
-        _ = LoadDataAsync();
+        _ = LoadDataSafeAsync();
     }
 
     #endregion
 
     #region Commands
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            System.Windows.MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+        }
+    }
 
     private async Task LoadDataAsync()
     {
