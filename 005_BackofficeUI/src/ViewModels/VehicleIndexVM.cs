@@ -77,9 +77,21 @@ public partial class VehicleIndexVM : BaseEntityPaginatedIndexVM<Vehicle>, IEnti
             }
         ];
 
-        _entityEventStore.RegisterHandler<EntitiesChangedEvent<Vehicle, Guid>>(evt => _ = LoadDataAsync());
+        _entityEventStore.RegisterHandler<EntitiesChangedEvent<Vehicle, Guid>>(evt => _ = LoadDataSafeAsync());
 
-        _ = LoadDataAsync();
+        _ = LoadDataSafeAsync();
+    }
+
+    private async Task LoadDataSafeAsync()
+    {
+        try
+        {
+            await LoadDataAsync();
+        }
+        catch (Exception ex)
+        {
+            await _uiThreadHelper.RunOnUIThreadAsync(() => _messageDialogService.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageDialogButton.OK, MessageDialogIcon.Error));
+        }
     }
 
     private async Task LoadDataAsync()
