@@ -37,9 +37,21 @@ namespace Backoffice.UI.ViewModels
             _uiThreadHelper = uiThreadHelper;
             _vehicleService = vehicleService;
 
-            _entityEventStore.RegisterHandler<EntitiesChangedEvent<Vehicle, Guid>>(evt => _ = LoadDataAsync());
+            _entityEventStore.RegisterHandler<EntitiesChangedEvent<Vehicle, Guid>>(evt => _ = LoadDataSafeAsync());
 
-            _ = LoadDataAsync();
+            _ = LoadDataSafeAsync();
+        }
+
+        private async Task LoadDataSafeAsync()
+        {
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                await _uiThreadHelper.RunOnUIThreadAsync(() => MessageBox.Show($"Erro ao carregar os dados: {ex.Message}", "Erro", MessageBoxButton.OK, MessageBoxImage.Error));
+            }
         }
 
         private async Task LoadDataAsync()
