@@ -5,6 +5,7 @@ using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.ValueObjects;
 using System.Collections.ObjectModel;
+using System.Reactive;
 using System.Reactive.Linq;
 
 namespace Shared.Common.Models;
@@ -39,17 +40,19 @@ public class ProductionRunSupplyModel : BaseEntityModel<ProductionRunSupply>
         ZoneIds.CollectionChanged += ZoneIds_CollectionChanged;
 
         // subscribe to ProductionRunSupplyBatches, for CurrentProductionBatch and CurrentProductionRunSupplyBatch notifications
-        _disposables.Add(ProductionRun.ActiveProductionRunSupplies
+        _disposables.Add(ProductionRun.ActiveProductionBatches.ToObservableChangeSet().Select(_ => Unit.Default)
+            .Merge(ProductionRun.ActiveProductionRunSupplies
             .ToObservableChangeSet()
             .AutoRefresh(b => b.IsActive)
             .MergeMany(b => b.ProductionRunSupplyBatches
                 .ToObservableChangeSet()
                 .AutoRefresh(l => l.ProductionRunSupplyId)
             )
+            .Select(_ => Unit.Default))
             .Subscribe(_ =>
             {
-                // Any change to the run's active supplies, their IsActive flag or their batch
-                // links can change which batch belongs to this supply, so both properties are
+                // Any change to the run's active batches, active supplies, their IsActive flag or
+                // their batch links can change which batch belongs to this supply, so both properties are
                 // re-raised without checking.
                 OnPropertyChanged(nameof(CurrentProductionRunSupplyBatch));
                 OnPropertyChanged(nameof(CurrentProductionBatch));
