@@ -1,9 +1,12 @@
 using Data.Context.DbContexts;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.Filters;
 using Shared.Common.Interfaces;
+using Shared.Common.Models;
+using Shared.Common.Services;
 using Shared.Common.ValueObjects;
 using Shared.DB.Interfaces;
 
@@ -161,5 +164,41 @@ public class DataLayerTests
         var materials = await layer.Get<IPackagingMaterialService>().GetPackagingMaterialStockAsync(packSpecProduct, 30, seed.W1.Id!.Value);
 
         Assert.Equal(3m, Assert.Single(materials).RequiredQuantity);
+    }
+
+    [Fact]
+    public async Task ManualProductWithoutSupplyStillNeedsItsBomMaterials()
+    {
+        using var layer = new DataLayer();
+        var seed = await layer.SeedAsync();
+        var system = await layer.Get<AppDbContext>().EggProductionSystems.FirstAsync();
+        var sizeId = await layer.Get<IEggSizeService>().SaveAsync(new EggSize { Code = "M", Name = "Médio", MinWeight = 53, MaxWeight = 63 });
+        await layer.Get<IProductService>().SaveAsync(new Product
+        {
+            Reference = "OC-M", Name = "Ovo Classificado M", Barcode = "", AltReference = "", GTIN = "", UOMId = seed.Unit.Id,
+            ProductTypeId = ProductType.GradedEggId, StockTrackingTypeId = StockTrackingType.LotId, EggProductionSystemId = system.Id, IsActive = true,
+            ProductEggSizeMappings = [new ProductEggSizeMapping { EggSizeId = sizeId }]
+        });
+
+        var material = new Product { Id = Guid.NewGuid(), Name = "Caixa", ProductType = new ProductType { Code = "packingmaterial" } };
+        var run = new ProductionRunModel(new ProductionRun
+        {
+            OriginLocation = seed.W1,
+            EggGrader = new EggGrader { NumTracks = 0, NumEggGraderLanes = 0, NumManualLanes = 1, ZoneLaneMappingStr = "" },
+            ProductionRunProducts =
+            [
+                new ProductionRunProduct
+                {
+                    Id = Guid.NewGuid(), LanesStr = "1", PlannedQuantity = 10,
+                    ProductionState = new ProductionState { Code = "pending" },
+                    Product = new Product { Name = "Ovos M", EggProductionSystemId = system.Id, ProductEggSizeMappings = [new ProductEggSizeMapping { EggSizeId = sizeId }] },
+                    BOM = new BOM { Lines = [new BOMLine { Product = material, ProductQuantity = 1 }] }
+                }
+            ]
+        });
+
+        var replenishments = await ActivatorUtilities.CreateInstance<ProductionReplenishmentService>(layer.Services).CalculateReplenishmentsAsync(run);
+
+        Assert.Contains(replenishments, r => r.Product.Id == material.Id && r.IsRequired && r.Quantity == 10);
     }
 }
