@@ -61,4 +61,26 @@ public class ValidatorTests
         var productUnit = new UOM { Name = "Caixa", Abbreviation = "cx", UomType = UomType.Product };
         Assert.Contains("Unidade Base", UomValidator.Validate(productUnit).Reason);
     }
+
+    [Fact]
+    public void Packaged_egg_with_an_alternative_unit_without_unit_is_refused_not_thrown()
+    {
+        var unit = new UOM();
+        var product = new Product
+        {
+            Name = "Ovos Classe M",
+            ProductType = new ProductType { Code = "packagedegg" },
+            UOM = unit,
+            DefaultPurchaseUOM = unit,
+            DefaultSalesUOM = unit,
+            StockTrackingType = new StockTrackingType { Code = "lot" },
+            ProductEggSizeMappings = [new ProductEggSizeMapping()],
+            ProductUoms = [new ProductUom { ToBaseFactor = 12 }],
+            ProductPackagings = [new ProductPackaging { Name = "Caixa 12", UOM = new UOM { Id = Guid.NewGuid() }, Quantity = 1 }],
+        };
+
+        var result = new ProductValidator().Validate(product);
+        Assert.False(result.IsValid);
+        Assert.Contains("Unidade", result.Reason);
+    }
 }
