@@ -17,5 +17,7 @@ public partial class TerminalDetailWindow : BackofficeWindow
         _viewModel.Window = this;
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
+        // The view model's first load (lists and the terminal) runs once the window is shown.
+        Loaded += async (_, _) => await _viewModel.EnsureInitializedAsync();
     }
 }
