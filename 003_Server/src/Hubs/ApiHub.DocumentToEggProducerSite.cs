@@ -59,7 +59,7 @@ namespace Server.Hubs
 
         #region IDriverService RPC method calls
 
-        public async Task<Driver?> Driver_FindByIdAsync(Guid seriesId, string[]? includes = null) => await _driverService.FindByIdAsync(seriesId, includes);
+        public async Task<Driver?> Driver_FindByIdAsync(Guid id, string[]? includes = null) => await _driverService.FindByIdAsync(id, includes);
         public async Task<Driver?> Driver_FindByCodeAsync(string code, string[]? includes = null) => await _driverService.FindByCodeAsync(code, includes);
         public async Task<List<Driver>> Driver_GetAllAsync(string[]? includes = null, bool includeDeleted = false) => await _driverService.GetAllAsync(includes, includeDeleted);
         public async Task<List<Driver>> Driver_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false) => await _driverService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);

@@ -95,10 +95,10 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
         return result;
     }
 
-    public async Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggGrader)
+    public async Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggProducerSite)
     {
-        var result = await _eggProducerSiteService.DeleteAsync(eggGrader);
-        _ = Clients.Others.EggProducerSite_Deleted(eggGrader.Id!.Value);
+        var result = await _eggProducerSiteService.DeleteAsync(eggProducerSite);
+        _ = Clients.Others.EggProducerSite_Deleted(eggProducerSite.Id!.Value);
         return result;
     }
 

@@ -202,24 +202,24 @@ namespace Server.Hubs
         }
 
 
-        public async Task<System.Guid> ProductHandlingUnitTypeMapping_AddAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping handlingUnitType)
+        public async Task<System.Guid> ProductHandlingUnitTypeMapping_AddAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
         {
-            var result = await _productHandlingUnitTypeMappingService.AddAsync(handlingUnitType);
+            var result = await _productHandlingUnitTypeMappingService.AddAsync(productHandlingUnitTypeMapping);
             _ = Clients.Others.ProductHandlingUnitTypeMapping_Created(result);
             return result;
         }
 
-        public async Task<System.Guid> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping handlingUnitType)
+        public async Task<System.Guid> ProductHandlingUnitTypeMapping_UpdateAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
         {
-            var result = await _productHandlingUnitTypeMappingService.UpdateAsync(handlingUnitType);
+            var result = await _productHandlingUnitTypeMappingService.UpdateAsync(productHandlingUnitTypeMapping);
             _ = Clients.Others.ProductHandlingUnitTypeMapping_Updated(result);
             return result;
         }
 
-        public async Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping handlingUnitType)
+        public async Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(Shared.Common.Entities.ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
         {
-            var result = await _productHandlingUnitTypeMappingService.DeleteAsync(handlingUnitType);
-            _ = Clients.Others.ProductHandlingUnitTypeMapping_Deleted(handlingUnitType.Id!.Value);
+            var result = await _productHandlingUnitTypeMappingService.DeleteAsync(productHandlingUnitTypeMapping);
+            _ = Clients.Others.ProductHandlingUnitTypeMapping_Deleted(productHandlingUnitTypeMapping.Id!.Value);
             return result;
         }
 

@@ -16,17 +16,17 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
 
     #region User
 
-    public async Task<Guid> User_UpdateAsync(User customer)
+    public async Task<Guid> User_UpdateAsync(User user)
     {
-        var id = await _userService.UpdateAsync(customer);
+        var id = await _userService.UpdateAsync(user);
         Clients.Others.User_Updated(id);
         return id;
     }
 
-    public async Task<bool> User_DeleteAsync(User customer)
+    public async Task<bool> User_DeleteAsync(User user)
     {
-        var result = await _userService.DeleteAsync(customer);
-        Clients.Others.User_Deleted(customer.Id!.Value);
+        var result = await _userService.DeleteAsync(user);
+        Clients.Others.User_Deleted(user.Id!.Value);
         return result;
     }
 

@@ -66,19 +66,19 @@ namespace Backoffice.UI.ViewModels
             InitializeAsync(productSupplier);
         }
 
-        private async Task InitializeAsync(ProductSupplier productUom)
+        private async Task InitializeAsync(ProductSupplier productSupplier)
         {
             try
             {
                 await RefreshDataAsync();
 
-                if (productUom is null)
+                if (productSupplier is null)
                 {
-                    PrepareNewProductUom();
+                    PrepareNewProductSupplier();
                 }
                 else
                 {
-                    LoadProductSupplier(productUom);
+                    LoadProductSupplier(productSupplier);
                 }
             }
             catch (Exception ex)
@@ -97,7 +97,7 @@ namespace Backoffice.UI.ViewModels
             _allUoms = await _uomService.GetAllAsync();
         }
 
-        private void PrepareNewProductUom()
+        private void PrepareNewProductSupplier()
         {
             ProductSupplierModel = new ProductSupplierModel();
         }

@@ -90,12 +90,12 @@ connection.InvokeAsync<global::Shared.Common.Entities.Terminal?>("Terminal_GetPr
 /// the wrong one of Terminal_AddAsync and Terminal_UpdateAsync is decided by the hub, not checked
 /// here.
 /// </summary>
-public System.Threading.Tasks.Task<global::System.Guid> Terminal_AddAsync(global::Shared.Common.Entities.Terminal supplier) =>
-connection.InvokeAsync<global::System.Guid>("Terminal_AddAsync", supplier);
-public System.Threading.Tasks.Task<global::System.Guid> Terminal_UpdateAsync(global::Shared.Common.Entities.Terminal supplier) =>
-connection.InvokeAsync<global::System.Guid>("Terminal_UpdateAsync", supplier);
-public System.Threading.Tasks.Task<global::System.Boolean> Terminal_DeleteAsync(global::Shared.Common.Entities.Terminal supplier) =>
-connection.InvokeAsync<global::System.Boolean>("Terminal_DeleteAsync", supplier);
+public System.Threading.Tasks.Task<global::System.Guid> Terminal_AddAsync(global::Shared.Common.Entities.Terminal terminal) =>
+connection.InvokeAsync<global::System.Guid>("Terminal_AddAsync", terminal);
+public System.Threading.Tasks.Task<global::System.Guid> Terminal_UpdateAsync(global::Shared.Common.Entities.Terminal terminal) =>
+connection.InvokeAsync<global::System.Guid>("Terminal_UpdateAsync", terminal);
+public System.Threading.Tasks.Task<global::System.Boolean> Terminal_DeleteAsync(global::Shared.Common.Entities.Terminal terminal) =>
+connection.InvokeAsync<global::System.Boolean>("Terminal_DeleteAsync", terminal);
 /// <summary>
 /// numCopies and handlingUnitIdentifiers are sent unchecked. The Boolean is the hub's own outcome,
 /// while transport or hub failures arrive as exceptions instead of false.

@@ -12,10 +12,10 @@ public static partial class HubConnectionExtensions
 {
     private sealed partial class GeneratedIApiHub : IApiHub
     {
-        public Task<Guid> EggProducerSite_AddAsync(EggProducerSite eggGrader) => connection.InvokeAsync<Guid>("EggProducerSite_AddAsync", eggGrader);
-        public Task<Guid> EggProducerSite_UpdateAsync(EggProducerSite eggGrader) => connection.InvokeAsync<Guid>("EggProducerSite_UpdateAsync", eggGrader);
-        public Task<Guid> EggProducerSite_SaveAsync(EggProducerSite eggGrader) => connection.InvokeAsync<Guid>("EggProducerSite_SaveAsync", eggGrader);
-        public Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggGrader) => connection.InvokeAsync<bool>("EggProducerSite_DeleteAsync", eggGrader);
+        public Task<Guid> EggProducerSite_AddAsync(EggProducerSite eggProducerSite) => connection.InvokeAsync<Guid>("EggProducerSite_AddAsync", eggProducerSite);
+        public Task<Guid> EggProducerSite_UpdateAsync(EggProducerSite eggProducerSite) => connection.InvokeAsync<Guid>("EggProducerSite_UpdateAsync", eggProducerSite);
+        public Task<Guid> EggProducerSite_SaveAsync(EggProducerSite eggProducerSite) => connection.InvokeAsync<Guid>("EggProducerSite_SaveAsync", eggProducerSite);
+        public Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggProducerSite) => connection.InvokeAsync<bool>("EggProducerSite_DeleteAsync", eggProducerSite);
         public Task<List<EggProductionSystem>> EggProductionSystem_GetAllAsync(string[]? includes, bool includeDeleted) => connection.InvokeAsync<List<EggProductionSystem>>("EggProductionSystem_GetAllAsync", includes, includeDeleted);
         public Task<List<EggProductionSystem>> EggProductionSystem_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes, bool includeDeleted) => connection.InvokeAsync<List<EggProductionSystem>>("EggProductionSystem_GetUpdatedSinceAsync", dateTime, includes, includeDeleted);
         public Task<EggSize?> EggSize_FindByIdAsync(Guid id, string[]? includes) => connection.InvokeAsync<EggSize?>("EggSize_FindByIdAsync", id, includes);

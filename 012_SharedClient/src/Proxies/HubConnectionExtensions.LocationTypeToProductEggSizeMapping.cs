@@ -79,11 +79,11 @@ public static partial class HubConnectionExtensions
 
         public Task<PackSpec?> PackSpec_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion> orderCriteria, string[] includes) => connection.InvokeAsync<PackSpec?>("PackSpec_GetPreviousAsync", currentId, orderCriteria, includes);
 
-        public Task<global::System.Guid> PackSpec_AddAsync(PackSpec driver) => connection.InvokeAsync<global::System.Guid>("PackSpec_AddAsync", driver);
+        public Task<global::System.Guid> PackSpec_AddAsync(PackSpec packSpec) => connection.InvokeAsync<global::System.Guid>("PackSpec_AddAsync", packSpec);
 
-        public Task<global::System.Guid> PackSpec_UpdateAsync(PackSpec driver) => connection.InvokeAsync<global::System.Guid>("PackSpec_UpdateAsync", driver);
+        public Task<global::System.Guid> PackSpec_UpdateAsync(PackSpec packSpec) => connection.InvokeAsync<global::System.Guid>("PackSpec_UpdateAsync", packSpec);
 
-        public Task<bool> PackSpec_DeleteAsync(PackSpec driver) => connection.InvokeAsync<bool>("PackSpec_DeleteAsync", driver);
+        public Task<bool> PackSpec_DeleteAsync(PackSpec packSpec) => connection.InvokeAsync<bool>("PackSpec_DeleteAsync", packSpec);
 
         public Task<List<PackSpecLevel>> PackSpecLevel_GetAllAsync(string[] includes, bool includeDeleted) => connection.InvokeAsync<List<PackSpecLevel>>("PackSpecLevel_GetAllAsync", includes, includeDeleted);
 
@@ -137,11 +137,11 @@ public static partial class HubConnectionExtensions
 
         public Task<PaginatedResult<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search, string[] includes) => connection.InvokeAsync<PaginatedResult<ProductHandlingUnitTypeMapping>>("ProductHandlingUnitTypeMapping_GetPaginatedAsync", pageNumber, pageSize, search, includes);
 
-        public Task<global::System.Guid> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType) => connection.InvokeAsync<global::System.Guid>("ProductHandlingUnitTypeMapping_AddAsync", handlingUnitType);
+        public Task<global::System.Guid> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => connection.InvokeAsync<global::System.Guid>("ProductHandlingUnitTypeMapping_AddAsync", productHandlingUnitTypeMapping);
 
-        public Task<global::System.Guid> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType) => connection.InvokeAsync<global::System.Guid>("ProductHandlingUnitTypeMapping_UpdateAsync", handlingUnitType);
+        public Task<global::System.Guid> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => connection.InvokeAsync<global::System.Guid>("ProductHandlingUnitTypeMapping_UpdateAsync", productHandlingUnitTypeMapping);
 
-        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType) => connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", handlingUnitType);
+        public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => connection.InvokeAsync<bool>("ProductHandlingUnitTypeMapping_DeleteAsync", productHandlingUnitTypeMapping);
 
         public Task<List<ProductEggSizeMapping>> ProductEggSizeMapping_GetAllAsync(string search, ProductEggSizeMappingFilter filter, string[] includes, bool includeDeleted) => connection.InvokeAsync<List<ProductEggSizeMapping>>("ProductEggSizeMapping_GetAllAsync", search, filter, includes, includeDeleted);
 

@@ -46,19 +46,19 @@ namespace Shared.Client.Proxies
 				return connection.InvokeAsync<User>("User_GetPreviousAsync", (object)currentId, (object)orderCriteria, (object)includes, default(CancellationToken));
 			}
 
-			public Task<Guid> User_AddAsync(User customer)
+			public Task<Guid> User_AddAsync(User user)
 			{
-				return connection.InvokeAsync<Guid>("User_AddAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<Guid>("User_AddAsync", (object)user, default(CancellationToken));
 			}
 
-			public Task<Guid> User_UpdateAsync(User customer)
+			public Task<Guid> User_UpdateAsync(User user)
 			{
-				return connection.InvokeAsync<Guid>("User_UpdateAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<Guid>("User_UpdateAsync", (object)user, default(CancellationToken));
 			}
 
-			public Task<bool> User_DeleteAsync(User customer)
+			public Task<bool> User_DeleteAsync(User user)
 			{
-				return connection.InvokeAsync<bool>("User_DeleteAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<bool>("User_DeleteAsync", (object)user, default(CancellationToken));
 			}
 
 			public Task<List<Vehicle>> Vehicle_GetAllAsync(string[] includes, bool includeDeleted)
@@ -211,19 +211,19 @@ namespace Shared.Client.Proxies
 				return connection.InvokeAsync<Role>("Role_GetPreviousAsync", (object)currentId, (object)orderCriteria, (object)includes, default(CancellationToken));
 			}
 
-			public Task<Guid> Role_AddAsync(Role customer)
+			public Task<Guid> Role_AddAsync(Role role)
 			{
-				return connection.InvokeAsync<Guid>("Role_AddAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<Guid>("Role_AddAsync", (object)role, default(CancellationToken));
 			}
 
-			public Task<Guid> Role_UpdateAsync(Role customer)
+			public Task<Guid> Role_UpdateAsync(Role role)
 			{
-				return connection.InvokeAsync<Guid>("Role_UpdateAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<Guid>("Role_UpdateAsync", (object)role, default(CancellationToken));
 			}
 
-			public Task<bool> Role_DeleteAsync(Role customer)
+			public Task<bool> Role_DeleteAsync(Role role)
 			{
-				return connection.InvokeAsync<bool>("Role_DeleteAsync", (object)customer, default(CancellationToken));
+				return connection.InvokeAsync<bool>("Role_DeleteAsync", (object)role, default(CancellationToken));
 			}
 
 			public Task<long> SequenceCounter_AllocateNextLotNumberAsync(DateTime productionDate)

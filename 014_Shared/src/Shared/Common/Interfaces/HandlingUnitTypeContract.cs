@@ -37,20 +37,20 @@ public partial interface IApiHub
   Task<PaginatedResult<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string search = null!, string[] includes = null!); // GenApiHub
 
   /// <summary>
-  /// Creates a new handling unit type.
+  /// Creates a new product handling unit type mapping.
   /// </summary>
-  /// <param name="handlingUnitType">Handling unit type to create</param>
-  Task<Guid> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType); // GenApiHub
+  /// <param name="productHandlingUnitTypeMapping">Product handling unit type mapping to create</param>
+  Task<Guid> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping); // GenApiHub
 
   /// <summary>
-  /// Updates an existing handling unit type.
+  /// Updates an existing product handling unit type mapping.
   /// </summary>
-  /// <param name="handlingUnitType">Handling unit type to update</param>
-  Task<Guid> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType); // GenApiHub
+  /// <param name="productHandlingUnitTypeMapping">Product handling unit type mapping to update</param>
+  Task<Guid> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping); // GenApiHub
 
   /// <summary>
-  /// Deletes a handling unit type.
+  /// Deletes a product handling unit type mapping.
   /// </summary>
-  /// <param name="handlingUnitType">Handling unit type to delete</param>
-  Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType); // GenApiHub
+  /// <param name="productHandlingUnitTypeMapping">Product handling unit type mapping to delete</param>
+  Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping); // GenApiHub
 }

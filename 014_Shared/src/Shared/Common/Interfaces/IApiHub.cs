@@ -286,7 +286,7 @@ namespace Shared.Common.Interfaces
 {
   public partial interface IApiHub
   {
-    Task<Driver?> Driver_FindByIdAsync(Guid seriesId, string[]? includes = null);
+    Task<Driver?> Driver_FindByIdAsync(Guid id, string[]? includes = null);
     Task<Driver?> Driver_FindByCodeAsync(string code, string[]? includes = null);
     Task<List<Driver>> Driver_GetAllAsync(string[]? includes = null, bool includeDeleted = false);
     Task<List<Driver>> Driver_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
@@ -407,13 +407,13 @@ namespace Shared.Common.Interfaces
     Task<EggProducerSite?> EggProducerSite_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
     Task<EggProducerSite?> EggProducerSite_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
 
-    Task<Guid> EggProducerSite_AddAsync(EggProducerSite eggGrader);
+    Task<Guid> EggProducerSite_AddAsync(EggProducerSite eggProducerSite);
 
-    Task<Guid> EggProducerSite_UpdateAsync(EggProducerSite eggGrader);
+    Task<Guid> EggProducerSite_UpdateAsync(EggProducerSite eggProducerSite);
 
-    Task<Guid> EggProducerSite_SaveAsync(EggProducerSite eggGrader);
+    Task<Guid> EggProducerSite_SaveAsync(EggProducerSite eggProducerSite);
 
-    Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggGrader);
+    Task<bool> EggProducerSite_DeleteAsync(EggProducerSite eggProducerSite);
   }
 }
 namespace Shared.Common.Interfaces
@@ -684,11 +684,11 @@ namespace Shared.Common.Interfaces
     Task<PackSpec?> PackSpec_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
     Task<PackSpec?> PackSpec_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
 
-    Task<Guid> PackSpec_AddAsync(PackSpec driver);
+    Task<Guid> PackSpec_AddAsync(PackSpec packSpec);
 
-    Task<Guid> PackSpec_UpdateAsync(PackSpec driver);
+    Task<Guid> PackSpec_UpdateAsync(PackSpec packSpec);
 
-    Task<bool> PackSpec_DeleteAsync(PackSpec driver);
+    Task<bool> PackSpec_DeleteAsync(PackSpec packSpec);
   }
 }
 namespace Shared.Common.Interfaces
@@ -982,11 +982,11 @@ namespace Shared.Common.Interfaces
     Task<Terminal?> Terminal_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
     Task<Terminal?> Terminal_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
 
-    Task<Guid> Terminal_AddAsync(Terminal supplier);
+    Task<Guid> Terminal_AddAsync(Terminal terminal);
 
-    Task<Guid> Terminal_UpdateAsync(Terminal supplier);
+    Task<Guid> Terminal_UpdateAsync(Terminal terminal);
 
-    Task<bool> Terminal_DeleteAsync(Terminal supplier);
+    Task<bool> Terminal_DeleteAsync(Terminal terminal);
 
     Task<bool> PrintServer_PrintPalletLabelsAsync(Guid terminalId, Guid documentId, string printer, string reportId, int numCopies, List<string>? handlingUnitIdentifiers = null);
     Task<bool> PrintServer_PrintDocumentAsync(Guid terminalId, Guid documentId, string printer, string reportId, int numCopies);
@@ -1116,11 +1116,11 @@ namespace Shared.Common.Interfaces
     Task<User?> User_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
 
 
-    Task<Guid> User_AddAsync(User customer);
+    Task<Guid> User_AddAsync(User user);
 
-    Task<Guid> User_UpdateAsync(User customer);
+    Task<Guid> User_UpdateAsync(User user);
 
-    Task<bool> User_DeleteAsync(User customer);
+    Task<bool> User_DeleteAsync(User user);
   }
 }
 namespace Shared.Common.Interfaces
@@ -1181,11 +1181,11 @@ namespace Shared.Common.Interfaces
     Task<Role?> Role_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? orderCriteria = null, string[]? includes = null);
 
 
-    Task<Guid> Role_AddAsync(Role customer);
+    Task<Guid> Role_AddAsync(Role role);
 
-    Task<Guid> Role_UpdateAsync(Role customer);
+    Task<Guid> Role_UpdateAsync(Role role);
 
-    Task<bool> Role_DeleteAsync(Role customer);
+    Task<bool> Role_DeleteAsync(Role role);
   }
 }
 namespace Shared.Common.Interfaces

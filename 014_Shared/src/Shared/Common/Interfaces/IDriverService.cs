@@ -11,7 +11,7 @@ namespace Shared.Common.Interfaces;
 /// </summary>
 public interface IDriverService
 {
-    Task<Driver> FindByIdAsync(Guid seriesId, string[]? includes = null);
+    Task<Driver> FindByIdAsync(Guid id, string[]? includes = null);
     Task<Driver> FindByCodeAsync(string code, string[]? includes = null);
     Task<List<Driver>> GetAllAsync(string[]? includes = null, bool includeDeleted = false);
     Task<PaginatedResult<Driver>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);

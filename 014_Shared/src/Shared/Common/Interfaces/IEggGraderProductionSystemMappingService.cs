@@ -13,5 +13,5 @@ public interface IEggGraderProductionSystemMappingService
     Task<List<EggGraderProductionSystemMapping>> GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
     Task<Guid> AddAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
     Task<Guid> UpdateAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
-    Task<bool> DeleteAsync(EggGraderProductionSystemMapping eggGraeggGraderProductionSystemMappingder);
+    Task<bool> DeleteAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping);
 }

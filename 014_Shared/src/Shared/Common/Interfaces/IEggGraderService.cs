@@ -87,9 +87,9 @@ namespace Shared.Common.Interfaces
         /// <summary>
         /// Saves an EggGrader.
         /// </summary>
-        /// <param name="customer">The EggGrader to save.</param>
+        /// <param name="eggGrader">The EggGrader to save.</param>
         /// <returns>The EggGrader identifier.</returns>
-        Task<Guid> SaveAsync(EggGrader customer);
+        Task<Guid> SaveAsync(EggGrader eggGrader);
 
         /// <summary>
         /// Deletes an EggGrader.

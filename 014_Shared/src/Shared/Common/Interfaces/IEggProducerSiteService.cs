@@ -19,8 +19,8 @@ public interface IEggProducerSiteService
     Task<EggProducerSite> GetLastAsync(List<OrderCriterion<EggProducerSite>>? orderCriteria = null, string[]? includes = null);
     Task<EggProducerSite?> GetNextAsync(Guid currentId, List<OrderCriterion<EggProducerSite>>? orderCriteria = null, string[]? includes = null);
     Task<EggProducerSite?> GetPreviousAsync(Guid currentId, List<OrderCriterion<EggProducerSite>>? orderCriteria = null, string[]? includes = null);
-    Task<Guid> AddAsync(EggProducerSite eggGrader);
-    Task<Guid> UpdateAsync(EggProducerSite eggGrader);
-    Task<Guid> SaveAsync(EggProducerSite eggGrader);
-    Task<bool> DeleteAsync(EggProducerSite eggGrader);
+    Task<Guid> AddAsync(EggProducerSite eggProducerSite);
+    Task<Guid> UpdateAsync(EggProducerSite eggProducerSite);
+    Task<Guid> SaveAsync(EggProducerSite eggProducerSite);
+    Task<bool> DeleteAsync(EggProducerSite eggProducerSite);
 }

@@ -9,7 +9,7 @@ namespace Shared.Common.Interfaces;
 
 public interface IEmployeeService
 {
-    Task<Employee?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+    Task<Employee?> FindByIdAsync(Guid id, string[]? includes = null);
     Task<Employee?> FindByCodeAsync(string code, string[]? includes = null);
     Task<List<Employee>> GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
     Task<List<Employee>> GetAllAsync(string[]? includes = null, bool includeDeleted = false);

@@ -9,7 +9,7 @@ namespace Shared.Common.Interfaces;
 
 public interface IHandlingUnitTypeService
 {
-    Task<HandlingUnitType?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+    Task<HandlingUnitType?> FindByIdAsync(Guid id, string[]? includes = null);
     Task<List<HandlingUnitType>> GetAllAsync(string[]? includes = null, bool includeDeleted = false);
     Task<List<HandlingUnitType>> GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
     Task<PaginatedResult<HandlingUnitType>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);

@@ -10,7 +10,7 @@ namespace Shared.Common.Interfaces;
 
 public interface IProductHandlingUnitTypeMappingService
 {
-	Task<ProductHandlingUnitTypeMapping?> FindByIdAsync(Guid seriesId, string[]? includes = null);
+	Task<ProductHandlingUnitTypeMapping?> FindByIdAsync(Guid id, string[]? includes = null);
 	Task<List<ProductHandlingUnitTypeMapping>> GetAllAsync(string? search = null, ProductHandlingUnitTypeMappingFilter? filter = null, string[]? includes = null, bool includeDeleted = false);
 	Task<List<ProductHandlingUnitTypeMapping>> GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false);
 	Task<PaginatedResult<ProductHandlingUnitTypeMapping>> GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null);

@@ -17,6 +17,6 @@ public interface ISeriesService
     Task<Series> GetPreviousAsync(Guid currentId, List<OrderCriterion<Series>> orderCriteria = null, string[] includes = null);
      Task<Guid> AddAsync(Series series);
      Task<Guid> UpdateAsync(Series series);
-    Task<Guid> SaveAsync(Series vehicle);
+    Task<Guid> SaveAsync(Series series);
      Task<bool> DeleteAsync(Series series);
 }

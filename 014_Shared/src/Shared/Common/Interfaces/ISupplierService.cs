@@ -7,7 +7,7 @@ using Shared.Common.Common;
 
  public interface ISupplierService
 {
-    Task<Supplier> FindByIdAsync(Guid seriesId, string[] includes = null);
+    Task<Supplier> FindByIdAsync(Guid id, string[] includes = null);
     Task<Supplier> FindByCodeAsync(string code, string[] includes = null);
     Task<List<Supplier>> GetAllAsync(string search = null, SupplierFilter filter = null, string[] includes = null, bool includeDeleted = false);
     Task<List<Supplier>> GetUpdatedSinceAsync(DateTime dateTime, string[] includes = null, bool includeDeleted = false);
