@@ -17,8 +17,8 @@ namespace Server.Hubs
         /// <parameter name="currentId"></parameter>
         public async Task<Carrier?> Carrier_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Carrier>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Carrier>(soc)).ToList();
-            var result = await _carrierService.GetPreviousAsync(currentId, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Carrier>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Carrier>(soc)).ToList();
+            var result = await _carrierService.GetPreviousAsync(currentId, orderCriteria, includes);
             return result;
         }
         
@@ -196,8 +196,8 @@ namespace Server.Hubs
         /// </summary>
         public async Task<PaginatedResult<Customer>> Customer_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, CustomerFilter? filter = null, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Customer>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
-            var result = await _customerService.GetPaginatedAsync(pageNumber, pageSize, search, filter, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Customer>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
+            var result = await _customerService.GetPaginatedAsync(pageNumber, pageSize, search, filter, orderCriteria, includes);
             return result;
         }
         
@@ -206,8 +206,8 @@ namespace Server.Hubs
         /// </summary>
         public async Task<Customer?> Customer_GetFirstAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Customer>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
-            var result = await _customerService.GetFirstAsync(onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Customer>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
+            var result = await _customerService.GetFirstAsync(orderCriteria, includes);
             return result;
         }
         
@@ -216,8 +216,8 @@ namespace Server.Hubs
         /// </summary>
         public async Task<Customer?> Customer_GetLastAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Customer>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
-            var result = await _customerService.GetLastAsync(onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Customer>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
+            var result = await _customerService.GetLastAsync(orderCriteria, includes);
             return result;
         }
         
@@ -227,8 +227,8 @@ namespace Server.Hubs
         /// <parameter name="currentId"></parameter>
         public async Task<Customer?> Customer_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Customer>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
-            var result = await _customerService.GetNextAsync(currentId, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Customer>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
+            var result = await _customerService.GetNextAsync(currentId, orderCriteria, includes);
             return result;
         }
         
@@ -238,8 +238,8 @@ namespace Server.Hubs
         /// <parameter name="currentId"></parameter>
         public async Task<Customer?> Customer_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Customer>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
-            var result = await _customerService.GetPreviousAsync(currentId, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Customer>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Customer>(soc)).ToList();
+            var result = await _customerService.GetPreviousAsync(currentId, orderCriteria, includes);
             return result;
         }
         
@@ -546,8 +546,8 @@ namespace Server.Hubs
         /// <parameter name="includes"></parameter>
         public async Task<PaginatedResult<Document>> Document_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, DocumentFilter? filter = null, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Document>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
-            var result = await _documentService.GetPaginatedAsync(pageNumber, pageSize, search, filter, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Document>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
+            var result = await _documentService.GetPaginatedAsync(pageNumber, pageSize, search, filter, orderCriteria, includes);
             return result;
         }
         
@@ -556,8 +556,8 @@ namespace Server.Hubs
         /// </summary>
         public async Task<Document?> Document_GetFirstAsync(Guid documentTypeId, Guid seriesId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Document>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
-            var result = await _documentService.GetFirstAsync(documentTypeId, seriesId, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Document>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
+            var result = await _documentService.GetFirstAsync(documentTypeId, seriesId, orderCriteria, includes);
             return result;
         }
         
@@ -567,8 +567,8 @@ namespace Server.Hubs
         /// <parameter name="seriesId"></parameter>
         public async Task<Document?> Document_GetLastAsync(Guid documentTypeId, Guid seriesId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
         {
-            List<OrderCriterion<Document>>? onSerializableOrderCriterion = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
-            var result = await _documentService.GetLastAsync(documentTypeId, seriesId, onSerializableOrderCriterion, includes);
+            List<OrderCriterion<Document>>? orderCriteria = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Document>(soc)).ToList();
+            var result = await _documentService.GetLastAsync(documentTypeId, seriesId, orderCriteria, includes);
             return result;
         }
     }
