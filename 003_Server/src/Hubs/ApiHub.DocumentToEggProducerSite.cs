@@ -21,7 +21,7 @@ namespace Server.Hubs
         public async Task<Dictionary<Guid, FulfillmentStateCode>> Document_GetFulfilmentStatesAsync(List<Guid> orderDocumentIds) => await _documentService.GetFulfilmentStatesAsync(orderDocumentIds);
         public async Task<Dictionary<Guid, FulfillmentSummary>> Document_GetFulfilmentSummariesAsync(List<Guid> orderDocumentIds) => await _documentService.GetFulfilmentSummariesAsync(orderDocumentIds);
         public async Task<List<OutstandingOrderDemandEntry>> Document_GetOutstandingOrderDemandAsync(DateTime? minPromisedDeliveryDate = null, List<Guid>? eggProductionSystemIds = null) => await _documentService.GetOutstandingOrderDemandAsync(minPromisedDeliveryDate, eggProductionSystemIds);
-        public async Task<List<Guid>> Document_MoveHandlingUnitsAsync(Guid seriesId, Guid destinationLocationId, List<Guid> handlingUnitIds) { List<Guid> _result = await _documentService.MoveHandlingUnitsAsync(seriesId, destinationLocationId, handlingUnitIds); return _result; }
+        public async Task<List<Guid>> Document_MoveHandlingUnitsAsync(Guid seriesId, Guid destinationLocationId, List<Guid> handlingUnitIds) => await _documentService.MoveHandlingUnitsAsync(seriesId, destinationLocationId, handlingUnitIds);
         public async Task<List<DocumentLine>> DocumentLine_GetByDocumentIdAsync(Guid documentId, string[]? includes = null) => await _documentLineService.GetByDocumentIdAsync(documentId, includes);
         public async Task<Guid> DocumentLine_AddAsync(DocumentLine documentLine) => await _documentLineService.AddAsync(documentLine);
         public async Task<Guid> DocumentLine_UpdateAsync(DocumentLine documentLine) => await _documentLineService.UpdateAsync(documentLine);
@@ -68,14 +68,14 @@ namespace Server.Hubs
         public async Task<Driver?> Driver_GetLastAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null) => await _driverService.GetLastAsync(serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Driver>(soc)).ToList(), includes);
         public async Task<Driver?> Driver_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null) => await _driverService.GetNextAsync(currentId, serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Driver>(soc)).ToList(), includes);
         public async Task<Driver?> Driver_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null) => await _driverService.GetPreviousAsync(currentId, serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Driver>(soc)).ToList(), includes);
-        public async Task<Guid> Driver_AddAsync(Driver driver) { Guid _result = await _driverService.AddAsync(driver); _ = Clients.Others.Driver_Created(_result); return _result; }
-        public async Task<Guid> Driver_UpdateAsync(Driver driver) { Guid _result = await _driverService.UpdateAsync(driver); _ = Clients.Others.Driver_Updated(_result); return _result; }
-        public async Task<bool> Driver_DeleteAsync(Driver driver) { bool _result = await _driverService.DeleteAsync(driver); _ = Clients.Others.Driver_Deleted(driver.Id!.Value); return _result; }
+        public async Task<Guid> Driver_AddAsync(Driver driver) { Guid result = await _driverService.AddAsync(driver); _ = Clients.Others.Driver_Created(result); return result; }
+        public async Task<Guid> Driver_UpdateAsync(Driver driver) { Guid result = await _driverService.UpdateAsync(driver); _ = Clients.Others.Driver_Updated(result); return result; }
+        public async Task<bool> Driver_DeleteAsync(Driver driver) { bool result = await _driverService.DeleteAsync(driver); _ = Clients.Others.Driver_Deleted(driver.Id!.Value); return result; }
         public async Task<SaveManyResult> Driver_SaveManyAsync(List<Driver> drivers) 
         { 
-            SaveManyResult _result = await _driverService.SaveManyAsync(drivers);
-            _ = Clients.Others.Drivers_Changed(_result.CreatedIds, _result.UpdatedIds, []);
-            return _result; 
+            SaveManyResult result = await _driverService.SaveManyAsync(drivers);
+            _ = Clients.Others.Drivers_Changed(result.CreatedIds, result.UpdatedIds, []);
+            return result; 
         }
 
         #endregion
@@ -100,9 +100,9 @@ namespace Server.Hubs
         public async Task<List<EggGraderProductionSystemMapping>> EggGraderProductionSystemMapping_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false) => await _eggGraderProductionSystemMappingService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
         public async Task<EggGraderProductionSystemMapping?> EggGraderProductionSystemMapping_FindByIdAsync(Guid id, string[]? includes = null) => await _eggGraderProductionSystemMappingService.FindByIdAsync(id, includes);
         public async Task<List<EggGraderProductionSystemMapping>> EggGraderProductionSystemMapping_GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null) => await _eggGraderProductionSystemMappingService.GetByEggGraderIdAsync(eggGraderId, includes);
-        public async Task<Guid> EggGraderProductionSystemMapping_AddAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) { Guid _result = await _eggGraderProductionSystemMappingService.AddAsync(eggGraderProductionSystemMapping); return _result; }
-        public async Task<Guid> EggGraderProductionSystemMapping_UpdateAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) { Guid _result = await _eggGraderProductionSystemMappingService.UpdateAsync(eggGraderProductionSystemMapping); return _result; }
-        public async Task<bool> EggGraderProductionSystemMapping_DeleteAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) { bool _result = await _eggGraderProductionSystemMappingService.DeleteAsync(eggGraderProductionSystemMapping); return _result; }
+        public async Task<Guid> EggGraderProductionSystemMapping_AddAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) => await _eggGraderProductionSystemMappingService.AddAsync(eggGraderProductionSystemMapping);
+        public async Task<Guid> EggGraderProductionSystemMapping_UpdateAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) => await _eggGraderProductionSystemMappingService.UpdateAsync(eggGraderProductionSystemMapping);
+        public async Task<bool> EggGraderProductionSystemMapping_DeleteAsync(EggGraderProductionSystemMapping eggGraderProductionSystemMapping) => await _eggGraderProductionSystemMappingService.DeleteAsync(eggGraderProductionSystemMapping);
 
         #endregion
 
@@ -113,9 +113,9 @@ namespace Server.Hubs
         public async Task<PaginatedResult<EggGrader>> EggGrader_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, EggGraderFilter? filter = null, string[]? includes = null) => await _eggGraderService.GetPaginatedAsync(pageNumber, pageSize, search, filter, includes);
         public async Task<EggGrader?> EggGrader_FindByIdAsync(Guid id, string[]? includes = null) => await _eggGraderService.FindByIdAsync(id, includes);
         public async Task<EggGrader?> EggGrader_FindByCodeAsync(string code, string[]? includes = null) => await _eggGraderService.FindByCodeAsync(code, includes);
-        public async Task<Guid> EggGrader_AddAsync(EggGrader eggGrader) { Guid _result = await _eggGraderService.AddAsync(eggGrader); _ = Clients.Others.EggGrader_Created(_result); return _result; }
-        public async Task<Guid> EggGrader_UpdateAsync(EggGrader eggGrader) { Guid _result = await _eggGraderService.UpdateAsync(eggGrader); _ = Clients.Others.EggGrader_Updated(_result); return _result; }
-        public async Task<bool> EggGrader_DeleteAsync(EggGrader eggGrader) { bool _result = await _eggGraderService.DeleteAsync(eggGrader); _ = Clients.Others.EggGrader_Deleted(eggGrader.Id!.Value); return _result; }
+        public async Task<Guid> EggGrader_AddAsync(EggGrader eggGrader) { Guid result = await _eggGraderService.AddAsync(eggGrader); _ = Clients.Others.EggGrader_Created(result); return result; }
+        public async Task<Guid> EggGrader_UpdateAsync(EggGrader eggGrader) { Guid result = await _eggGraderService.UpdateAsync(eggGrader); _ = Clients.Others.EggGrader_Updated(result); return result; }
+        public async Task<bool> EggGrader_DeleteAsync(EggGrader eggGrader) { bool result = await _eggGraderService.DeleteAsync(eggGrader); _ = Clients.Others.EggGrader_Deleted(eggGrader.Id!.Value); return result; }
         public async Task EggGrader_LoadConsumableAsync(Guid eggGraderId, Guid eggGraderEquipmentId, StockLevelReference stockLevel) { await _eggGraderService.LoadConsumableAsync(eggGraderId, eggGraderEquipmentId, stockLevel); _ = Clients.Others.EggGrader_Updated(eggGraderId); return; }
 
         #endregion
@@ -127,12 +127,12 @@ namespace Server.Hubs
         public async Task<Guid> EggGraderProduct_SaveAsync(EggGraderProduct eggGraderProduct) 
         { 
             bool isNew = !eggGraderProduct.Id.HasValue;
-            Guid _result = await _eggGraderProductService.SaveAsync(eggGraderProduct); 
+            Guid result = await _eggGraderProductService.SaveAsync(eggGraderProduct); 
             if (isNew)
-                _ = Clients.Others.EggGraderProduct_Created(_result);
+                _ = Clients.Others.EggGraderProduct_Created(result);
             else
-                _ = Clients.Others.EggGraderProduct_Updated(_result);
-            return _result; 
+                _ = Clients.Others.EggGraderProduct_Updated(result);
+            return result; 
         }
 
         #endregion
