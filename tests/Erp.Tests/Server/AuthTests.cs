@@ -8,7 +8,7 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class AuthTests(ServerFixture server)
 {
-    // job 13: a fresh database lets "sa" log in with the README's password, holds the company row and the codes the clients look up
+    // a fresh database lets "sa" log in with the README's password, holds the company row and the codes the clients look up
     [Fact]
     public async Task First_login_as_sa_finds_the_company_and_the_seeded_codes()
     {
@@ -20,7 +20,7 @@ public class AuthTests(ServerFixture server)
         Assert.Equal(["cracked", "dirty"], (await server.Hub.EggDefect_GetAllAsync()).Select(d => d.Code).Order());
     }
 
-    // job 2: log in on the hub (password, PIN) and on POST /Auth/login; a wrong password is refused on both
+    // log in on the hub (password, PIN) and on POST /Auth/login; a wrong password is refused on both
     [Fact]
     public async Task Login_by_password_pin_and_http_token_and_a_wrong_password_is_refused()
     {

@@ -10,14 +10,14 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class DocumentTests(ServerFixture server)
 {
-    // job 8: a document with lines and allocations crosses the hub, is numbered and found by its barcode;
+    // a document with lines and allocations crosses the hub, is numbered and found by its barcode;
     // changing the status of a document that does not exist is refused
     [Fact]
     public async Task Document_saved_through_the_hub_is_numbered_and_a_missing_document_is_refused()
     {
         var hub = server.Hub;
         var seriesId = await hub.Series_AddAsync(new Series { Code = "H", Name = "Série H", IsActive = true });
-        // the packing centre goes in as the data layer's fixture does (the hub's root-location path is job 6's)
+        // the packing centre goes in as the data layer's fixture does (MasterDataTests covers the hub's root-location path)
         Guid buildingId;
         using (var scope = server.App.Services.CreateScope())
             buildingId = (await scope.ServiceProvider.GetRequiredService<ILocationRepository>()
@@ -42,7 +42,7 @@ public class DocumentTests(ServerFixture server)
         Assert.Contains("Documento não encontrado", missing.Message);
     }
 
-    // job 8: an RF reopened with its screen's includes brings the supplier's product types, which the screen's
+    // an RF reopened with its screen's includes brings the supplier's product types, which the screen's
     // product search filters by (without them, editing a saved RF ended the back office)
     [Fact]
     public async Task RF_document_reopened_with_its_screen_includes_has_the_supplier_product_types()

@@ -11,7 +11,7 @@ public class MasterDataTests(ServerFixture server)
 {
     private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
 
-    // job 3: partners save, find, navigate, delete; the supplier validator refuses a code already used
+    // partners save, find, navigate, delete; the supplier validator refuses a code already used
     [Fact]
     public async Task Suppliers_save_find_navigate_delete_and_a_used_code_is_refused()
     {
@@ -32,7 +32,7 @@ public class MasterDataTests(ServerFixture server)
         Assert.Null(await server.Hub.Supplier_FindByIdAsync(first));
     }
 
-    // job 4: a product saved through the hub is found by reference and by search
+    // a product saved through the hub is found by reference and by search
     [Fact]
     public async Task Product_saved_through_the_hub_is_found_by_reference_and_search()
     {
@@ -48,7 +48,7 @@ public class MasterDataTests(ServerFixture server)
         Assert.Equal(id, Assert.Single(page.Items).Id);
     }
 
-    // job 5: egg sizes and producer sites (on a seeded production system)
+    // egg sizes and producer sites (on a seeded production system)
     [Fact]
     public async Task Egg_size_and_producer_site_are_saved_and_read_back()
     {
@@ -61,7 +61,7 @@ public class MasterDataTests(ServerFixture server)
         Assert.Equal(siteId, (await server.Hub.EggProducerSite_FindByCodeAsync(code))!.Id);
     }
 
-    // job 6: lot and SSCC numbers count up per scope; a packing centre (root, in its country) with a warehouse under it
+    // lot and SSCC numbers count up per scope; a packing centre (root, in its country) with a warehouse under it
     [Fact]
     public async Task Sequence_numbers_and_locations()
     {
@@ -87,7 +87,7 @@ public class MasterDataTests(ServerFixture server)
         Assert.Equal(centreId, (await server.Hub.Location_FindByIdAsync(warehouseId))!.ParentId);
     }
 
-    // job 7: a role with a permission, a user in it, and a terminal found by code
+    // a role with a permission, a user in it, and a terminal found by code
     [Fact]
     public async Task Role_user_and_terminal_are_saved_with_their_links()
     {

@@ -19,7 +19,7 @@ public class PrintRelayTests(ServerFixture server)
         }
     }
 
-    // job 13: PrintServer_* reaches the connected terminal and returns its answer; an absent terminal gets false
+    // PrintServer_* reaches the connected terminal and returns its answer; an absent terminal gets false
     [Fact]
     public async Task Print_request_is_relayed_to_the_connected_terminal()
     {

@@ -24,7 +24,7 @@ public class ProductSaveTests(ServerFixture server)
         ProductTypeId = ProductType.PackingMaterialId, StockTrackingTypeId = StockTrackingType.LotId, IsActive = true
     };
 
-    // issue 14: the product detail saves its BOMs (with lines) and handling-unit type mappings, and keeps them on the next save
+    // the product detail saves its BOMs (with lines) and handling-unit type mappings, and keeps them on the next save
     [Fact]
     public async Task Product_keeps_its_BOM_and_handling_unit_mapping_when_saved_again()
     {
@@ -49,7 +49,7 @@ public class ProductSaveTests(ServerFixture server)
         Assert.Equal(180, Assert.Single(read.ProductHandlingUnitTypeMappings).Quantity);
     }
 
-    // issue 14: an export imported back (as the back office's index does) updates the rows and keeps their children
+    // an export imported back (as the back office's index does) updates the rows and keeps their children
     [Fact]
     public async Task Export_imported_back_keeps_packagings_addresses_and_product_types()
     {

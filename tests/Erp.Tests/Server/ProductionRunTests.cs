@@ -53,7 +53,7 @@ public class ProductionRunTests(ServerFixture server)
         return (runId, Assert.Single(run!.ProductionBatches), producerCode);
     }
 
-    // job 10: pre-printed boxes are handling units with an SSCC of the company's GS1 prefix, and no stock
+    // pre-printed boxes are handling units with an SSCC of the company's GS1 prefix, and no stock
     [Fact]
     public async Task Preprinted_boxes_are_handling_units_with_an_sscc_and_no_stock()
     {
@@ -72,7 +72,7 @@ public class ProductionRunTests(ServerFixture server)
         }
     }
 
-    // job 10: the main production terminal's trade lot code algorithm names a new batch's trade lot
+    // the main production terminal's trade lot code algorithm names a new batch's trade lot
     [Fact]
     public async Task A_new_batch_takes_the_trade_lot_code_of_the_main_production_terminals_algorithm()
     {

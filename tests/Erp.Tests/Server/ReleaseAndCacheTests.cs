@@ -9,7 +9,7 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class ReleaseAndCacheTests(ServerFixture server)
 {
-    // job 14: the server's version on the hub and an update package served from the updates folder
+    // the server's version on the hub and an update package served from the updates folder
     [Fact]
     public async Task Server_version_and_update_package_download()
     {
@@ -28,7 +28,7 @@ public class ReleaseAndCacheTests(ServerFixture server)
         Assert.Equal(package, await download.Content.ReadAsByteArrayAsync());
     }
 
-    // job 15: JalmeRel print settings are written only where they change, and read back after a cache clear
+    // JalmeRel print settings are written only where they change, and read back after a cache clear
     [Fact]
     public async Task JalmeRel_print_settings_change_and_read_back_after_cache_clear()
     {

@@ -5,7 +5,7 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class ReportFileTests(ServerFixture server)
 {
-    // job 12: a .frx template is uploaded, listed, downloaded, renamed and deleted
+    // a .frx template is uploaded, listed, downloaded, renamed and deleted
     [Fact]
     public async Task Report_template_upload_list_download_rename_delete()
     {

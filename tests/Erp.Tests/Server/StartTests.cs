@@ -5,7 +5,7 @@ namespace Erp.Tests.Server;
 [Collection(ServerCollection.Name)]
 public class StartTests(ServerFixture server)
 {
-    // job 1: settings file -> SQLite database created and migrated -> hub and controllers served
+    // settings file -> SQLite database created and migrated -> hub and controllers served
     [Fact]
     public async Task Start_creates_the_database_and_serves_hub_and_home_page()
     {

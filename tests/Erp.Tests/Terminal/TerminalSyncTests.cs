@@ -22,7 +22,7 @@ using Shared.DB.Interfaces;
 namespace Erp.Tests.TerminalSync;
 
 /// <summary>
-/// Job 22: the barn terminal's DBSyncManager against the server the Server tests start (ServerFixture), with the
+/// The barn terminal's DBSyncManager against the server the Server tests start (ServerFixture), with the
 /// terminal's services from BarnEntry's own ServiceConfiguration and its local SQLite file upgraded as App does.
 /// (The production-run and quick-movement view models live in the WPF project 013 and are not tested here.)
 /// </summary>
@@ -119,7 +119,7 @@ public class TerminalSyncTests(ServerFixture server)
         terminal.Local(sp => sp.GetRequiredKeyedService<IDocumentService>("DB")
             .SaveDocumentAsync(DataLayer.StockIn(s.SeriesId, s.ClosedId, s.WarehouseId, s.ProductId, s.Unit, quantity)));
 
-    // job 22: SyncAll brings the server's master data (the terminal with its egg grader and quick locations, the report
+    // SyncAll brings the server's master data (the terminal with its egg grader and quick locations, the report
     // layouts with their content) and its documents into the local file; a document saved on the terminal goes to the
     // server through IDocumentSynchronizer
     [Fact]
@@ -154,7 +154,7 @@ public class TerminalSyncTests(ServerFixture server)
         Assert.Equal(3, Assert.Single(Assert.Single(pushed!.DocumentLines!).DocumentLineAllocations!).Quantity);
     });
 
-    // job 22's error path: with the server unreachable the per-document sync answers false and keeps the
+    // the error path: with the server unreachable the per-document sync answers false and keeps the
     // document; on reconnecting, the full sync (Connected -> SyncAll) sends it
     [Fact]
     public Task Offline_document_is_not_synced_until_the_terminal_reconnects() => OnUiThread(async () =>

@@ -11,7 +11,7 @@ using Shared.Common.Interfaces;
 
 namespace Erp.Tests.WebClient;
 
-/// <summary>Job 18: the web client's dialogs and panels.</summary>
+/// <summary>The web client's dialogs and panels.</summary>
 public class DialogTests
 {
     [Fact]

@@ -7,7 +7,7 @@ using Shared.Common.Interfaces;
 
 namespace Erp.Tests.WebClient;
 
-/// <summary>Job 16: the document scanning page, on the server's real services.</summary>
+/// <summary>The document scanning page, on the server's real services.</summary>
 public class DocumentEditTests
 {
     private static async Task<(WebClientContext Web, global::Shared.Common.Models.TerminalModel Terminal, string DocumentBarcode, Guid DocumentId, Guid ProductId)> OpenGoodsReceptionAsync()

@@ -7,7 +7,7 @@ using Shared.Common.Interfaces;
 
 namespace Erp.Tests.WebClient;
 
-/// <summary>Job 17: the production run page records a replenishment when a volume is scanned.</summary>
+/// <summary>The production run page records a replenishment when a volume is scanned.</summary>
 public class ProductionRunPageTests
 {
     [Fact]
