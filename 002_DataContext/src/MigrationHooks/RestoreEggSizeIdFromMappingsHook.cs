@@ -42,7 +42,7 @@ public sealed class RestoreEggSizeIdFromMappingsHook : IMigrationHook
         var eggSizeIdByProductId = mappings
             .GroupBy(mapping => (Guid)mapping.ProductId)
             .ToDictionary(
-                group => (Guid)group.Key,
+                group => group.Key,
                 group => (Guid)group.First().EggSizeId);
 
         var now = DateTime.UtcNow;

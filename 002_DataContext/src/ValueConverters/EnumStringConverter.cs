@@ -1,5 +1,4 @@
 using System;
-using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Data.Context.ValueConverters;
@@ -12,12 +11,12 @@ public sealed class EnumStringConverter<TEnum> : ValueConverter<TEnum, string>
 {
     public EnumStringConverter(TEnum readDefault = default)
         : base(
-            convertToProviderExpression: (Expression<Func<TEnum, string>>)(v =>
-                v.ToString().ToLowerInvariant()),
-            convertFromProviderExpression: (Expression<Func<string, TEnum>>)(v =>
+            convertToProviderExpression: v =>
+                v.ToString().ToLowerInvariant(),
+            convertFromProviderExpression: v =>
                 string.IsNullOrWhiteSpace(v) == true
                     ? readDefault
-                    : Enum.Parse<TEnum>(v, ignoreCase: true))
+                    : Enum.Parse<TEnum>(v, ignoreCase: true)
         )
     {
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Data.Context.ValueConverters;
@@ -9,12 +8,12 @@ public sealed class NullableEnumStringConverter<TEnum> : ValueConverter<TEnum?, 
 {
     public NullableEnumStringConverter(TEnum readDefault)
         : base(
-            convertToProviderExpression: (Expression<Func<TEnum?, string>>)(v =>
-                v.HasValue ? v.Value.ToString().ToLowerInvariant() : null),
-            convertFromProviderExpression: (Expression<Func<string, TEnum?>>)(v =>
+            convertToProviderExpression: v =>
+                v.HasValue ? v.Value.ToString().ToLowerInvariant() : null,
+            convertFromProviderExpression: v =>
                 string.IsNullOrWhiteSpace(v) == true
                     ? readDefault
-                    : (TEnum?)Enum.Parse<TEnum>(v, ignoreCase: true))
+                    : Enum.Parse<TEnum>(v, ignoreCase: true)
         )
     {
     }

@@ -120,7 +120,7 @@ public partial class CarrierIndexVM : BaseEntityPaginatedIndexVM<Carrier>, IEnti
         try
         {
             PaginatedResult<Carrier> paginatedResults = await _carrierService.GetPaginatedAsync(pageNumber: page ?? CurrentPage, pageSize: PageSize, 
-                search: SearchQuery, filter: (CarrierFilter?)null, orderCriteria: _orderCriteria, includes: ["Country"]);
+                search: SearchQuery, filter: null, orderCriteria: _orderCriteria, includes: ["Country"]);
 
             _uiThreadHelper.RunOnUIThread(() =>
             {

@@ -107,7 +107,7 @@ namespace Backoffice.UI.ViewModels
         {
             await _uiThreadHelper.RunOnUIThreadAsync(async () =>
             {
-                PaginatedResult<Role> result = await _roleService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, (RoleFilter?)null, RoleUtil.IndexIncludes);
+                PaginatedResult<Role> result = await _roleService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, null, RoleUtil.IndexIncludes);
 
                 Items.Clear();
 

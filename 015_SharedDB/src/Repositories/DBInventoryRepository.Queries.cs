@@ -99,8 +99,8 @@ namespace Shared.DB.Repositories
                         if (productUomByProduct.TryGetValue(g.Key.ProductId, out ProductUom? opUom))
                         {
                             uomId = opUom.UOMId!.Value;
-                            qty /= (decimal)opUom.ToBaseFactor;
-                            available /= (decimal)opUom.ToBaseFactor;
+                            qty /= opUom.ToBaseFactor;
+                            available /= opUom.ToBaseFactor;
                         }
 
                         return new StockLevelProjection

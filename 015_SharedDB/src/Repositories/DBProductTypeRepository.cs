@@ -14,9 +14,9 @@ namespace Shared.DB.Repositories
 
         public DBProductTypeRepository(AppDbContext dbContext) : base(dbContext)
         {
-            // Name is the only search field. The object cast lets the lambda fit the array type.
+            // Name is the only search field.
             SearchFields = [
-                            c => (object)c.Name!
+                            c => c.Name!
                 ];
         }
 

@@ -14,9 +14,9 @@ namespace Shared.DB.Repositories
 
         public DBTerminalTypeRepository(AppDbContext dbContext) : base(dbContext)
         {
-            // Name is the only search field. The object cast lets the lambda fit the array type.
+            // Name is the only search field.
             SearchFields = new Expression<Func<TerminalType, object>>[] {
-                            c => (object)c.Name!
+                            c => c.Name!
                 };
         }
 

@@ -225,7 +225,7 @@ namespace Shared.DB.Services
                 var productUom = await _uomRepository.FindByIdAsync(product.UOMId!.Value)
                     ?? throw new Exception("Unidade de produto não econtrada (FillRedundantFields)");
                 offlineShipmentLine.MainUOMId = productUom.Id;
-                offlineShipmentLine.MainUOMQuantity = offlineShipmentLine.Quantity * (decimal)offlineShipmentLine.UOMToMainNumerator / offlineShipmentLine.UOMToMainDenominator;
+                offlineShipmentLine.MainUOMQuantity = offlineShipmentLine.Quantity * offlineShipmentLine.UOMToMainNumerator / offlineShipmentLine.UOMToMainDenominator;
 
                 var lineUom = await _uomRepository.FindByIdAsync(offlineShipmentLine.UOMId!.Value);
                 if (lineUom == null)
@@ -257,7 +257,7 @@ namespace Shared.DB.Services
                     allocation.UOMName = allocationUom.Name;
                     allocation.UOMAbbreviation = allocationUom.Abbreviation;
                     allocation.MainUOMId = allocationProductUom.Id;
-                    allocation.MainUOMQuantity = allocation.Quantity * (decimal)allocation.UOMToMainNumerator / allocation.UOMToMainDenominator;
+                    allocation.MainUOMQuantity = allocation.Quantity * allocation.UOMToMainNumerator / allocation.UOMToMainDenominator;
                 }
             }
         }

@@ -1087,7 +1087,7 @@ public class DBProductionRunService : IProductionRunService
         if (uomId == baseUomId) return 1m;
         var productUom = await _dbContext.ProductUoms.AsNoTracking()
             .FirstOrDefaultAsync(pu => !pu.IsDeleted && pu.ProductId == productId && pu.UOMId == uomId);
-        return productUom == null ? 1m : (decimal)productUom.ToBaseFactor;
+        return productUom == null ? 1m : productUom.ToBaseFactor;
     }
 
     #endregion

@@ -34,7 +34,7 @@ public class StockMovementHelperService
             ?? throw new Exception("Produto não encontrado");
         decimal factor = stockLevelReference.UOMId == stockLevelReference.BaseUOMId
             ? 1m
-            : (decimal)(product.ProductUoms?.FirstOrDefault(pu => pu.UOMId == stockLevelReference.UOMId)?.ToBaseFactor ?? 1);
+            : product.ProductUoms?.FirstOrDefault(pu => pu.UOMId == stockLevelReference.UOMId)?.ToBaseFactor ?? 1;
         decimal mainQuantity = quantity * factor;
 
         if (!allowNegativeStock)

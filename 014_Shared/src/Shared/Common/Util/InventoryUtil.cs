@@ -84,7 +84,7 @@ public static class InventoryUtil
         Dictionary<Guid, decimal> runningStockByPackagingId = stockLevels
             .Where(x => x.ProductPackaging != null)
             .GroupBy(x => x.ProductPackaging!.Id!.Value)
-            .ToDictionary(g => g.Key, g => g.Sum(x => (decimal)x.Quantity));
+            .ToDictionary(g => g.Key, g => g.Sum(x => x.Quantity));
 
         List<ProductionRequirement> result = [];
         // Buckets are walked in date order, so earlier deliveries draw down stock first.
