@@ -258,7 +258,7 @@ public sealed class ProductionOutputRow : ObservableObject
     }
 }
 
-public sealed class AllocationRow0 : ObservableObject
+public sealed class ProductionAllocationRow : ObservableObject
 {
     private readonly ProductionMassBalanceViewModel _owner;
     private readonly ProductionOutputRow _output;
@@ -268,7 +268,7 @@ public sealed class AllocationRow0 : ObservableObject
     private decimal _availableForThisOutput;
     private decimal _batchBalanceAfterThis;
 
-    public AllocationRow0(
+    public ProductionAllocationRow(
         ProductionMassBalanceViewModel owner,
         ProductionOutputRow output,
         ProductionLotRow lot,

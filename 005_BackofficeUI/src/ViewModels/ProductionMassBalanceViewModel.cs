@@ -16,8 +16,8 @@ public class ProductionMassBalanceViewModel : ObservableObject
 
     public ObservableCollection<ProductionLotRow> ProductionLots { get; } = [];
     public ObservableCollection<ProductionOutputRow> OutputRows { get; } = [];
-    public ObservableCollection<AllocationRow0> Allocations { get; } = [];
-    public ObservableCollection<AllocationRow0> SelectedOutputAllocations { get; } = [];
+    public ObservableCollection<ProductionAllocationRow> Allocations { get; } = [];
+    public ObservableCollection<ProductionAllocationRow> SelectedOutputAllocations { get; } = [];
     public ObservableCollection<BatchBalanceRow> BatchBalances { get; } = [];
     public ObservableCollection<ReconciliationIssueRow> Issues { get; } = [];
 
@@ -207,7 +207,7 @@ public class ProductionMassBalanceViewModel : ObservableObject
     }
 
     private void AddAllocation(ProductionOutputRow output, ProductionLotRow lot, decimal quantity)
-        => Allocations.Add(new AllocationRow0(this, output, lot, quantity));
+        => Allocations.Add(new ProductionAllocationRow(this, output, lot, quantity));
 
     private void RefreshBatchBalances()
     {
@@ -257,7 +257,7 @@ public class ProductionMassBalanceViewModel : ObservableObject
         if (SelectedOutput is null)
             return;
 
-        IEnumerable<AllocationRow0> rows = Allocations
+        IEnumerable<ProductionAllocationRow> rows = Allocations
             .Where(x => x.OutputId == SelectedOutput.Id)
             .OrderBy(x => x.StartDateTime)
             .ThenBy(x => x.BatchCode);
