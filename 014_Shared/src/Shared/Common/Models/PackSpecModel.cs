@@ -11,7 +11,7 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
     {
         packSpec.PackSpecLevels ??= [];
         SyncCollection(packSpec.PackSpecLevels, PackSpecLevels);
-        RefreshStuff();
+        RefreshLevelNumbersAndLinks();
 
         // Levels are numbered in collection order: adding, removing or moving one renumbers them.
         PackSpecLevels.CollectionChanged += (_, _) =>
@@ -20,7 +20,7 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
             {
                 PackSpecLevels[i].Index = i;
             }
-            RefreshStuff();
+            RefreshLevelNumbersAndLinks();
         };
     }
 
@@ -52,7 +52,7 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
         }
     }
 
-    private void RefreshStuff()
+    private void RefreshLevelNumbersAndLinks()
     {
         var ordered = PackSpecLevels
             .OrderBy(pl => pl.Index)
