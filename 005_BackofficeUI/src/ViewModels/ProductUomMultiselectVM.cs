@@ -45,7 +45,7 @@ public partial class ProductUomMultiselectVM : ObservableObject
         _includes = includes;
 
         Items.CollectionChanged += Items_CollectionChanged;
-        PropertyChanged += LocationMultiselectVM_PropertyChanged;
+        PropertyChanged += ProductUomMultiselectVM_PropertyChanged;
 
         _entityEventStore.RegisterHandler<EntityChangedEvent<UOM, Guid>>(evt =>
         {
@@ -84,7 +84,7 @@ public partial class ProductUomMultiselectVM : ObservableObject
         }
     }
 
-    private void LocationMultiselectVM_PropertyChanged(object? sender, PropertyChangedEventArgs e)
+    private void ProductUomMultiselectVM_PropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName == nameof(HasAnySelectedItems))
         {
@@ -155,14 +155,14 @@ public partial class ProductUomMultiselectVM : ObservableObject
         var view = new ProductUomDetailWindow(null, true);
         if (view.ShowDialog() == true)
         {
-            var newEggProducerSiteId = view.Result;
-            if (newEggProducerSiteId != null)
+            var newUomId = view.Result;
+            if (newUomId != null)
             {
                 await RefreshItemsAsync();
-                var newDiet = Items.FirstOrDefault(x => x.Item.Id == (Guid)newEggProducerSiteId);
-                if (newDiet is not null)
+                var newItem = Items.FirstOrDefault(x => x.Item.Id == (Guid)newUomId);
+                if (newItem is not null)
                 {
-                    newDiet.IsSelected = true;
+                    newItem.IsSelected = true;
                 }
             }
         }
