@@ -20,105 +20,93 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
     public async Task<Series?> Series_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Series>(soc)).ToList();
-        var r = await _seriesService.GetPreviousAsync(currentId, orderBy, includes);
-        return r;
+        return await _seriesService.GetPreviousAsync(currentId, orderBy, includes);
     }
 
 
     public async Task<Guid> Series_AddAsync(Series series)
     {
-        Guid r;
-        r = await _seriesService.AddAsync(series);
-        Clients.Others.Series_Created(r);
-        return r;
+        Guid result;
+        result = await _seriesService.AddAsync(series);
+        Clients.Others.Series_Created(result);
+        return result;
     }
 
     public async Task<Guid> Series_UpdateAsync(Series series)
     {
-        Guid r;
-        r = await _seriesService.UpdateAsync(series);
-        Clients.Others.Series_Updated(r);
-        return r;
+        Guid result;
+        result = await _seriesService.UpdateAsync(series);
+        Clients.Others.Series_Updated(result);
+        return result;
     }
 
     public async Task<bool> Series_DeleteAsync(Series series)
     {
-        bool r;
-        r = await _seriesService.DeleteAsync(series);
+        bool result;
+        result = await _seriesService.DeleteAsync(series);
         Clients.Others.Series_Deleted(series.Id!.Value);
-        return r;
+        return result;
     }
 
 
     public async Task<StockTrackingType?> StockTrackingType_FindByIdAsync(Guid id, string[]? includes = null)
     {
-        var r = await _stockTrackingTypeService.FindByIdAsync(id, includes);
-        return r;
+        return await _stockTrackingTypeService.FindByIdAsync(id, includes);
     }
 
     public async Task<List<StockTrackingType>> StockTrackingType_GetAllAsync(string?[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _stockTrackingTypeService.GetAllAsync(includes, includeDeleted);
-        return r;
+        return await _stockTrackingTypeService.GetAllAsync(includes, includeDeleted);
     }
 
 
     public async Task<List<Supplier>> Supplier_GetAllAsync(string? search = null, SupplierFilter? filter = null, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _supplierService.GetAllAsync(search, filter, includes, includeDeleted);
-        return r;
+        return await _supplierService.GetAllAsync(search, filter, includes, includeDeleted);
     }
 
     public async Task<Supplier?> Supplier_FindByIdAsync(Guid id, string[]? includes = null)
     {
-        var r = await _supplierService.FindByIdAsync(id, includes);
-        return r;
+        return await _supplierService.FindByIdAsync(id, includes);
     }
 
     public async Task<Supplier?> Supplier_FindByCodeAsync(string code, string[]? includes = null)
     {
-        var r = await _supplierService.FindByCodeAsync(code, includes);
-        return r;
+        return await _supplierService.FindByCodeAsync(code, includes);
     }
 
     public async Task<List<Supplier>> Supplier_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _supplierService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
-        return r;
+        return await _supplierService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
     }
 
     public async Task<PaginatedResult<Supplier>> Supplier_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, SupplierFilter? supplierFilter = null, string[]? includes = null)
     {
-        var r = await _supplierService.GetPaginatedAsync(pageNumber, pageSize, search, supplierFilter, includes);
-        return r;
+        return await _supplierService.GetPaginatedAsync(pageNumber, pageSize, search, supplierFilter, includes);
     }
 
     public async Task<Supplier?> Supplier_GetFirstAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Supplier>(soc)).ToList();
-        var r = await _supplierService.GetFirstAsync(orderBy, includes);
-        return r;
+        return await _supplierService.GetFirstAsync(orderBy, includes);
     }
 
     public async Task<Supplier?> Supplier_GetLastAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Supplier>(soc)).ToList();
-        var r = await _supplierService.GetLastAsync(orderBy, includes);
-        return r;
+        return await _supplierService.GetLastAsync(orderBy, includes);
     }
 
     public async Task<Supplier?> Supplier_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Supplier>(soc)).ToList();
-        var r = await _supplierService.GetNextAsync(currentId, orderBy, includes);
-        return r;
+        return await _supplierService.GetNextAsync(currentId, orderBy, includes);
     }
 
     public async Task<Supplier?> Supplier_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Supplier>(soc)).ToList();
-        var r = await _supplierService.GetPreviousAsync(currentId, orderBy, includes);
-        return r;
+        return await _supplierService.GetPreviousAsync(currentId, orderBy, includes);
     }
 
     public async Task<Guid> Supplier_SaveAsync(Supplier supplier)
@@ -126,14 +114,14 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
         try
         {
             var isNew = supplier.Id is null;
-            Guid r;
-            r = await _supplierService.SaveAsync(supplier);
+            Guid result;
+            result = await _supplierService.SaveAsync(supplier);
             if (isNew)
-                Clients.Others.Supplier_Created(r);
+                Clients.Others.Supplier_Created(result);
             else
-                Clients.Others.Supplier_Updated(r);
+                Clients.Others.Supplier_Updated(result);
 
-            return r;
+            return result;
         }
         catch (Exception ex)
         {
@@ -144,108 +132,98 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
 
     public async Task<bool> Supplier_DeleteAsync(Supplier supplier)
     {
-        bool r;
-        r = await _supplierService.DeleteAsync(supplier);
+        bool result;
+        result = await _supplierService.DeleteAsync(supplier);
         Clients.Others.Supplier_Deleted(supplier.Id!.Value);
-        return r;
+        return result;
     }
 
     public async Task<SaveManyResult> Supplier_SaveManyAsync(List<Supplier> suppliers)
     {
-        SaveManyResult r;
-        r = await _supplierService.SaveManyAsync(suppliers);
-        Clients.Others.Suppliers_Changed(r.CreatedIds, r.UpdatedIds, new List<Guid>());
-        return r;
+        SaveManyResult result;
+        result = await _supplierService.SaveManyAsync(suppliers);
+        Clients.Others.Suppliers_Changed(result.CreatedIds, result.UpdatedIds, new List<Guid>());
+        return result;
     }
 
 
     public async Task<Terminal?> Terminal_FindByIdAsync(Guid id, string[]? includes = null)
     {
-        var r = await _terminalService.FindByIdAsync(id, includes);
-        return r;
+        return await _terminalService.FindByIdAsync(id, includes);
     }
 
     public async Task<Terminal?> Terminal_FindByCodeAsync(string code, string[]? includes = null)
     {
-        var r = await _terminalService.FindByCodeAsync(code, includes);
-        return r;
+        return await _terminalService.FindByCodeAsync(code, includes);
     }
 
     public async Task<List<Terminal>> Terminal_GetAllAsync(string? search = null, TerminalFilter? filter = null, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalService.GetAllAsync(search, filter, includes, includeDeleted);
-        return r;
+        return await _terminalService.GetAllAsync(search, filter, includes, includeDeleted);
     }
 
     public async Task<List<Terminal>> Terminal_GetByTerminalTypeCodeAsync(string terminalTypeCode, string[]? includes = null)
     {
-        var r = await _terminalService.GetByTerminalTypeCodeAsync(terminalTypeCode, includes);
-        return r;
+        return await _terminalService.GetByTerminalTypeCodeAsync(terminalTypeCode, includes);
     }
 
 
     public async Task<List<Terminal>> Terminal_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
-        return r;
+        return await _terminalService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
     }
 
     public async Task<PaginatedResult<Terminal>> Terminal_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, TerminalFilter? filter = null, string[]? includes = null)
     {
-        var r = await _terminalService.GetPaginatedAsync(pageNumber, pageSize, search, filter, includes);
-        return r;
+        return await _terminalService.GetPaginatedAsync(pageNumber, pageSize, search, filter, includes);
     }
 
     public async Task<Terminal?> Terminal_GetFirstAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Terminal>(soc)).ToList();
-        var r = await _terminalService.GetFirstAsync(orderBy, includes);
-        return r;
+        return await _terminalService.GetFirstAsync(orderBy, includes);
     }
 
     public async Task<Terminal?> Terminal_GetLastAsync(List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Terminal>(soc)).ToList();
-        var r = await _terminalService.GetLastAsync(orderBy, includes);
-        return r;
+        return await _terminalService.GetLastAsync(orderBy, includes);
     }
 
     public async Task<Terminal?> Terminal_GetNextAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Terminal>(soc)).ToList();
-        var r = await _terminalService.GetNextAsync(currentId, orderBy, includes);
-        return r;
+        return await _terminalService.GetNextAsync(currentId, orderBy, includes);
     }
 
     public async Task<Terminal?> Terminal_GetPreviousAsync(Guid currentId, List<SerializableOrderCriterion>? serializableOrderCriterion = null, string[]? includes = null)
     {
         var orderBy = serializableOrderCriterion?.Select(soc => SerializableOrderCriterion.ToOrderCriterion<Terminal>(soc)).ToList();
-        var r = await _terminalService.GetPreviousAsync(currentId, orderBy, includes);
-        return r;
+        return await _terminalService.GetPreviousAsync(currentId, orderBy, includes);
     }
 
     public async Task<Guid> Terminal_AddAsync(Terminal terminal)
     {
-        Guid r;
-        r = await _terminalService.AddAsync(terminal);
-        Clients.Others.Terminal_Created(r);
-        return r;
+        Guid result;
+        result = await _terminalService.AddAsync(terminal);
+        Clients.Others.Terminal_Created(result);
+        return result;
     }
 
     public async Task<Guid> Terminal_UpdateAsync(Terminal terminal)
     {
-        Guid r;
-        r = await _terminalService.UpdateAsync(terminal);
-        Clients.Others.Terminal_Updated(r);
-        return r;
+        Guid result;
+        result = await _terminalService.UpdateAsync(terminal);
+        Clients.Others.Terminal_Updated(result);
+        return result;
     }
 
     public async Task<bool> Terminal_DeleteAsync(Terminal terminal)
     {
-        bool r;
-        r = await _terminalService.DeleteAsync(terminal);
+        bool result;
+        result = await _terminalService.DeleteAsync(terminal);
         Clients.Others.Terminal_Deleted(terminal.Id!.Value);
-        return r;
+        return result;
     }
 
     public async Task<bool> PrintServer_PrintPalletLabelsAsync(Guid terminalId, Guid documentId, string printer, string reportId, int numCopies, List<string>? handlingUnitIdentifiers = null)
@@ -367,51 +345,41 @@ public partial class ApiHub : Hub<IApiHubClient>, IApiHub
 
     public async Task<List<TerminalScreen>> TerminalScreen_GetAllAsync(string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalScreenService.GetAllAsync(includes, includeDeleted);
-        return r;
+        return await _terminalScreenService.GetAllAsync(includes, includeDeleted);
     }
 
     public async Task<TerminalState?> TerminalState_FindByIdAsync(Guid id, string[]? includes = null)
     {
-        var r = await _terminalStateService.FindByIdAsync(id, includes);
-        return r;
+        return await _terminalStateService.FindByIdAsync(id, includes);
     }
 
     public async Task<List<TerminalState>> TerminalState_GetAllAsync(string?[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalStateService.GetAllAsync(includes, includeDeleted);
-        return r;
+        return await _terminalStateService.GetAllAsync(includes, includeDeleted);
     }
 
     public async Task<List<TerminalState>> TerminalState_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalStateService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
-        return r;
+        return await _terminalStateService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
     }
 
     public async Task<Guid> TerminalState_AddAsync(TerminalState terminalState)
     {
-        Guid r;
-        r = await _terminalStateService.AddAsync(terminalState);
-        return r;
+        return await _terminalStateService.AddAsync(terminalState);
     }
 
     public async Task<Guid> TerminalState_UpdateAsync(TerminalState terminalState)
     {
-        Guid r;
-        r = await _terminalStateService.UpdateAsync(terminalState);
-        return r;
+        return await _terminalStateService.UpdateAsync(terminalState);
     }
 
     public async Task<List<TerminalTemplate>> TerminalTemplate_GetAllAsync(string?[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalTemplateService.GetAllAsync(includes, includeDeleted);
-        return r;
+        return await _terminalTemplateService.GetAllAsync(includes, includeDeleted);
     }
 
     public async Task<List<TerminalTemplate>> TerminalTemplate_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null, bool includeDeleted = false)
     {
-        var r = await _terminalTemplateService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
-        return r;
+        return await _terminalTemplateService.GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
     }
 }
