@@ -7,9 +7,9 @@ public class ApiAuthService : IAuthService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiAuthService(IApiClient apiCLient)
+    public ApiAuthService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<AuthLoginResult?> Login(string username, string password)

@@ -8,9 +8,9 @@ namespace Shared.Client.Services
     {
         readonly IApiClient _apiClient;
 
-        public ApiBOMService(IApiClient apiCLient)
+        public ApiBOMService(IApiClient apiClient)
         {
-            _apiClient = apiCLient;
+            _apiClient = apiClient;
         }
 
         public async Task<BOM?> FindByIdAsync(Guid id, string[]? includes = null)

@@ -13,9 +13,9 @@ namespace Shared.Client.Services
         private readonly IApiClient _apiClient;
         private readonly IEntityEventStore _entityEventStore;
 
-        public ApiDiagnosticsService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+        public ApiDiagnosticsService(IApiClient apiClient, IEntityEventStore entityEventStore)
         {
-            _apiClient = apiCLient;
+            _apiClient = apiClient;
             _entityEventStore = entityEventStore;
         }
 

@@ -8,9 +8,9 @@ public class ApiDocumentLeaseStore : IDocumentLeaseStore
 {
     private readonly IApiClient _apiClient;
 
-    public ApiDocumentLeaseStore(IApiClient apiCLient)
+    public ApiDocumentLeaseStore(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<DocumentLease>> GetActiveAsync()

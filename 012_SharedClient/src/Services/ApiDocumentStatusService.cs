@@ -8,9 +8,9 @@ public class ApiDocumentStatusService : IDocumentStatusService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiDocumentStatusService(IApiClient apiCLient)
+    public ApiDocumentStatusService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<DocumentStatus>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

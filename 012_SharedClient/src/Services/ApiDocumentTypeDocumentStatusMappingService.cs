@@ -8,9 +8,9 @@ public class ApiDocumentTypeDocumentStatusMappingService : IDocumentTypeDocument
 {
     private readonly IApiClient _apiClient;
 
-    public ApiDocumentTypeDocumentStatusMappingService(IApiClient apiCLient)
+    public ApiDocumentTypeDocumentStatusMappingService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<DocumentTypeDocumentStatusMapping?> FindByIdAsync(Guid id, string[]? includes = null)

@@ -9,9 +9,9 @@ public class ApiDocumentTypeService : IDocumentTypeService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiDocumentTypeService(IApiClient apiCLient)
+    public ApiDocumentTypeService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<DocumentType>> GetAllAsync(string? search = null, DocumentTypeFilter? filter = null, string[]? includes = null, bool includeDeleted = false)

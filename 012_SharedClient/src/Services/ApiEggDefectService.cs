@@ -11,9 +11,9 @@ public class ApiEggDefectService : IEggDefectService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiEggDefectService(IApiClient apiCLient)
+    public ApiEggDefectService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<EggDefect>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

@@ -8,9 +8,9 @@ public class ApiEggGradeService : IEggGradeService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiEggGradeService(IApiClient apiCLient)
+    public ApiEggGradeService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<EggGrade>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

@@ -16,11 +16,11 @@ public class ApiEggProductionSystemService : IEggProductionSystemService
     /// <summary>
     /// Initializes a new instance of the <see cref="ApiEggProductionSystemService"/> class.
     /// </summary>
-    /// <param name="apiCLient">The API client used to retrieve egg production systems.</param>
+    /// <param name="apiClient">The API client used to retrieve egg production systems.</param>
     /// <param name="cache">The service cache holding loaded results.</param>
-    public ApiEggProductionSystemService(IApiClient apiCLient, IServiceCache cache)
+    public ApiEggProductionSystemService(IApiClient apiClient, IServiceCache cache)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _cache = cache;
     }
 

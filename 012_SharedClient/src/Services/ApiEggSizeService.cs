@@ -20,11 +20,11 @@ public class ApiEggSizeService : IEggSizeService
     /// <summary>
     /// Initializes a new instance of the <see cref="ApiEggSizeService"/> class.
     /// </summary>
-    /// <param name="apiCLient">The API client used for egg size operations.</param>
+    /// <param name="apiClient">The API client used for egg size operations.</param>
     /// <param name="entityEventStore">The entity event store used to raise entity lifecycle events.</param>
-    public ApiEggSizeService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiEggSizeService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

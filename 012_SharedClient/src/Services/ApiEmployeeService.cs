@@ -13,9 +13,9 @@ public class ApiEmployeeService : IEmployeeService
 	private readonly IApiClient _apiClient;
 	private readonly IEntityEventStore _entityEventStore;
 
-	public ApiEmployeeService(IApiClient apiCLient,IEntityEventStore entityEventStore)
+	public ApiEmployeeService(IApiClient apiClient,IEntityEventStore entityEventStore)
 	{
-		_apiClient = apiCLient;
+		_apiClient = apiClient;
 		_entityEventStore = entityEventStore;
 	}
 	

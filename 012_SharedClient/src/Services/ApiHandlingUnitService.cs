@@ -12,9 +12,9 @@ public class ApiHandlingUnitService : IHandlingUnitService
 	private readonly IApiClient _apiClient;
 	private readonly IEntityEventStore _entityEventStore;
 
-	public ApiHandlingUnitService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+	public ApiHandlingUnitService(IApiClient apiClient, IEntityEventStore entityEventStore)
 	{
-		_apiClient = apiCLient;
+		_apiClient = apiClient;
 		_entityEventStore = entityEventStore;
 	}
 	

@@ -10,9 +10,9 @@ public class ApiInventoryService : IInventoryService
 {
 	private readonly IApiClient _apiClient;
 
-	public ApiInventoryService(IApiClient apiCLient)
+	public ApiInventoryService(IApiClient apiClient)
 	{
-		_apiClient = apiCLient;
+		_apiClient = apiClient;
 	}
 
 	public async Task<List<StockLevel>> GetStockLevelsAsync(

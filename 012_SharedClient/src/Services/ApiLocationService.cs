@@ -14,9 +14,9 @@ public class ApiLocationService : ILocationService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiLocationService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiLocationService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

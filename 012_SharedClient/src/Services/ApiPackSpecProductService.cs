@@ -8,9 +8,9 @@ public class ApiPackSpecProductService : IPackSpecProductService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiPackSpecProductService(IApiClient apiCLient)
+    public ApiPackSpecProductService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<PackSpecProduct>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

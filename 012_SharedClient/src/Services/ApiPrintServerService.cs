@@ -10,9 +10,9 @@ public class ApiPrintServerService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiPrintServerService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiPrintServerService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<bool> PrintPalletLabelsAsync(Guid terminalId, Guid documentId, string printer, string reportId, int numCopies, List<string>? handlingUnitIdentifiers = null)

@@ -4,17 +4,17 @@ using Shared.Common.Interfaces;
 
 namespace Shared.Client.Services;
 
-public class ApiProductPackagingService(IApiClient apiCLient) : IProductPackagingService
+public class ApiProductPackagingService(IApiClient apiClient) : IProductPackagingService
 {
     public async Task<List<ProductPackaging>> GetAllAsync(string[]? includes = null,
         bool includeDeleted = false)
     {
-        return await apiCLient.Hub.ProductPackaging_GetAllAsync(includes, includeDeleted);
+        return await apiClient.Hub.ProductPackaging_GetAllAsync(includes, includeDeleted);
     }
 
     public async Task<List<ProductPackaging>> GetUpdatedSinceAsync(DateTime dateTime, string[]? includes = null,
         bool includeDeleted = false)
     {
-        return await apiCLient.Hub.ProductPackaging_GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
+        return await apiClient.Hub.ProductPackaging_GetUpdatedSinceAsync(dateTime, includes, includeDeleted);
     }
 }

@@ -11,9 +11,9 @@ namespace Shared.Client.Services
 {
     // Service implementation for handling products on client side
     //==============================================================
-    public class ApiProductService(IApiClient apiCLient, IEntityEventStore entityEventStore) : IProductService
+    public class ApiProductService(IApiClient apiClient, IEntityEventStore entityEventStore) : IProductService
     {
-        private readonly IApiClient _apiClient = apiCLient;
+        private readonly IApiClient _apiClient = apiClient;
         private readonly IEntityEventStore _entityEventStore = entityEventStore;
 
         public async Task<Product?> FindByIdAsync(Guid id, string[]? includes = null)

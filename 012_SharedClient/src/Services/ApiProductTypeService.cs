@@ -6,9 +6,9 @@ namespace Shared.Client.Services
 {
     // Service implementation for handling ProductTypes on client side
     //==============================================================
-    public class ApiProductTypeService(IApiClient apiCLient, IServiceCache cache) : IProductTypeService
+    public class ApiProductTypeService(IApiClient apiClient, IServiceCache cache) : IProductTypeService
     {
-        private readonly IApiClient _apiClient = apiCLient;
+        private readonly IApiClient _apiClient = apiClient;
         private readonly IServiceCache _cache = cache;
 
         /// <inheritdoc />

@@ -12,9 +12,9 @@ public class ApiProductionBatchService : IProductionBatchService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiProductionBatchService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiProductionBatchService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

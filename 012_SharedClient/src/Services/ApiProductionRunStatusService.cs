@@ -4,7 +4,7 @@ using Shared.Common.Interfaces;
 
 namespace Shared.Client.Services;
 
-public class ApiProductionRunStatusService(IApiClient apiCLient, IServiceCache cache)
+public class ApiProductionRunStatusService(IApiClient apiClient, IServiceCache cache)
     : IProductionRunStatusService
 {
     public async Task<List<ProductionRunStatus>> GetAllAsync(string[]? includes = null,
@@ -20,7 +20,7 @@ public class ApiProductionRunStatusService(IApiClient apiCLient, IServiceCache c
         return await cache.GetOrCreateAsync(cacheKey,
                 ct: CancellationToken.None,
                 factory: async _ =>
-                    await apiCLient.Hub.ProductionRunStatus_GetAllAsync(includes, includeDeleted)
+                    await apiClient.Hub.ProductionRunStatus_GetAllAsync(includes, includeDeleted)
                         .ConfigureAwait(false) ?? new List<ProductionRunStatus>())
             .ConfigureAwait(false);
     }

@@ -4,7 +4,7 @@ using Shared.Common.Interfaces;
 
 namespace Shared.Client.Services;
 
-public class ApiProductionRunSupplyStatusService(IApiClient apiCLient, IServiceCache cache)
+public class ApiProductionRunSupplyStatusService(IApiClient apiClient, IServiceCache cache)
     : IProductionRunSupplyStatusService
 {
     public async Task<List<ProductionRunSupplyStatus>> GetAllAsync(string[]? includes = null,
@@ -20,7 +20,7 @@ public class ApiProductionRunSupplyStatusService(IApiClient apiCLient, IServiceC
         return await cache.GetOrCreateAsync(cacheKey,
                 ct: CancellationToken.None,
                 factory: async _ =>
-                    await apiCLient.Hub.ProductionRunSupplyStatus_GetAllAsync(includes, includeDeleted)
+                    await apiClient.Hub.ProductionRunSupplyStatus_GetAllAsync(includes, includeDeleted)
                         .ConfigureAwait(false) ?? new List<ProductionRunSupplyStatus>())
             .ConfigureAwait(false);
     }

@@ -4,7 +4,7 @@ using Shared.Common.Interfaces;
 
 namespace Shared.Client.Services;
 
-public class ApiProductionStateService(IApiClient apiCLient, IServiceCache cache) : IProductionStateService
+public class ApiProductionStateService(IApiClient apiClient, IServiceCache cache) : IProductionStateService
 {
     public async Task<List<ProductionState>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)
     {
@@ -18,7 +18,7 @@ public class ApiProductionStateService(IApiClient apiCLient, IServiceCache cache
         return await cache.GetOrCreateAsync(cacheKey,
                 ct: CancellationToken.None,
                 factory: async _ =>
-                    await apiCLient.Hub.ProductionState_GetAllAsync(includes, includeDeleted)
+                    await apiClient.Hub.ProductionState_GetAllAsync(includes, includeDeleted)
                         .ConfigureAwait(false) ?? new List<ProductionState>())
             .ConfigureAwait(false);
     }

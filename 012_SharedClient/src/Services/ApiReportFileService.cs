@@ -6,9 +6,9 @@ using Shared.Events.Interfaces;
 
 namespace Shared.Client.Services
 {
-    public class ApiReportFileService(IApiClient apiCLient, IEntityEventStore entityEventStore) : IReportFileService
+    public class ApiReportFileService(IApiClient apiClient, IEntityEventStore entityEventStore) : IReportFileService
     {
-        private readonly IApiClient _apiClient = apiCLient;
+        private readonly IApiClient _apiClient = apiClient;
         private readonly IEntityEventStore _entityEventStore = entityEventStore;
 
         /// <inheritdoc />

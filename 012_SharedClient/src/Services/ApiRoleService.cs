@@ -14,9 +14,9 @@ public class ApiRoleService : IRoleService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiRoleService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiRoleService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -10,9 +10,9 @@ public class ApiSequenceCounterService : ISequenceCounterService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiSequenceCounterService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiSequenceCounterService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -10,9 +10,9 @@ public class ApiStockTrackingTypeService : IStockTrackingTypeService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiStockTrackingTypeService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiStockTrackingTypeService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

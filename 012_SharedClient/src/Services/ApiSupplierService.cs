@@ -11,9 +11,9 @@ public class ApiSupplierService : ISupplierService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiSupplierService(IApiClient apiCLient)
+    public ApiSupplierService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<Supplier?> FindByIdAsync(Guid id, string[]? includes = null)

@@ -8,9 +8,9 @@ public class ApiTerminalPrinterService : ITerminalPrinterService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiTerminalPrinterService(IApiClient apiCLient)
+    public ApiTerminalPrinterService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<TerminalPrinter>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

@@ -14,9 +14,9 @@ public class ApiTerminalService : ITerminalService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiTerminalService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiTerminalService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

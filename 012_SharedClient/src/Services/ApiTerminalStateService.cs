@@ -11,9 +11,9 @@ public class ApiTerminalStateService : ITerminalStateService
     private readonly IApiClient _apiClient;
     private readonly IEntityEventStore _entityEventStore;
 
-    public ApiTerminalStateService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+    public ApiTerminalStateService(IApiClient apiClient, IEntityEventStore entityEventStore)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
         _entityEventStore = entityEventStore;
     }
 

@@ -11,9 +11,9 @@ public class ApiTerminalTemplateScreenService
 {
     private readonly IApiClient _apiClient;
 
-    public ApiTerminalTemplateScreenService(IApiClient apiCLient)
+    public ApiTerminalTemplateScreenService(IApiClient apiClient)
     {
-        _apiClient = apiCLient;
+        _apiClient = apiClient;
     }
 
     public async Task<List<TerminalTemplateScreen>> GetAllAsync(string[]? includes = null, bool includeDeleted = false)

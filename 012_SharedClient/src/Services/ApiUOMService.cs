@@ -15,9 +15,9 @@ public class ApiUOMService : IUOMService
   private readonly IApiClient _apiClient;
   private readonly IEntityEventStore _entityEventStore;
 
-  public ApiUOMService(IApiClient apiCLient, IEntityEventStore entityEventStore)
+  public ApiUOMService(IApiClient apiClient, IEntityEventStore entityEventStore)
   {
-    _apiClient = apiCLient;
+    _apiClient = apiClient;
     _entityEventStore = entityEventStore;
   }
 
