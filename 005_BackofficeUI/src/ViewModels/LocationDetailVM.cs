@@ -307,15 +307,15 @@ public partial class LocationDetailVM : ObservableObject
         EggProducerSiteSearchWindow window = new(filter) { Owner = Window };
         bool? result = window.ShowDialog();
 
-        if (result is not null && window.Result is Guid locationId)
+        if (result is not null && window.Result is Guid eggProducerSiteId)
         {
-            var location = await _eggProducerSiteService.FindByIdAsync(locationId);
-            if (location is null)
+            var eggProducerSite = await _eggProducerSiteService.FindByIdAsync(eggProducerSiteId);
+            if (eggProducerSite is null)
             {
                 return;
             }
 
-            LocationModel.EggProducerSite = location;
+            LocationModel.EggProducerSite = eggProducerSite;
         }
     }
 

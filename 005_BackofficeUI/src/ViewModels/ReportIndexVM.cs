@@ -195,7 +195,7 @@ public partial class ReportIndexVM : ObservableObject
 
         private async Task<StockListingReportDto> GetStockListingReportDto()
         {
-            var sardines = await _inventoryService.GetStockLevelsAsync(
+            var stockLevels = await _inventoryService.GetStockLevelsAsync(
                 filter: null);
 
             return new StockListingReportDto
@@ -206,7 +206,7 @@ public partial class ReportIndexVM : ObservableObject
                     GroupByLot = true,
                     GroupByHandlingUnit = true
                 },
-                Rows = sardines.Select(s => new StockListingRowDto
+                Rows = stockLevels.Select(s => new StockListingRowDto
                 {
                     ProductId = s.Product.Id!.Value,
                     ProductPackagingId = null, // agregado por produto
