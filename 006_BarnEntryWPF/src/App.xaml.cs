@@ -427,7 +427,7 @@ namespace BarnEntry.WPF
                     _ => throw new NotSupportedException($"No SqlKata compiler for {compilerName}")
                 };
 
-                var queryFactory = new SqlKata.Execution.QueryFactory((System.Data.IDbConnection)connection, compiler);
+                var queryFactory = new SqlKata.Execution.QueryFactory(connection, compiler);
 
                 // Remove lock from database.
                 try

@@ -459,7 +459,7 @@ public partial class StockCoverageIndexVM : ObservableObject
 
     private Product? ShowProductSearchWindow()
     {
-        var window = new ProductSearchWindow((ProductFilter?)null, (Location?)null, null)
+        var window = new ProductSearchWindow(null, null, null)
         {
             Owner = Window
         };

@@ -168,7 +168,7 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
             List<Guid> connectedTerminalIds = await _apiHubService.GetConnectedTerminalIdsAsync();
 
             // Obtem a pagina atual.
-            PaginatedResult<Terminal> result = await _terminalService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, (TerminalFilter?)null, includes);
+            PaginatedResult<Terminal> result = await _terminalService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, null, includes);
 
             // Limpa os itens existentes.
             Items.Clear();

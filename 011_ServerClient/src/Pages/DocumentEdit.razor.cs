@@ -1469,7 +1469,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
                 if (parseResult.BarcodeType == BarcodeType.Gs1)
                 {
-                    var quantityToLoad = (int?)parseResult.Gs1Data?.TradeItemCount ?? parseResult.Gs1Data?.VariableCount ?? 1;
+                    var quantityToLoad = parseResult.Gs1Data?.TradeItemCount ?? parseResult.Gs1Data?.VariableCount ?? 1;
 
                     Console.WriteLine($"quantityToLoad: {quantityToLoad}");
 

@@ -113,7 +113,7 @@ public class ApiUOMService : IUOMService
   public async Task<bool> DeleteAsync(UOM uom)
   {
     var r = await _apiClient.Hub.UOM_DeleteAsync(uom);
-    _entityEventStore.Raise<EntityDeletedEvent<UOM, Guid>>(new(((BaseDbEntity)uom).Id!.Value));
+    _entityEventStore.Raise<EntityDeletedEvent<UOM, Guid>>(new(uom.Id!.Value));
     return r;
   }
   #endregion

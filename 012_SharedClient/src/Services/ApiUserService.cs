@@ -123,7 +123,7 @@ public class ApiUserService : IUserService
     public async Task<bool> DeleteAsync(User user)
     {
         var r = await _apiClient.Hub.User_DeleteAsync(user);
-        _entityEventStore.Raise<EntityDeletedEvent<User, Guid>>(new(((BaseDbEntity)user).Id!.Value));
+        _entityEventStore.Raise<EntityDeletedEvent<User, Guid>>(new(user.Id!.Value));
         return r;
     }
     #endregion

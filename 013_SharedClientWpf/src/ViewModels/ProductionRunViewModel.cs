@@ -649,7 +649,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
 
         System.Windows.Application.Current.Dispatcher.BeginInvoke(
             System.Windows.Threading.DispatcherPriority.ContextIdle,
-            (System.Action)(() =>
+            () =>
             {
                 try
                 {
@@ -665,7 +665,7 @@ public partial class ProductionRunViewModel : ProductionRunViewModelBase, ITextI
                     // would never return after a failure.
                     frame.Continue = false;
                 }
-            }));
+            });
 
         System.Windows.Threading.Dispatcher.PushFrame(frame);
         captured?.Throw();
