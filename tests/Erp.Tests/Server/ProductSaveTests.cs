@@ -86,7 +86,7 @@ public class ProductSaveTests(ServerFixture server)
         Assert.Single((await server.Hub.Supplier_FindByIdAsync(supplierId, [nameof(Supplier.SupplierProductTypes)]))!.SupplierProductTypes!);
     }
 
-    // issue 14: a sheet whose header row leaves a column blank is read from each header's own column
+    // a sheet whose header row leaves a column blank is read from each header's own column
     [Fact]
     public async Task Import_reads_each_value_from_its_own_column_past_a_blank_header()
     {

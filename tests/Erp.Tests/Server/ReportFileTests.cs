@@ -26,7 +26,7 @@ public class ReportFileTests(ServerFixture server)
         Assert.DoesNotContain(await hub.ReportFile_GetAllAsync(), r => r.Id == renamed.Id);
     }
 
-    // job 12: adding a template under a name already in use keeps that template's layout
+    // adding a template under a name already in use keeps that template's layout
     [Fact]
     public async Task Adding_a_template_under_a_used_name_keeps_its_layout()
     {
