@@ -260,19 +260,19 @@ public partial class QuickMovementViewModel :
         if (!Validate())
             return;
 
-        // Several allocations can share one origin unit, for example two product lines from the
-        // same unit, so each unit id is sent once. A null origin unit or id throws here, outside
-        // the try.
-        var handlingUnitIds = Document.DocumentLines
-            .SelectMany(line => line.DocumentLineAllocations)
-            .Select(allocation => allocation.OriginHandlingUnit!.Id!.Value)
-            .Distinct()
-            .ToList();
-
         try
         {
             await ExecuteExclusiveAsync(async _ =>
             {
+                // Several allocations can share one origin unit, for example two product lines from the
+                // same unit, so each unit id is sent once. Taken inside the gate, so lines a pending scan
+                // adds are moved too. A null origin unit or id throws here and is shown as an error.
+                var handlingUnitIds = Document.DocumentLines
+                    .SelectMany(line => line.DocumentLineAllocations)
+                    .Select(allocation => allocation.OriginHandlingUnit!.Id!.Value)
+                    .Distinct()
+                    .ToList();
+
                 await _documentService.MoveHandlingUnitsAsync(Terminal!.SeriesId!.Value,
                     SelectedDestinationLocation!.Id!.Value,
                     handlingUnitIds);
