@@ -108,7 +108,12 @@ namespace Backoffice.UI.ViewModels
         {
             try
             {
-                var rows = await InventoryUtil.GetLotValidityRisksAsync(_inventoryService);
+                var rows = await InventoryUtil.GetLotValidityRisksAsync(_inventoryService, new InventoryFilter
+                {
+                    LocationIds = SelectedLocation?.Id is Guid locationId ? [locationId] : null,
+                    ProductIds = SelectedProduct?.Id is Guid productId ? [productId] : null,
+                    LotCodeSearch = LotCode.Trim()
+                });
                 var expiredCount = rows.Count(x => x.Status == ValidityRiskStatus.Expired);
                 var criticalCount = rows.Count(x => x.Status == ValidityRiskStatus.Critical);
                 var warningCount = rows.Count(x => x.Status == ValidityRiskStatus.Warning);

@@ -132,9 +132,9 @@ public static class InventoryUtil
     /// as are risks whose StatusCode is the default value.
     /// No sort applied — caller decides ordering.
     /// </summary>
-    public static async Task<List<LotValidityRisk>> GetLotValidityRisksAsync(IInventoryService inventoryService)
+    public static async Task<List<LotValidityRisk>> GetLotValidityRisksAsync(IInventoryService inventoryService, InventoryFilter? filter = null)
     {
-        List<StockLevel> stockLevels = await inventoryService.GetStockLevelsAsync();
+        List<StockLevel> stockLevels = await inventoryService.GetStockLevelsAsync(filter);
         // Uses the local date. DaysRemaining counts whole days and goes negative once the
         // best-before date has passed.
         DateTime today = DateTime.Today;
