@@ -82,12 +82,12 @@ public partial class UserIndexVM : BaseEntityPaginatedIndexVM<User>, IEntityInde
         }
     }
 
-    private async Task LoadDataAsync()
+    private async Task LoadDataAsync(int? page = null)
     {
         await _uiThreadHelper.RunOnUIThreadAsync(async () =>
         {
             PaginatedResult<User> paginatedResult = await _userService.GetPaginatedAsync(
-                CurrentPage,
+                page ?? CurrentPage,
                 PageSize,
                 SearchQuery,
                 UserUtil.IndexIncludes);
@@ -176,13 +176,13 @@ public partial class UserIndexVM : BaseEntityPaginatedIndexVM<User>, IEntityInde
     [RelayCommand]
     public async Task Search()
     {
-        await LoadDataAsync();
+        await LoadDataAsync(1);
     }
 
     [RelayCommand]
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
-        await LoadDataAsync();
+        await LoadDataAsync(1);
     }
 }
