@@ -129,6 +129,7 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(AddCommand))]
     [NotifyCanExecuteChangedFor(nameof(EditCommand))]
+    [NotifyCanExecuteChangedFor(nameof(DeleteCommand))]
     private ProductModel? selectedItem;
     public ObservableCollection<DataGridColumnModel> ColumnDefinitions { get; }
 
