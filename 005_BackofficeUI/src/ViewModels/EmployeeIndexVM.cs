@@ -91,8 +91,8 @@ namespace Backoffice.UI.ViewModels {
 		#endregion
 
 		#region Private Methods
-		private async Task LoadDataAsync() {
-			var paginatedResults = await _employeeService.GetPaginatedAsync(CurrentPage, PageSize, SearchQuery, [nameof(Employee.User)]);
+		private async Task LoadDataAsync(int? page = null) {
+			var paginatedResults = await _employeeService.GetPaginatedAsync(page ?? CurrentPage, PageSize, SearchQuery, [nameof(Employee.User)]);
 
 			_uiThreadHelper.RunOnUIThread(() => {
                 Items.Clear();
@@ -168,13 +168,13 @@ namespace Backoffice.UI.ViewModels {
 
         [RelayCommand]
         public async Task Search() {
-			await LoadDataAsync();
+			await LoadDataAsync(1);
 		}
         
         [RelayCommand]
         public async Task ClearSearch() {
             SearchQuery = string.Empty;
-            await LoadDataAsync();
+            await LoadDataAsync(1);
         }
         #endregion
 
