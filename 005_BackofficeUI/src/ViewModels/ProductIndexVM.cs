@@ -273,6 +273,7 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -280,6 +281,7 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }
