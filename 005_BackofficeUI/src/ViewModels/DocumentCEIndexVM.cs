@@ -230,6 +230,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await RefreshItemsAsync();
         }
 
@@ -237,11 +238,13 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await RefreshItemsAsync();
         }
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
+            CurrentPage = 1;
             _ = RunAndReportAsync(RefreshItemsAsync());
         }
 

@@ -215,6 +215,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -222,11 +223,13 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
+            CurrentPage = 1;
             _ = RunAndReportAsync(RefreshDataAsync());
         }
     }

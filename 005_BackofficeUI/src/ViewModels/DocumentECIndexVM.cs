@@ -188,6 +188,7 @@ public partial class DocumentECIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -195,11 +196,13 @@ public partial class DocumentECIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
+        CurrentPage = 1;
         _ = RefreshDataWithErrorAsync();
     }
 

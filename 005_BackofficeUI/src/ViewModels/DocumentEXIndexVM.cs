@@ -126,6 +126,7 @@ public partial class DocumentEXIndexVM : BaseEntityPaginatedIndexVM<Document>
 
 	partial void OnFilterShipmentDateChanged(DateTime? oldValue, DateTime? newValue)
 	{
+		CurrentPage = 1;
 		_ = RunAndReportAsync(LoadDataAsync());
 	}
 	#endregion
@@ -177,6 +178,7 @@ public partial class DocumentEXIndexVM : BaseEntityPaginatedIndexVM<Document>
 	[RelayCommand]
 	public async Task Search()
 	{
+		CurrentPage = 1;
 		await LoadDataAsync();
 	}
 
@@ -184,6 +186,7 @@ public partial class DocumentEXIndexVM : BaseEntityPaginatedIndexVM<Document>
 	public async Task ClearSearch()
 	{
 		SearchQuery = string.Empty;
+		CurrentPage = 1;
 
 		await LoadDataAsync();
 	}

@@ -235,6 +235,7 @@ public partial class DocumentGRIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -242,11 +243,13 @@ public partial class DocumentGRIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
+        CurrentPage = 1;
         _ = RunAndReportAsync(RefreshDataAsync());
     }
 }

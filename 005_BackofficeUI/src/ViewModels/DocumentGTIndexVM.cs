@@ -295,6 +295,7 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -302,11 +303,13 @@ public partial class DocumentGTIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
+        CurrentPage = 1;
         _ = RunAndReportAsync(RefreshDataAsync());
     }
 }

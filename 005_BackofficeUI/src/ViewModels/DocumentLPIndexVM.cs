@@ -189,6 +189,7 @@ public partial class DocumentLPIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -196,6 +197,7 @@ public partial class DocumentLPIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 

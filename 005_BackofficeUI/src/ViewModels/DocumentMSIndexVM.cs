@@ -216,6 +216,7 @@ public partial class DocumentMSIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -223,10 +224,15 @@ public partial class DocumentMSIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
-    partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue) => _ = RefreshDataWithErrorAsync();
+    partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
+    {
+        CurrentPage = 1;
+        _ = RefreshDataWithErrorAsync();
+    }
 
     private async Task RefreshDataWithErrorAsync()
     {

@@ -156,6 +156,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -163,6 +164,7 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 

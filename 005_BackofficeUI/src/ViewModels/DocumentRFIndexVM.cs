@@ -247,6 +247,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -254,6 +255,7 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -264,6 +266,7 @@ namespace Backoffice.UI.ViewModels
         /// </summary>
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
+            CurrentPage = 1;
             RunAndReportAsync(RefreshDataAsync());
         }
 

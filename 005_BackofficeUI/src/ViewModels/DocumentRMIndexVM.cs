@@ -309,6 +309,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await RefreshItemsAsync();
         }
 
@@ -316,16 +317,19 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await RefreshItemsAsync();
         }
 
         partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
         {
+            CurrentPage = 1;
             _ = RunAndReportAsync(RefreshItemsAsync());
         }
 
         partial void OnSelectedDocumentStatusIdChanged(Guid? oldValue, Guid? newValue)
         {
+            CurrentPage = 1;
             _ = RunAndReportAsync(RefreshItemsAsync());
         }
     }

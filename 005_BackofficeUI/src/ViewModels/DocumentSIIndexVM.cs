@@ -219,6 +219,7 @@ public partial class DocumentSIIndexVM : BaseEntityPaginatedIndexVM<Document>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -226,12 +227,14 @@ public partial class DocumentSIIndexVM : BaseEntityPaginatedIndexVM<Document>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
 
         await LoadDataAsync();
     }
 
     partial void OnSelectedSeriesIdChanged(Guid? oldValue, Guid? newValue)
     {
+        CurrentPage = 1;
         _ = RunAndReportAsync(RefreshDataAsync());
     }
 }

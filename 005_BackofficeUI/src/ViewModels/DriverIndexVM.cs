@@ -159,6 +159,7 @@ public partial class DriverIndexVM : BaseEntityPaginatedIndexVM<Driver>, IEntity
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -166,6 +167,7 @@ public partial class DriverIndexVM : BaseEntityPaginatedIndexVM<Driver>, IEntity
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

@@ -240,6 +240,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -250,6 +251,7 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
             await LoadDataAsync();
         }
     }

@@ -170,6 +170,7 @@ public partial class EggProducerSiteIndexVM : BaseEntityPaginatedIndexVM<EggProd
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -177,6 +178,7 @@ public partial class EggProducerSiteIndexVM : BaseEntityPaginatedIndexVM<EggProd
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

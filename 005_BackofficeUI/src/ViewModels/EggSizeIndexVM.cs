@@ -149,6 +149,7 @@ public partial class EggSizeIndexVM : BaseEntityPaginatedIndexVM<EggSize>, IEnti
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -156,6 +157,7 @@ public partial class EggSizeIndexVM : BaseEntityPaginatedIndexVM<EggSize>, IEnti
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

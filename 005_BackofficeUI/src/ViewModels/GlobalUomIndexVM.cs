@@ -180,6 +180,7 @@ public partial class GlobalUomIndexVM : BaseEntityPaginatedIndexVM<UOM>
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -187,6 +188,7 @@ public partial class GlobalUomIndexVM : BaseEntityPaginatedIndexVM<UOM>
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

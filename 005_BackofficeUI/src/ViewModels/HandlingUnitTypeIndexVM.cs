@@ -187,6 +187,7 @@ public partial class HandlingUnitTypeIndexVM : BaseEntityPaginatedIndexVM<Handli
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -194,6 +195,7 @@ public partial class HandlingUnitTypeIndexVM : BaseEntityPaginatedIndexVM<Handli
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
 
         await LoadDataAsync();
     }

@@ -144,6 +144,7 @@ public partial class PackSpecIndexVM : BaseEntityPaginatedIndexVM<PackSpec>, IEn
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -151,6 +152,7 @@ public partial class PackSpecIndexVM : BaseEntityPaginatedIndexVM<PackSpec>, IEn
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

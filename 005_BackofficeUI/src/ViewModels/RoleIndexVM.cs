@@ -187,6 +187,7 @@ namespace Backoffice.UI.ViewModels
         [RelayCommand]
         public async Task Search()
         {
+            CurrentPage = 1;
             await LoadDataAsync();
         }
 
@@ -194,6 +195,7 @@ namespace Backoffice.UI.ViewModels
         public async Task ClearSearch()
         {
             SearchQuery = string.Empty;
+            CurrentPage = 1;
 
             await LoadDataAsync();
         }

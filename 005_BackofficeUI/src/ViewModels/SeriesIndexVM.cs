@@ -178,6 +178,7 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -185,6 +186,7 @@ public partial class SeriesIndexVM : BaseEntityPaginatedIndexVM<Series>, IEntity
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

@@ -159,6 +159,7 @@ public partial class SupplierIndexVM : BaseEntityPaginatedIndexVM<Supplier>, IEn
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -166,6 +167,7 @@ public partial class SupplierIndexVM : BaseEntityPaginatedIndexVM<Supplier>, IEn
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

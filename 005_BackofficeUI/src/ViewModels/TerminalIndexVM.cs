@@ -324,6 +324,7 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
     public async Task Search()
     {
         // Recarrega os dados com o texto de pesquisa atual.
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -335,6 +336,7 @@ public partial class TerminalIndexVM : BaseEntityPaginatedIndexVM<Terminal>, IEn
     {
         // Limpa o texto de pesquisa e recarrega os dados.
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

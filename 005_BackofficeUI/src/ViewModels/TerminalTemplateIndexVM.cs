@@ -147,6 +147,7 @@ public partial class TerminalTemplateIndexVM : BaseEntityPaginatedIndexVM<Termin
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -154,6 +155,7 @@ public partial class TerminalTemplateIndexVM : BaseEntityPaginatedIndexVM<Termin
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }

@@ -198,6 +198,7 @@ public partial class VehicleIndexVM : BaseEntityPaginatedIndexVM<Vehicle>, IEnti
     [RelayCommand]
     public async Task Search()
     {
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 
@@ -205,6 +206,7 @@ public partial class VehicleIndexVM : BaseEntityPaginatedIndexVM<Vehicle>, IEnti
     public async Task ClearSearch()
     {
         SearchQuery = string.Empty;
+        CurrentPage = 1;
         await LoadDataAsync();
     }
 }
