@@ -114,6 +114,7 @@ public partial class ProductIndexVM : BaseEntityPaginatedIndexVM<Product>, IEnti
     {
         try
         {
+            CurrentPage = 1;
             await RefreshProducts();
         }
         catch
