@@ -688,12 +688,13 @@ public partial class DocumentLPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task Save(DocumentStatus newDocumentStatus = null)
     {
-        foreach (var line in DocumentModel.DocumentLines)
+        foreach (var line in ComponentLines.Concat(ByproductLines))
             foreach (var allocation in line.DocumentLineAllocations)
                 allocation.DestinationLocation = DocumentModel.DestinationLocation;
 
         var document = DocumentModel.GetEntity();
 
+        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.ExpectedProduction || dl.DocumentLineType == DocumentLineType.Undefined || dl.Product != null).ToList();
 
         if (newDocumentStatus != null)
@@ -704,8 +705,6 @@ public partial class DocumentLPDetailVM : ObservableValidator
 
         if (!Validate(document))
             return;
-
-        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
 
         var message = document.Id == null ? "Registo Criado!" : "Registo Atualizado!";
 
