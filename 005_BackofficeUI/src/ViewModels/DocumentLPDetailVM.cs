@@ -692,7 +692,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
             foreach (var allocation in line.DocumentLineAllocations)
                 allocation.DestinationLocation = DocumentModel.DestinationLocation;
 
-        var document = DocumentModel.GetEntity();
+        var document = DocumentModel.GetEntity().GetClone();
 
         document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.ExpectedProduction || dl.DocumentLineType == DocumentLineType.Undefined || dl.Product != null).ToList();
