@@ -739,7 +739,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task Save(DocumentStatus newDocumentStatus = null)
     {
-        foreach (var documentLine in DocumentModel.DocumentLines)
+        foreach (var documentLine in ComponentLines.Concat(ByproductLines))
         {
             foreach (var documentLineAllocation in documentLine.DocumentLineAllocations)
             {
@@ -748,6 +748,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
         }
 
         var document = DocumentModel.GetEntity();
+        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.Message
                                                                     || dl.DocumentLineType == DocumentLineType.Standard
                                                                     || dl.Product != null)
@@ -762,8 +763,6 @@ public partial class DocumentOPDetailVM : ObservableValidator
         {
             return;
         }
-
-        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
 
         var message = document.Id == null ? "Registo Criado!" : "Registo Atualizado!";
 
