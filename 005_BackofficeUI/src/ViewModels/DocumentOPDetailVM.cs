@@ -739,7 +739,13 @@ public partial class DocumentOPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task Save(DocumentStatus newDocumentStatus = null)
     {
-        foreach (var documentLine in ComponentLines.Concat(ByproductLines))
+        var documentLines = ComponentLines.Concat(ByproductLines).ToList();
+        if (ProductLine != null)
+        {
+            documentLines.Add(ProductLine);
+        }
+
+        foreach (var documentLine in documentLines)
         {
             foreach (var documentLineAllocation in documentLine.DocumentLineAllocations)
             {
@@ -748,7 +754,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
         }
 
         var document = DocumentModel.GetEntity();
-        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
+        document.DocumentLines = documentLines.Select(l => l.GetEntity()).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.Message
                                                                     || dl.DocumentLineType == DocumentLineType.Standard
                                                                     || dl.Product != null)
