@@ -753,7 +753,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
             }
         }
 
-        var document = DocumentModel.GetEntity();
+        var document = DocumentModel.GetEntity().GetClone();
         document.DocumentLines = documentLines.Select(l => l.GetEntity()).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.Message
                                                                     || dl.DocumentLineType == DocumentLineType.Standard
