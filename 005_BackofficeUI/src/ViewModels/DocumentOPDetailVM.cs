@@ -159,6 +159,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
             if (!documentId.HasValue)
             {
                 PrepareNewDocument();
+                await RefreshDestinationLocations();
             }
             else
             {
@@ -381,6 +382,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
             DocumentStatus = GetInitialDocumentStatus(),
             Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id),
             ProductionDate = DateTime.Now,
+            OriginLocation = DocumentModel.OriginLocation,
 
             DestinationLocation = DestinationLocations.FirstOrDefault()
         };
