@@ -102,6 +102,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
             if (!documentId.HasValue)
             {
                 PrepareNewDocument();
+                await RefreshDestinationLocations();
                 return;
             }
 
@@ -373,6 +374,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
             DocumentStatus = GetInitialDocumentStatus(),
             Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id),
             ProductionDate = DateTime.Now,
+            OriginLocation = DocumentModel.OriginLocation,
             DestinationLocation = DestinationLocations.FirstOrDefault()
         };
 
