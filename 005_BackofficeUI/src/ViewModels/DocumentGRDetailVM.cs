@@ -573,7 +573,7 @@ namespace Backoffice.UI.ViewModels
 
             var documentLine = selectedLineModel.GetEntity().GetClone();
             var handlingUnitsOld = HandlingUnits.ToList();
-            var documentLineDetailDialog = new DocumentLineDetailDialog(IsClosed, DocumentModel, documentLine, HandlingUnits.ToList())
+            var documentLineDetailDialog = new DocumentLineDetailDialog(IsClosed, DocumentModel, documentLine, handlingUnitsOld)
             {
                 Owner = Window
             };
