@@ -358,6 +358,7 @@ namespace Backoffice.UI.ViewModels
                 DocumentStatus = GetInitialDocumentStatus(),
                 Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id)
             };
+            HandlingUnits.Clear();
 
             DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
 
