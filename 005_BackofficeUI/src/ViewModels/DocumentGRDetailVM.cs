@@ -381,6 +381,7 @@ namespace Backoffice.UI.ViewModels
                 Date = DateTime.Today,
                 DocumentStatus = GetInitialDocumentStatus()
             };
+            HandlingUnits.Clear();
 
             IsClosed = false;
 
