@@ -34,9 +34,10 @@ using Shared.Common.Validators;
 
 namespace Backoffice.UI.ViewModels;
 
-public partial class DocumentCEDetailVM : ObservableValidator
+public partial class DocumentCEDetailVM : ObservableValidator, IDisposable
 {
     private readonly IEntityEventStore _entityEventStore;
+    private readonly IDisposable _documentChangedHandler;
     private readonly SessionManager _sessionManager;
     private readonly IDocumentService _documentService;
     private readonly IDocumentStatusService _documentStatusService;
@@ -145,7 +146,7 @@ public partial class DocumentCEDetailVM : ObservableValidator
         _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
         // Any Document change event triggers a refresh, not only events for this document. The
         // refresh returns early while the document is unsaved.
-        _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt => {
+        _documentChangedHandler = _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt => {
             try
             {
                 await RefreshFulfilledQuantitiesAsync();
@@ -158,6 +159,8 @@ public partial class DocumentCEDetailVM : ObservableValidator
 
         InitializeAsync(documentId);
     }
+
+    public void Dispose() => _documentChangedHandler.Dispose();
 
     protected async Task InitializeAsync(Guid? documentId)
     {
