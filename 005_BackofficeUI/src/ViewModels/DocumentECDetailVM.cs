@@ -31,9 +31,10 @@ using Shared.Wpf.Components;
 
 namespace Backoffice.UI.ViewModels
 {
-    public partial class DocumentECDetailVM : ObservableValidator
+    public partial class DocumentECDetailVM : ObservableValidator, IDisposable
     {
         private readonly IEntityEventStore _entityEventStore;
+        private readonly IDisposable _documentChangedHandler;
         private readonly SessionManager _sessionManager;
         private readonly IDocumentService _documentService;
         private readonly IDocumentStatusService _documentStatusService;
@@ -108,7 +109,7 @@ namespace Backoffice.UI.ViewModels
             _toastManager = ServiceLocator.GetRequiredService<IToastManager>();
             _uiThreadHelper = ServiceLocator.GetRequiredService<IUIThreadHelper>();
 
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt =>
+            _documentChangedHandler = _entityEventStore.RegisterHandler<EntityChangedEvent<Document, Guid>>(async evt =>
             {
                 try
                 {
@@ -122,6 +123,8 @@ namespace Backoffice.UI.ViewModels
 
             _ = InitializeAsync(documentId);
         }
+
+        public void Dispose() => _documentChangedHandler.Dispose();
 
         protected async Task InitializeAsync(Guid? documentId)
         {

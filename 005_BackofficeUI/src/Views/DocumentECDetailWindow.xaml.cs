@@ -18,6 +18,7 @@ public partial class DocumentECDetailWindow : BackofficeWindow
         _viewModel.Window = this;
         DataContext = _viewModel;
         _viewModel.RequestClose += Close;
+        Closed += (_, _) => _viewModel.Dispose();
     }
 
     private void Reference_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
