@@ -614,7 +614,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
             return;
         }
 
-        var index = ComponentLines.IndexOf(selectedLineModel);
+        var lines = ComponentLines.Contains(selectedLineModel) ? ComponentLines : ByproductLines;
+        var index = lines.IndexOf(selectedLineModel);
         if (index < 0)
         {
             return;
@@ -623,8 +624,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
         var updatedModel = new DocumentLineModel(documentLineDialog.Result);
         updatedModel.RecalculateQuantity();
 
-        ComponentLines.RemoveAt(index);
-        ComponentLines.Insert(index, updatedModel);
+        lines.RemoveAt(index);
+        lines.Insert(index, updatedModel);
     }
 
     [RelayCommand]
