@@ -583,7 +583,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
         if (result == null || result == false || dialog.Result == null)
             return;
 
-        var index = ComponentLines.IndexOf(selectedLineModel);
+        var lines = ComponentLines.Contains(selectedLineModel) ? ComponentLines : ByproductLines;
+        var index = lines.IndexOf(selectedLineModel);
 
         if (index < 0)
             return;
@@ -591,8 +592,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
         var updatedLine = new DocumentLineModel(dialog.Result);
         updatedLine.RecalculateQuantity();
 
-        ComponentLines.RemoveAt(index);
-        ComponentLines.Insert(index, updatedLine);
+        lines.RemoveAt(index);
+        lines.Insert(index, updatedLine);
     }
 
     [RelayCommand]
