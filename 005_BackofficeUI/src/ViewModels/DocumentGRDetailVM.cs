@@ -358,6 +358,7 @@ namespace Backoffice.UI.ViewModels
                 DocumentStatus = GetInitialDocumentStatus(),
                 Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id)
             };
+            HandlingUnits.Clear();
 
             DocumentModel.PropertyChanged += DocumentModel_PropertyChanged;
 
@@ -380,6 +381,7 @@ namespace Backoffice.UI.ViewModels
                 Date = DateTime.Today,
                 DocumentStatus = GetInitialDocumentStatus()
             };
+            HandlingUnits.Clear();
 
             IsClosed = false;
 
@@ -573,7 +575,7 @@ namespace Backoffice.UI.ViewModels
 
             var documentLine = selectedLineModel.GetEntity().GetClone();
             var handlingUnitsOld = HandlingUnits.ToList();
-            var documentLineDetailDialog = new DocumentLineDetailDialog(IsClosed, DocumentModel, documentLine, HandlingUnits.ToList())
+            var documentLineDetailDialog = new DocumentLineDetailDialog(IsClosed, DocumentModel, documentLine, handlingUnitsOld)
             {
                 Owner = Window
             };

@@ -102,6 +102,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
             if (!documentId.HasValue)
             {
                 PrepareNewDocument();
+                await RefreshDestinationLocations();
                 return;
             }
 
@@ -373,6 +374,7 @@ public partial class DocumentLPDetailVM : ObservableValidator
             DocumentStatus = GetInitialDocumentStatus(),
             Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id),
             ProductionDate = DateTime.Now,
+            OriginLocation = DocumentModel.OriginLocation,
             DestinationLocation = DestinationLocations.FirstOrDefault()
         };
 
@@ -581,7 +583,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
         if (result == null || result == false || dialog.Result == null)
             return;
 
-        var index = ComponentLines.IndexOf(selectedLineModel);
+        var lines = ComponentLines.Contains(selectedLineModel) ? ComponentLines : ByproductLines;
+        var index = lines.IndexOf(selectedLineModel);
 
         if (index < 0)
             return;
@@ -589,8 +592,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
         var updatedLine = new DocumentLineModel(dialog.Result);
         updatedLine.RecalculateQuantity();
 
-        ComponentLines.RemoveAt(index);
-        ComponentLines.Insert(index, updatedLine);
+        lines.RemoveAt(index);
+        lines.Insert(index, updatedLine);
     }
 
     [RelayCommand]
@@ -688,12 +691,13 @@ public partial class DocumentLPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task Save(DocumentStatus newDocumentStatus = null)
     {
-        foreach (var line in DocumentModel.DocumentLines)
+        foreach (var line in ComponentLines.Concat(ByproductLines))
             foreach (var allocation in line.DocumentLineAllocations)
                 allocation.DestinationLocation = DocumentModel.DestinationLocation;
 
-        var document = DocumentModel.GetEntity();
+        var document = DocumentModel.GetEntity().GetClone();
 
+        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.ExpectedProduction || dl.DocumentLineType == DocumentLineType.Undefined || dl.Product != null).ToList();
 
         if (newDocumentStatus != null)
@@ -704,8 +708,6 @@ public partial class DocumentLPDetailVM : ObservableValidator
 
         if (!Validate(document))
             return;
-
-        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
 
         var message = document.Id == null ? "Registo Criado!" : "Registo Atualizado!";
 

@@ -159,6 +159,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
             if (!documentId.HasValue)
             {
                 PrepareNewDocument();
+                await RefreshDestinationLocations();
             }
             else
             {
@@ -381,6 +382,7 @@ public partial class DocumentOPDetailVM : ObservableValidator
             DocumentStatus = GetInitialDocumentStatus(),
             Series = Series.FirstOrDefault(s => s.Id == _terminalSeries.Id),
             ProductionDate = DateTime.Now,
+            OriginLocation = DocumentModel.OriginLocation,
 
             DestinationLocation = DestinationLocations.FirstOrDefault()
         };
@@ -612,7 +614,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
             return;
         }
 
-        var index = ComponentLines.IndexOf(selectedLineModel);
+        var lines = ComponentLines.Contains(selectedLineModel) ? ComponentLines : ByproductLines;
+        var index = lines.IndexOf(selectedLineModel);
         if (index < 0)
         {
             return;
@@ -621,8 +624,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
         var updatedModel = new DocumentLineModel(documentLineDialog.Result);
         updatedModel.RecalculateQuantity();
 
-        ComponentLines.RemoveAt(index);
-        ComponentLines.Insert(index, updatedModel);
+        lines.RemoveAt(index);
+        lines.Insert(index, updatedModel);
     }
 
     [RelayCommand]
@@ -739,7 +742,13 @@ public partial class DocumentOPDetailVM : ObservableValidator
     [RelayCommand]
     public async Task Save(DocumentStatus newDocumentStatus = null)
     {
-        foreach (var documentLine in DocumentModel.DocumentLines)
+        var documentLines = ComponentLines.Concat(ByproductLines).ToList();
+        if (ProductLine != null)
+        {
+            documentLines.Add(ProductLine);
+        }
+
+        foreach (var documentLine in documentLines)
         {
             foreach (var documentLineAllocation in documentLine.DocumentLineAllocations)
             {
@@ -747,7 +756,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
             }
         }
 
-        var document = DocumentModel.GetEntity();
+        var document = DocumentModel.GetEntity().GetClone();
+        document.DocumentLines = documentLines.Select(l => l.GetEntity()).ToList();
         document.DocumentLines = document.DocumentLines.Where(dl => dl.DocumentLineType == DocumentLineType.Message
                                                                     || dl.DocumentLineType == DocumentLineType.Standard
                                                                     || dl.Product != null)
@@ -762,8 +772,6 @@ public partial class DocumentOPDetailVM : ObservableValidator
         {
             return;
         }
-
-        document.DocumentLines = ComponentLines.Select(l => l.GetEntity()).Concat(ByproductLines.Select(l => l.GetEntity())).ToList();
 
         var message = document.Id == null ? "Registo Criado!" : "Registo Atualizado!";
 
