@@ -107,7 +107,7 @@ namespace PolyType.SourceGenerator
                 ParametersFactory = __CreateMethodParameters_IApiHub_54,
                 MethodBaseFactory = static () => typeof(global::Shared.Common.Interfaces.IApiHub).GetMethod("Document_SyncManyAsync", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.Static, [typeof(global::System.Collections.Generic.List<global::Shared.Common.Entities.Document>)]),
                 ArgumentStateConstructor = static () => new global::PolyType.SourceGenModel.SmallArgumentState<global::System.Collections.Generic.List<global::Shared.Common.Entities.Document>>(null, 1, 1),
-                MethodInvoker = static (target, ref state) => { ((global::Shared.Common.Interfaces.IApiHub)target).Document_SyncManyAsync(state.Arguments); return global::PolyType.Abstractions.Unit.Value; },
+                MethodInvoker = static (target, ref state) => { var task = ((global::Shared.Common.Interfaces.IApiHub)target).Document_SyncManyAsync(state.Arguments); return global::PolyType.Abstractions.Unit.FromTaskAsync(task); },
             };
         }
 
