@@ -201,4 +201,25 @@ public class DataLayerTests
 
         Assert.Contains(replenishments, r => r.Product.Id == material.Id && r.IsRequired && r.Quantity == 10);
     }
+
+    [Fact]
+    public async Task RawEggProductsWithDefectLeaveOutTheCleanOnes()
+    {
+        using var layer = new DataLayer();
+        var seed = await layer.SeedAsync();
+        var system = await layer.Get<AppDbContext>().EggProductionSystems.FirstAsync();
+        var dirty = await layer.Get<AppDbContext>().EggDefects.FirstAsync(d => d.Code == "dirty");
+        var products = layer.Get<IProductService>();
+        Product RawEgg(string reference, Guid? defectId) => new()
+        {
+            Reference = reference, Name = "Ovo Cru", Barcode = "", AltReference = "", GTIN = "", UOMId = seed.Unit.Id,
+            ProductTypeId = ProductType.RawEggId, StockTrackingTypeId = StockTrackingType.LotId, EggProductionSystemId = system.Id, EggDefectId = defectId, IsActive = true
+        };
+        var dirtyId = await products.SaveAsync(RawEgg("OC-SUJO", dirty.Id));
+        await products.SaveAsync(RawEgg("OC-LIMPO", null));
+
+        var withDefect = await products.GetRawEggProductsWithDefectAsync(system.Id!.Value);
+
+        Assert.Equal(dirtyId, Assert.Single(withDefect).Id);
+    }
 }

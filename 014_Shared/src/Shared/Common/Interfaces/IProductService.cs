@@ -49,8 +49,8 @@ public interface IProductService
     }
 
     /// <summary>
-    /// Lists active raw-egg products for one production system. The filter sets no EggDefectId.
-    /// Returns an empty list when none match.
+    /// Lists active raw-egg products with a defect (any defect: the filter sets no EggDefectId) for one
+    /// production system. Returns an empty list when none match.
     /// </summary>
     async Task<List<Product>> GetRawEggProductsWithDefectAsync(Guid eggProductionSystemId, string[]? includes = null)
     {
@@ -58,6 +58,7 @@ public interface IProductService
         {
             IsActive = true,
             EggProductionSystemIds = [eggProductionSystemId],
+            HasDefect = true,
             ProductTypeIds = [ProductType.RawEggId]
         };
 
