@@ -403,11 +403,15 @@ namespace Shared.DB.Services
                 .Where(r => r.EntityBId.HasValue && !updateIds.Contains(r.EntityBId.Value))
                 .ToList();
 
+            var packagingsToRemove = relationsToRemove.Select(r => r.EntityB as ProductPackaging).Where(x => x != null).ToList();
             RemoveRelationEntities(relationsToRemove);
-            foreach (var cps in product.ProductPackagings.Where(cps => cps.Id.HasValue && !updateIds.Contains(cps.Id!.Value)).ToList())
+            foreach (var cps in product.ProductPackagings.Where(cps => cps.Id.HasValue).ToList())
             {
                 updatePackagingsLines(product, cps);
-                _context.Remove(cps);
+            }
+            foreach (var ppp in packagingsToRemove)
+            {
+                _context.Remove(ppp);
             }
 
             var packagingsToAdd = product.ProductPackagings.Where(ps => ps.Id == null).ToList();
@@ -445,9 +449,10 @@ namespace Shared.DB.Services
             var relationsToRemove = packaging.ProductPackagingLinesRelations
                 .Where(r => r.EntityBId.HasValue && !updateIds.Contains(r.EntityBId.Value))
                 .ToList();
+            var linesToRemove = relationsToRemove.Select(r => r.EntityB as ProductPackagingLine).Where(x => x != null).ToList();
             RemoveRelationEntities(relationsToRemove);
 
-            foreach (var cps in packaging.ProductPackagingLines.Where(cps => cps.Id.HasValue && !updateIds.Contains(cps.Id!.Value)).ToList())
+            foreach (var cps in linesToRemove)
             {
                 _context.Remove(cps);
             }
