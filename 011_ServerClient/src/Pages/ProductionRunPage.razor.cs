@@ -54,6 +54,9 @@ public class ProductionRunPage : ComponentBase, IDisposable
 
     private SettingsComponent? settingsComponent;
 
+    private IDisposable? documentCreatedRegistration;
+    private IDisposable? documentUpdatedRegistration;
+
     private const string ButtonStyle = "width: 48px; height: 48px; min-width:0";
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -205,7 +208,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
 
         await LoadProductionRunAsync(Id);
 
-        EntityEventStore.RegisterHandler<EntityCreatedEvent<Document, Guid>>(
+        documentCreatedRegistration = EntityEventStore.RegisterHandler<EntityCreatedEvent<Document, Guid>>(
             evt =>
             {
                 Console.WriteLine("EntityCreatedEvent<Document, Guid>");
@@ -222,7 +225,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
                 });
             });
 
-        EntityEventStore.RegisterHandler<EntityUpdatedEvent<Document, Guid>>(
+        documentUpdatedRegistration = EntityEventStore.RegisterHandler<EntityUpdatedEvent<Document, Guid>>(
             evt =>
             {
                 Console.WriteLine("EntityUpdatedEvent<Document, Guid>");
@@ -558,5 +561,7 @@ public class ProductionRunPage : ComponentBase, IDisposable
     public void Dispose()
     {
         LayoutService.OnTextInputAction -= HandleTextInputAction;
+        documentCreatedRegistration?.Dispose();
+        documentUpdatedRegistration?.Dispose();
     }
 }
