@@ -551,7 +551,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
         if (isViewMode)
         {
-            EntityEventStore.RegisterHandler<EntityUpdatedEvent<Document, Guid>>(evt =>
+            _documentUpdatedRegistration = EntityEventStore.RegisterHandler<EntityUpdatedEvent<Document, Guid>>(evt =>
        {
            if ((documentModel?.Id != evt.EntityId))
            {
@@ -581,7 +581,7 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
              TimeSpan.FromSeconds(15));
         }
 
-        EntityEventStore.RegisterHandler<EntitiesChangedEvent<Supplier, Guid>>(evt =>
+        _supplierChangedRegistration = EntityEventStore.RegisterHandler<EntitiesChangedEvent<Supplier, Guid>>(evt =>
         {
             if (documentModel?.Supplier?.Id == null)
             {
@@ -1164,6 +1164,8 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
 
     private int _isProcessingBarcode;
     private System.Threading.Timer? _timer;
+    private IDisposable? _documentUpdatedRegistration;
+    private IDisposable? _supplierChangedRegistration;
 
     private async Task<bool> TryProcessBarcodeAsync(string barcode)
     {
@@ -1971,6 +1973,9 @@ public partial class DocumentEdit : ComponentBase, IAsyncDisposable
         LayoutService.OnTextInputAction -= HandleTextInputAction;
 
         LayoutService.Connected -= RenewDocumenLease;
+
+        _documentUpdatedRegistration?.Dispose();
+        _supplierChangedRegistration?.Dispose();
 
         if (_timer is IAsyncDisposable asyncTimer)
         {

@@ -4,6 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Server.Client.Pages;
 using Shared.Common.Entities;
 using Shared.Common.Interfaces;
+using Shared.Events.Interfaces;
 
 namespace Erp.Tests.WebClient;
 
@@ -84,5 +85,22 @@ public class DocumentEditTests
 
         snackbars.WaitForAssertion(() => Assert.Contains("Documento não encontrado", snackbars.Markup));
         page.WaitForAssertion(() => Assert.EndsWith("/scan-terminal/Documents/RM", web.Bunit.Services.GetRequiredService<NavigationManager>().Uri));
+    }
+
+    [Fact]
+    public async Task LeavingThePageRemovesItsEventHandlers()
+    {
+        var (web, terminal, barcode, _, _) = await OpenGoodsReceptionAsync();
+        await using var __ = web;
+        var events = new ProductionRunPageTests.CountingEventStore();
+        web.Bunit.Services.AddSingleton<IEntityEventStore>(events);
+        web.RenderProviders();
+
+        var page = web.RenderPage<DocumentEdit>(terminal, p => p.Add(x => x.DocTypeCode, "RM").Add(x => x.Barcode, barcode));
+        page.WaitForAssertion(() => Assert.Contains(barcode, page.Markup));
+        Assert.NotEqual(0, events.Registered);
+        await web.Bunit.DisposeComponentsAsync();
+
+        Assert.Equal(0, events.Registered);
     }
 }

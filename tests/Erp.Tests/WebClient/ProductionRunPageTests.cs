@@ -67,7 +67,7 @@ public class ProductionRunPageTests
     }
 
     /// <summary>The in-memory event store, counting the handlers still registered.</summary>
-    private sealed class CountingEventStore : IEntityEventStore
+    internal sealed class CountingEventStore : IEntityEventStore
     {
         private readonly EntityEventStore _store = new();
         public int Registered;
