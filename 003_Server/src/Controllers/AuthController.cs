@@ -21,7 +21,7 @@ public class AuthController : ControllerBase
     {
         _configuration = configuration;
         _userService = userService;
-        _jwtSecret = "your_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_here";
+        _jwtSecret = configuration["Jwt:Secret"] ?? "your_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_hereyour_secure_base64_encoded_key_here";
     }
 
     [HttpPost("login")]

@@ -1,7 +1,15 @@
 using System.Net;
+using System.IdentityModel.Tokens.Jwt;
 using System.Net.Http.Json;
+using System.Text;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.IdentityModel.Tokens;
+using Server.Controllers;
 using Shared.Common.Auth;
 using Shared.Common.Entities;
+using Shared.Common.Interfaces;
 
 namespace Erp.Tests.Server;
 
@@ -40,5 +48,24 @@ public class AuthTests(ServerFixture server)
         Assert.Equal(3, (await token.Content.ReadAsStringAsync()).Split('.').Length);
         var refused = await server.Http.PostAsJsonAsync("/Auth/login", new LoginModel { Username = username, Password = "wrong" });
         Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+    }
+
+    // POST /Auth/login signs its token with the key the configuration gives (Jwt:Secret)
+    [Fact]
+    public async Task Login_token_is_signed_with_the_configured_key()
+    {
+        var secret = new string('k', 64);
+        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?> { ["Jwt:Secret"] = secret }).Build();
+        using var scope = server.App.Services.CreateScope();
+        var controller = new AuthController(configuration, scope.ServiceProvider.GetRequiredService<IUserService>());
+
+        var result = Assert.IsType<OkObjectResult>(await controller.Login(new LoginModel { Username = "sa", Password = "admin" }));
+
+        var validation = await new JwtSecurityTokenHandler().ValidateTokenAsync((string)result.Value!, new TokenValidationParameters
+        {
+            ValidateIssuer = false, ValidateAudience = false,
+            IssuerSigningKey = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(secret))
+        });
+        Assert.True(validation.IsValid, validation.Exception?.Message);
     }
 }
