@@ -134,6 +134,7 @@ namespace Server.Hubs
                 _ = Clients.Others.EggGraderProduct_Updated(result);
             return result; 
         }
+        public async Task<bool> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct) { bool result = await _eggGraderProductService.DeleteAsync(eggGraderProduct); _ = Clients.Others.EggGraderProduct_Deleted(eggGraderProduct.Id!.Value); return result; }
 
         #endregion
 

@@ -47,10 +47,10 @@ public class ApiEggGraderProductService : IEggGraderProductService
         return id;
     }
 
-    public async Task<bool> DeleteAsync(Product product)
+    public async Task<bool> DeleteAsync(EggGraderProduct eggGraderProduct)
     {
-        var result = await _apiClient.Hub.Product_DeleteAsync(product);
-        await _entityEventStore.Raise(new EntityDeletedEvent<Product, Guid>(product.Id!.Value));
+        var result = await _apiClient.Hub.EggGraderProduct_DeleteAsync(eggGraderProduct);
+        await _entityEventStore.Raise(new EntityDeletedEvent<EggGraderProduct, Guid>(eggGraderProduct.Id!.Value));
         return result;
     }
 

@@ -1,8 +1,10 @@
 using Microsoft.AspNetCore.SignalR;
+using Shared.Client.Services;
 using Shared.Common.Common;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
 using Shared.Common.ValueObjects;
+using Shared.Events.Services;
 
 namespace Erp.Tests.Server;
 
@@ -106,5 +108,29 @@ public class MasterDataTests(ServerFixture server)
         var code = Unique("T");
         var terminalId = await server.Hub.Terminal_AddAsync(new Terminal { Code = code, Name = "Balança", TerminalTypeId = TerminalType.FixedId });
         Assert.Equal(terminalId, (await server.Hub.Terminal_FindByCodeAsync(code))!.Id);
+    }
+
+    private async Task<Guid> AddEggGraderAsync()
+    {
+        var portugal = await server.Hub.Country_FindByIso2Async("PT");
+        var centreId = await server.Hub.Location_AddAsync(new Location { Code = Unique("C"), Name = "Centro", TypeId = LocationType.PackingCentreId, CountryId = portugal!.Id, IsActive = true });
+        return await server.Hub.EggGrader_AddAsync(new EggGrader
+        {
+            Code = Unique("G"), Name = "Classificadora", NumTracks = 2, PackingCenterLocationId = centreId,
+            EggGraderTypeId = (await server.Hub.EggGraderType_GetAllAsync())[0].Id, ImportPath = "", ExportPath = "", ZoneLaneMappingStr = ""
+        });
+    }
+
+    // an egg grader product deleted through the client's service is gone from its grader's list
+    [Fact]
+    public async Task Egg_grader_product_deleted_through_the_client_service_is_gone()
+    {
+        var graderId = await AddEggGraderAsync();
+        var service = new ApiEggGraderProductService(server.Client, new EntityEventStore());
+        var id = await service.SaveAsync(new EggGraderProduct { EggGraderId = graderId, Code = "01", Name = "Classe L" });
+
+        Assert.True(await service.DeleteAsync((await service.GetByEggGraderIdAsync(graderId)).Single(p => p.Id == id)));
+
+        Assert.Empty(await service.GetByEggGraderIdAsync(graderId));
     }
 }

@@ -360,6 +360,8 @@ namespace Shared.Common.Interfaces
     Task<List<EggGraderProduct>> EggGraderProduct_GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null);
 
     Task<Guid> EggGraderProduct_SaveAsync(EggGraderProduct eggGraderProduct);
+
+    Task<bool> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct);
   }
 }
 namespace Shared.Common.Interfaces

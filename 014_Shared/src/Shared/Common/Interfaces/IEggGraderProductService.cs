@@ -14,4 +14,5 @@ public interface IEggGraderProductService
     Task<List<EggGraderProduct>> GetAllAsync(string[]? includes = null, bool includeDeleted = false);
     Task<List<EggGraderProduct>> GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null);
     Task<Guid> SaveAsync(EggGraderProduct eggGraderProduct);
+    Task<bool> DeleteAsync(EggGraderProduct eggGraderProduct);
 }
