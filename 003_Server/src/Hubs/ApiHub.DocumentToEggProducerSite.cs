@@ -135,6 +135,13 @@ namespace Server.Hubs
             return result; 
         }
         public async Task<bool> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct) { bool result = await _eggGraderProductService.DeleteAsync(eggGraderProduct); _ = Clients.Others.EggGraderProduct_Deleted(eggGraderProduct.Id!.Value); return result; }
+        public async Task<SaveManyResult> EggGraderProduct_SaveManyAsync(List<EggGraderProduct> eggGraderProducts) 
+        { 
+            SaveManyResult result = await _eggGraderProductService.SaveManyAsync(eggGraderProducts);
+            foreach (var id in result.CreatedIds) _ = Clients.Others.EggGraderProduct_Created(id);
+            foreach (var id in result.UpdatedIds) _ = Clients.Others.EggGraderProduct_Updated(id);
+            return result; 
+        }
 
         #endregion
 

@@ -67,6 +67,7 @@ namespace Shared.Client.Proxies
             public Task<List<EggGraderProduct>> EggGraderProduct_GetByEggGraderIdAsync(Guid eggGraderId, String[] includes) => connection.InvokeAsync<List<EggGraderProduct>>("EggGraderProduct_GetByEggGraderIdAsync", eggGraderId, includes)!;
             public Task<Guid> EggGraderProduct_SaveAsync(EggGraderProduct eggGraderProduct) => connection.InvokeAsync<Guid>("EggGraderProduct_SaveAsync", eggGraderProduct)!;
             public Task<Boolean> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct) => connection.InvokeAsync<Boolean>("EggGraderProduct_DeleteAsync", eggGraderProduct)!;
+            public Task<SaveManyResult> EggGraderProduct_SaveManyAsync(List<EggGraderProduct> eggGraderProducts) => connection.InvokeAsync<SaveManyResult>("EggGraderProduct_SaveManyAsync", eggGraderProducts)!;
             public Task<List<EggDefect>> EggDefect_GetAllAsync(String[] includes, Boolean includeDeleted) => connection.InvokeAsync<List<EggDefect>>("EggDefect_GetAllAsync", includes, includeDeleted)!;
             public Task<List<EggGrade>> EggGrade_GetAllAsync(String[] includes, Boolean includeDeleted) => connection.InvokeAsync<List<EggGrade>>("EggGrade_GetAllAsync", includes, includeDeleted)!;
             public Task<EggProducerSite?> EggProducerSite_FindByIdAsync(Guid id, String[] includes) => connection.InvokeAsync<EggProducerSite?>("EggProducerSite_FindByIdAsync", id, includes)!;

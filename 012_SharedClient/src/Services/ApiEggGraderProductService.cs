@@ -54,10 +54,10 @@ public class ApiEggGraderProductService : IEggGraderProductService
         return result;
     }
 
-    public async Task<SaveManyResult> SaveManyAsync(List<Product> products)
+    public async Task<SaveManyResult> SaveManyAsync(List<EggGraderProduct> eggGraderProducts)
     {
-        var result = await _apiClient.Hub.Product_SaveManyAsync(products);
-        await _entityEventStore.Raise(new EntitiesChangedEvent<Product, Guid>(
+        var result = await _apiClient.Hub.EggGraderProduct_SaveManyAsync(eggGraderProducts);
+        await _entityEventStore.Raise(new EntitiesChangedEvent<EggGraderProduct, Guid>(
             createdIds: result.CreatedIds,
             updatedIds: result.UpdatedIds,
             deletedIds: Array.Empty<Guid>()));

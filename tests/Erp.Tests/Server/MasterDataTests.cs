@@ -133,4 +133,21 @@ public class MasterDataTests(ServerFixture server)
 
         Assert.Empty(await service.GetByEggGraderIdAsync(graderId));
     }
+
+    // egg grader products saved as a batch through the client's service are stored for their grader
+    [Fact]
+    public async Task Egg_grader_products_saved_as_a_batch_through_the_client_service_are_stored()
+    {
+        var graderId = await AddEggGraderAsync();
+        var service = new ApiEggGraderProductService(server.Client, new EntityEventStore());
+
+        var result = await service.SaveManyAsync(
+        [
+            new EggGraderProduct { EggGraderId = graderId, Code = "01", Name = "Classe L" },
+            new EggGraderProduct { EggGraderId = graderId, Code = "02", Name = "Classe M" }
+        ]);
+
+        Assert.Equal(2, result.CreatedIds.Count);
+        Assert.Equal(["01", "02"], (await service.GetByEggGraderIdAsync(graderId)).Select(p => p.Code).Order());
+    }
 }

@@ -362,6 +362,8 @@ namespace Shared.Common.Interfaces
     Task<Guid> EggGraderProduct_SaveAsync(EggGraderProduct eggGraderProduct);
 
     Task<bool> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct);
+
+    Task<SaveManyResult> EggGraderProduct_SaveManyAsync(List<EggGraderProduct> eggGraderProducts);
   }
 }
 namespace Shared.Common.Interfaces

@@ -15,4 +15,5 @@ public interface IEggGraderProductService
     Task<List<EggGraderProduct>> GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null);
     Task<Guid> SaveAsync(EggGraderProduct eggGraderProduct);
     Task<bool> DeleteAsync(EggGraderProduct eggGraderProduct);
+    Task<SaveManyResult> SaveManyAsync(List<EggGraderProduct> eggGraderProducts);
 }
