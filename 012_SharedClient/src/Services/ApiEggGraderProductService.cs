@@ -47,17 +47,17 @@ public class ApiEggGraderProductService : IEggGraderProductService
         return id;
     }
 
-    public async Task<bool> DeleteAsync(Product product)
+    public async Task<bool> DeleteAsync(EggGraderProduct eggGraderProduct)
     {
-        var result = await _apiClient.Hub.Product_DeleteAsync(product);
-        await _entityEventStore.Raise(new EntityDeletedEvent<Product, Guid>(product.Id!.Value));
+        var result = await _apiClient.Hub.EggGraderProduct_DeleteAsync(eggGraderProduct);
+        await _entityEventStore.Raise(new EntityDeletedEvent<EggGraderProduct, Guid>(eggGraderProduct.Id!.Value));
         return result;
     }
 
-    public async Task<SaveManyResult> SaveManyAsync(List<Product> products)
+    public async Task<SaveManyResult> SaveManyAsync(List<EggGraderProduct> eggGraderProducts)
     {
-        var result = await _apiClient.Hub.Product_SaveManyAsync(products);
-        await _entityEventStore.Raise(new EntitiesChangedEvent<Product, Guid>(
+        var result = await _apiClient.Hub.EggGraderProduct_SaveManyAsync(eggGraderProducts);
+        await _entityEventStore.Raise(new EntitiesChangedEvent<EggGraderProduct, Guid>(
             createdIds: result.CreatedIds,
             updatedIds: result.UpdatedIds,
             deletedIds: Array.Empty<Guid>()));

@@ -360,6 +360,10 @@ namespace Shared.Common.Interfaces
     Task<List<EggGraderProduct>> EggGraderProduct_GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null);
 
     Task<Guid> EggGraderProduct_SaveAsync(EggGraderProduct eggGraderProduct);
+
+    Task<bool> EggGraderProduct_DeleteAsync(EggGraderProduct eggGraderProduct);
+
+    Task<SaveManyResult> EggGraderProduct_SaveManyAsync(List<EggGraderProduct> eggGraderProducts);
   }
 }
 namespace Shared.Common.Interfaces
