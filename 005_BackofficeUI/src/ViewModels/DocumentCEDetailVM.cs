@@ -293,6 +293,7 @@ public partial class DocumentCEDetailVM : ObservableValidator, IDisposable
             {
                 Series.Add(s);
             }
+            Series = [.. Series];
             // Re-set the series object so the ComboBox matches by reference after clear+repopulate.
             if (selectedSeriesId.HasValue)
             {
