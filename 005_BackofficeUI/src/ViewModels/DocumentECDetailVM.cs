@@ -247,6 +247,8 @@ namespace Backoffice.UI.ViewModels
                     Series.Add(ser);
                 }
 
+                Series = [.. Series];
+
                 if (selectedSeriesId != null)
                     DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
             });
