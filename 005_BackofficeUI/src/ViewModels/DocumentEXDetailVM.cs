@@ -256,6 +256,8 @@ namespace Backoffice.UI.ViewModels
                 {
                     Carriers.Add(carrier);
                 }
+
+                Carriers = [.. Carriers];
             });
         }
 
@@ -273,6 +275,8 @@ namespace Backoffice.UI.ViewModels
                 {
                     Series.Add(s);
                 }
+
+                Series = [.. Series];
 
                 if (selectedSeriesId is not null)
                 {
