@@ -335,6 +335,8 @@ namespace Backoffice.UI.ViewModels
                     Series.Add(s);
                 }
 
+                Series = [.. Series];
+
                 if (selectedSeriesId != null)
                 {
                     DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
