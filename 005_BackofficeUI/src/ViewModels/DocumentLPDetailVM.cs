@@ -323,6 +323,8 @@ public partial class DocumentLPDetailVM : ObservableValidator
                 return;
             }
 
+            Series = [.. Series];
+
             var originBuildingId = DocumentModel.OriginLocation.ParentId ?? DocumentModel.OriginLocation.Id;
 
             var buildingPavilions = (await _locationService.GetAllAsync(null,
