@@ -697,6 +697,7 @@ public partial class DocumentMSDetailVM : ObservableObject
             {
                 Series.Add(serie);
             }
+            Series = [.. Series];
             if (selectedSeriesId != null)
             {
                 DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
