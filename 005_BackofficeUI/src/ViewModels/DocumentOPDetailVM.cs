@@ -266,6 +266,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
                 Series.Add(series);
             }
 
+            Series = [.. Series];
+
             if (selectedSeriesId != null)
             {
                 DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
@@ -284,6 +286,8 @@ public partial class DocumentOPDetailVM : ObservableValidator
             {
                 Uoms.Add(uom);
             }
+
+            Uoms = [.. Uoms];
         });
     }
 
