@@ -306,6 +306,8 @@ public partial class DocumentRMDetailVM : ObservableObject
                 Series.Add(item);
             }
 
+            Series = [.. Series];
+
             if (selectedSeriesId != null)
             {
                 DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
