@@ -263,6 +263,8 @@ public partial class DocumentSIDetailVM : ObservableObject
                 Series.Add(s);
             }
 
+            Series = [.. Series];
+
             if (selectedSeriesId is not null)
             {
                 DocumentModel.Series = Series.FirstOrDefault(s => s.Id == selectedSeriesId);
@@ -280,6 +282,8 @@ public partial class DocumentSIDetailVM : ObservableObject
             {
                 Uoms.Add(uom);
             }
+
+            Uoms = [.. Uoms];
         });
     }
 
@@ -302,6 +306,8 @@ public partial class DocumentSIDetailVM : ObservableObject
             {
                 Locations.Add(location);
             }
+
+            Locations = [.. Locations];
 
             if (selectedLocationId is not null)
             {
