@@ -118,6 +118,8 @@ public partial class LocationDetailVM : ObservableObject
                 ParentLocations.Add(item);
             }
 
+            ParentLocations = [.. ParentLocations];
+
             LocationModel.Parent = selectedParentId is null
                 ? null
                 : ParentLocations.FirstOrDefault(u => u.Id == selectedParentId);
@@ -143,6 +145,8 @@ public partial class LocationDetailVM : ObservableObject
             {
                 LocationTypes.Add(item);
             }
+
+            LocationTypes = [.. LocationTypes];
 
             // Restore selection
             if (selectedLocationTypeId != null)
@@ -172,6 +176,8 @@ public partial class LocationDetailVM : ObservableObject
             {
                 Countries.Add(item);
             }
+
+            Countries = [.. Countries];
 
             // Restore selection
             if (selectedCountryId != null)
